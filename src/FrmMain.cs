@@ -649,7 +649,7 @@ namespace LiAr
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-            this.dockPanelMain.Skin = dockPanelSkin1;
+            this.dockPanelMain.Theme = new CDockTheme(dockPanelSkin1);
             this.dockPanelMain.TabIndex = 33;
             this.dockPanelMain.ActiveDocumentChanged += new System.EventHandler(this.dockPanelMain_ActiveDocumentChanged);
             // 
