@@ -8,7 +8,10 @@ OUT=src/bin/$CONFIG/net48
 dotnet build tests/LiAr.Tests.csproj -c "$CONFIG" -nologo -v q
 if [ -f stubs/Makefile ]; then
     make -s -C stubs OUT="$PWD/$OUT"
-    cp "$OUT"/*.so "$OUT"/processing.dll tests/bin/$CONFIG/net48/ 2>/dev/null || true
+    cp "$OUT"/*.so "$OUT"/processing.dll "$OUT"/lispeakers tests/bin/$CONFIG/net48/ 2>/dev/null || true
 fi
 cd tests/bin/$CONFIG/net48
-MONO_IOMAP=all mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" LiAr.Tests.dll -noshadow "$@"
+[ -f libptyioctl.so ] && export LD_PRELOAD="$PWD/libptyioctl.so"
+# The runner is started from the tests' folder, so that Application.StartupPath finds modsch.xsd there.
+cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/* .
+MONO_IOMAP=all mono xunit.console.exe LiAr.Tests.dll -noshadow "$@"

@@ -916,7 +916,7 @@ namespace LiAr
             in_buffer.Clear();
 
             // Discard pending input
-            string pending = sport.ReadExisting();
+            sport.DiscardInBuffer();
 
             // Message size: header, zero bytes, checksum and stop mark
             int tx_length = 4 + 5;

@@ -309,10 +309,12 @@ namespace LiAr
             this.itm_Main_View.Name = "itm_Main_View";
             this.itm_Main_View.Size = new System.Drawing.Size(44, 20);
             this.itm_Main_View.Text = "View";
+            this.itm_Main_View.DropDownOpening += new System.EventHandler(this.itm_Main_View_DropDownOpening);
             // 
             // itm_Main_View_GeneralProperties
             // 
             this.itm_Main_View_GeneralProperties.CheckOnClick = true;
+            this.itm_Main_View_GeneralProperties.Click += new System.EventHandler(this.itm_Main_View_Pane_Click);
             this.itm_Main_View_GeneralProperties.Name = "itm_Main_View_GeneralProperties";
             this.itm_Main_View_GeneralProperties.Size = new System.Drawing.Size(179, 22);
             this.itm_Main_View_GeneralProperties.Text = "General properties";
@@ -320,6 +322,7 @@ namespace LiAr
             // itm_Main_View_SPLAudience
             // 
             this.itm_Main_View_SPLAudience.CheckOnClick = true;
+            this.itm_Main_View_SPLAudience.Click += new System.EventHandler(this.itm_Main_View_Pane_Click);
             this.itm_Main_View_SPLAudience.Name = "itm_Main_View_SPLAudience";
             this.itm_Main_View_SPLAudience.Size = new System.Drawing.Size(179, 22);
             this.itm_Main_View_SPLAudience.Text = "SPL audience";
@@ -327,6 +330,7 @@ namespace LiAr
             // itm_Main_View_FrequencyResponse
             // 
             this.itm_Main_View_FrequencyResponse.CheckOnClick = true;
+            this.itm_Main_View_FrequencyResponse.Click += new System.EventHandler(this.itm_Main_View_Pane_Click);
             this.itm_Main_View_FrequencyResponse.Name = "itm_Main_View_FrequencyResponse";
             this.itm_Main_View_FrequencyResponse.Size = new System.Drawing.Size(179, 22);
             this.itm_Main_View_FrequencyResponse.Text = "Frequency response";
@@ -670,6 +674,7 @@ namespace LiAr
             this.Text = "NORLEFEN - Line Array Management";
             this.Shown += new System.EventHandler(this.FrmMain_Shown);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmMain_FormClosing);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmMain_FormClosed);
             this.stsMain.ResumeLayout(false);
             this.stsMain.PerformLayout();
             this.mnuMain.ResumeLayout(false);
@@ -1074,6 +1079,30 @@ namespace LiAr
         private void itm_Main_View_ResetLayout_Click(object sender, EventArgs e)
         {
             LoadDockFormLayout();
+        }
+        /// <summary>
+        /// Maps each checkable View item to the pane it shows or hides.
+        /// </summary>
+        private DockContent GetViewItemPane(object item)
+        {
+            if (item == itm_Main_View_GeneralProperties) return frmProperties;
+            if (item == itm_Main_View_SPLAudience) return frmSPLAudience;
+            return frmFreqResp;
+        }
+        private void itm_Main_View_DropDownOpening(object sender, EventArgs e)
+        {
+            foreach (ToolStripMenuItem item in new ToolStripMenuItem[] { itm_Main_View_GeneralProperties, itm_Main_View_SPLAudience, itm_Main_View_FrequencyResponse })
+            {
+                DockContent pane = GetViewItemPane(item);
+                item.Checked = pane != null && pane.DockPanel != null && !pane.IsHidden;
+            }
+        }
+        private void itm_Main_View_Pane_Click(object sender, EventArgs e)
+        {
+            DockContent pane = GetViewItemPane(sender);
+            if (pane == null) return;
+            if (((ToolStripMenuItem)sender).Checked) pane.Show(dockPanelMain);
+            else pane.Hide();
         }
 
         private void itm_Main_Settings_MapImage_Load_Click(object sender, EventArgs e)

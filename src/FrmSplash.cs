@@ -119,7 +119,7 @@ namespace LiAr
                 // loop ends.
                 splashTimer.Stop();
                 Application.ExitThread();
-                Invoke(new MethodInvoker(delegate () { Program.mainform.BringToFront(); }));
+                Program.mainform.BeginInvoke(new MethodInvoker(delegate () { Program.mainform.BringToFront(); }));
             }
 
             // Controls are only updated when the value differs, so they are not repainted on every

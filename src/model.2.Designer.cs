@@ -10,6 +10,8 @@ namespace LiAr {
         ///</summary>
         public partial class headerRow : global::System.Data.DataRow {
 
+            private headerDataTable tableheader;
+
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal headerRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {

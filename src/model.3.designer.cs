@@ -2,11 +2,18 @@ using System.Data;
 
 #pragma warning disable 1591
 
-public class model {
+namespace LiAr {
+public partial class model {
 
 	///<summary>
 	///Represents the strongly named DataTable class.
 	///</summary>
-	private class globalparamsDataTable {
+	private class globalparamsDataTable : global::System.Data.TypedTableBase<global::System.Data.DataRow> {
+
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		public globalparamsDataTable() {
+			this.TableName = "globalparams";
+		}
 	}
+}
 }

@@ -10,6 +10,87 @@ namespace LiAr {
     [global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.DataSet")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
     public partial class model : global::System.Data.DataSet {
+        
+        private headerDataTable tableheader;
+        
+        private boxtypesDataTable tableboxtypes;
+        
+        private boxtypeDataTable tableboxtype;
+        
+        private sourceDataTable tablesource;
+        
+        private boxtype_drawingDataTable tableboxtype_drawing;
+        
+        private boxtype_draw_pointDataTable tableboxtype_draw_point;
+        
+        private framesDataTable tableframes;
+        
+        private frameDataTable tableframe;
+        
+        private frame_drawingDataTable tableframe_drawing;
+        
+        private frame_draw_pointDataTable tableframe_draw_point;
+        
+        private pinpointsDataTable tablepinpoints;
+        
+        private pinpointDataTable tablepinpoint;
+        
+        private connectorsDataTable tableconnectors;
+        
+        private connectorDataTable tableconnector;
+        
+        private sourcedefsDataTable tablesourcedefs;
+        
+        private sourcedefDataTable tablesourcedef;
+        
+        private bandsDataTable tablebands;
+        
+        private spldataDataTable tablespldata;
+        
+        private globalparamsDataTable tableglobalparams;
+        
+        private presetsDataTable tablepresets;
+        
+        private presetDataTable tablepreset;
+        
+        private global::System.Data.DataRelation relationboxtypes_boxtype;
+        
+        private global::System.Data.DataRelation relationboxtype_source;
+        
+        private global::System.Data.DataRelation relationboxtype_boxtype_drawing;
+        
+        private global::System.Data.DataRelation relationboxtype_drawing_boxtype_draw_point;
+        
+        private global::System.Data.DataRelation relationframes_frame;
+        
+        private global::System.Data.DataRelation relationframe_frame_drawing;
+        
+        private global::System.Data.DataRelation relationframe_drawing_frame_draw_point;
+        
+        private global::System.Data.DataRelation relationframe_pinpoints;
+        
+        private global::System.Data.DataRelation relationpinpoints_pinpoint;
+        
+        private global::System.Data.DataRelation relationconnectors_connector;
+        
+        private global::System.Data.DataRelation relationsourcedefs_sourcedef;
+        
+        private global::System.Data.DataRelation relationsourcedef_bands;
+        
+        private global::System.Data.DataRelation relationbands_spldata;
+        
+        private global::System.Data.DataRelation relationpresets_preset;
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public model() {
+            this.BeginInit();
+            this.InitClass();
+            global::System.ComponentModel.CollectionChangeEventHandler schemaChangedHandler = new global::System.ComponentModel.CollectionChangeEventHandler(this.SchemaChanged);
+            base.Tables.CollectionChanged += schemaChangedHandler;
+            base.Relations.CollectionChanged += schemaChangedHandler;
+            this.EndInit();
+        }
+        
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         [global::System.Serializable()]
         [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
@@ -200,6 +281,1330 @@ namespace LiAr {
             protected override global::System.Type GetRowType() {
                 return typeof(headerRow);
             }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public partial class boxtypesDataTable : global::System.Data.TypedTableBase<boxtypesRow> {
+            
+            private global::System.Data.DataColumn columnboxtypes_Id;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public boxtypesDataTable() {
+                this.TableName = "boxtypes";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn boxtypes_IdColumn {
+                get {
+                    return this.columnboxtypes_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnboxtypes_Id = base.Columns["boxtypes_Id"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnboxtypes_Id = new global::System.Data.DataColumn("boxtypes_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnboxtypes_Id);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnboxtypes_Id}, true));
+                this.columnboxtypes_Id.AutoIncrement = true;
+                this.columnboxtypes_Id.AllowDBNull = false;
+                this.columnboxtypes_Id.Unique = true;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+                return new boxtypesRow(builder);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Type GetRowType() {
+                return typeof(boxtypesRow);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public partial class boxtypeDataTable : global::System.Data.TypedTableBase<boxtypeRow> {
+            
+            private global::System.Data.DataColumn columnboxtype_Id;
+            
+            private global::System.Data.DataColumn columnboxtypes_Id;
+            
+            private global::System.Data.DataColumn columncaption;
+            
+            private global::System.Data.DataColumn columnname;
+            
+            private global::System.Data.DataColumn columnnextpivot;
+            
+            private global::System.Data.DataColumn columncenterofmass;
+            
+            private global::System.Data.DataColumn columnweight;
+            
+            private global::System.Data.DataColumn columngains;
+            
+            private global::System.Data.DataColumn columndelays;
+            
+            private global::System.Data.DataColumn columncolor;
+            
+            private global::System.Data.DataColumn columnsplaytypes;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public boxtypeDataTable() {
+                this.TableName = "boxtype";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn boxtype_IdColumn {
+                get {
+                    return this.columnboxtype_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn boxtypes_IdColumn {
+                get {
+                    return this.columnboxtypes_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn captionColumn {
+                get {
+                    return this.columncaption;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn nameColumn {
+                get {
+                    return this.columnname;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn nextpivotColumn {
+                get {
+                    return this.columnnextpivot;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn centerofmassColumn {
+                get {
+                    return this.columncenterofmass;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn weightColumn {
+                get {
+                    return this.columnweight;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn gainsColumn {
+                get {
+                    return this.columngains;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn delaysColumn {
+                get {
+                    return this.columndelays;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn colorColumn {
+                get {
+                    return this.columncolor;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn splaytypesColumn {
+                get {
+                    return this.columnsplaytypes;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnboxtype_Id = base.Columns["boxtype_Id"];
+                this.columnboxtypes_Id = base.Columns["boxtypes_Id"];
+                this.columncaption = base.Columns["caption"];
+                this.columnname = base.Columns["name"];
+                this.columnnextpivot = base.Columns["nextpivot"];
+                this.columncenterofmass = base.Columns["centerofmass"];
+                this.columnweight = base.Columns["weight"];
+                this.columngains = base.Columns["gains"];
+                this.columndelays = base.Columns["delays"];
+                this.columncolor = base.Columns["color"];
+                this.columnsplaytypes = base.Columns["splaytypes"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnboxtype_Id = new global::System.Data.DataColumn("boxtype_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnboxtype_Id);
+                this.columnboxtypes_Id = new global::System.Data.DataColumn("boxtypes_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnboxtypes_Id);
+                this.columncaption = new global::System.Data.DataColumn("caption", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columncaption);
+                this.columnname = new global::System.Data.DataColumn("name", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnname);
+                this.columnnextpivot = new global::System.Data.DataColumn("nextpivot", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnnextpivot);
+                this.columncenterofmass = new global::System.Data.DataColumn("centerofmass", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columncenterofmass);
+                this.columnweight = new global::System.Data.DataColumn("weight", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnweight);
+                this.columngains = new global::System.Data.DataColumn("gains", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columngains);
+                this.columndelays = new global::System.Data.DataColumn("delays", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columndelays);
+                this.columncolor = new global::System.Data.DataColumn("color", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columncolor);
+                this.columnsplaytypes = new global::System.Data.DataColumn("splaytypes", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnsplaytypes);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnboxtype_Id}, true));
+                this.columnboxtype_Id.AutoIncrement = true;
+                this.columnboxtype_Id.AllowDBNull = false;
+                this.columnboxtype_Id.Unique = true;
+                this.columncaption.AllowDBNull = false;
+                this.columnname.AllowDBNull = false;
+                this.columnnextpivot.AllowDBNull = false;
+                this.columncenterofmass.AllowDBNull = false;
+                this.columnweight.AllowDBNull = false;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+                return new boxtypeRow(builder);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Type GetRowType() {
+                return typeof(boxtypeRow);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public partial class sourceDataTable : global::System.Data.TypedTableBase<sourceRow> {
+            
+            private global::System.Data.DataColumn columnboxtype_Id;
+            
+            private global::System.Data.DataColumn columnname;
+            
+            private global::System.Data.DataColumn columnpoint;
+            
+            private global::System.Data.DataColumn columnangles;
+            
+            private global::System.Data.DataColumn columnsourcetype;
+            
+            private global::System.Data.DataColumn columngains;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public sourceDataTable() {
+                this.TableName = "source";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn boxtype_IdColumn {
+                get {
+                    return this.columnboxtype_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn nameColumn {
+                get {
+                    return this.columnname;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn pointColumn {
+                get {
+                    return this.columnpoint;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn anglesColumn {
+                get {
+                    return this.columnangles;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn sourcetypeColumn {
+                get {
+                    return this.columnsourcetype;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn gainsColumn {
+                get {
+                    return this.columngains;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnboxtype_Id = base.Columns["boxtype_Id"];
+                this.columnname = base.Columns["name"];
+                this.columnpoint = base.Columns["point"];
+                this.columnangles = base.Columns["angles"];
+                this.columnsourcetype = base.Columns["sourcetype"];
+                this.columngains = base.Columns["gains"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnboxtype_Id = new global::System.Data.DataColumn("boxtype_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnboxtype_Id);
+                this.columnname = new global::System.Data.DataColumn("name", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnname);
+                this.columnpoint = new global::System.Data.DataColumn("point", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnpoint);
+                this.columnangles = new global::System.Data.DataColumn("angles", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnangles);
+                this.columnsourcetype = new global::System.Data.DataColumn("sourcetype", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnsourcetype);
+                this.columngains = new global::System.Data.DataColumn("gains", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columngains);
+                this.columnname.AllowDBNull = false;
+                this.columnpoint.AllowDBNull = false;
+                this.columnangles.AllowDBNull = false;
+                this.columnsourcetype.AllowDBNull = false;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+                return new sourceRow(builder);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Type GetRowType() {
+                return typeof(sourceRow);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public partial class boxtype_drawingDataTable : global::System.Data.TypedTableBase<boxtype_drawingRow> {
+            
+            private global::System.Data.DataColumn columnboxtype_drawing_Id;
+            
+            private global::System.Data.DataColumn columnboxtype_Id;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public boxtype_drawingDataTable() {
+                this.TableName = "boxtype_drawing";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn boxtype_drawing_IdColumn {
+                get {
+                    return this.columnboxtype_drawing_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn boxtype_IdColumn {
+                get {
+                    return this.columnboxtype_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnboxtype_drawing_Id = base.Columns["boxtype_drawing_Id"];
+                this.columnboxtype_Id = base.Columns["boxtype_Id"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnboxtype_drawing_Id = new global::System.Data.DataColumn("boxtype_drawing_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnboxtype_drawing_Id);
+                this.columnboxtype_Id = new global::System.Data.DataColumn("boxtype_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnboxtype_Id);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnboxtype_drawing_Id}, true));
+                this.columnboxtype_drawing_Id.AutoIncrement = true;
+                this.columnboxtype_drawing_Id.AllowDBNull = false;
+                this.columnboxtype_drawing_Id.Unique = true;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+                return new boxtype_drawingRow(builder);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Type GetRowType() {
+                return typeof(boxtype_drawingRow);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public partial class boxtype_draw_pointDataTable : global::System.Data.TypedTableBase<boxtype_draw_pointRow> {
+            
+            private global::System.Data.DataColumn columnboxtype_draw_point_value;
+            
+            private global::System.Data.DataColumn columnboxtype_drawing_Id;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public boxtype_draw_pointDataTable() {
+                this.TableName = "boxtype_draw_point";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn boxtype_draw_point_valueColumn {
+                get {
+                    return this.columnboxtype_draw_point_value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn boxtype_drawing_IdColumn {
+                get {
+                    return this.columnboxtype_drawing_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnboxtype_draw_point_value = base.Columns["boxtype_draw_point_value"];
+                this.columnboxtype_drawing_Id = base.Columns["boxtype_drawing_Id"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnboxtype_draw_point_value = new global::System.Data.DataColumn("boxtype_draw_point_value", typeof(string), null, global::System.Data.MappingType.SimpleContent);
+                base.Columns.Add(this.columnboxtype_draw_point_value);
+                this.columnboxtype_drawing_Id = new global::System.Data.DataColumn("boxtype_drawing_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnboxtype_drawing_Id);
+                this.columnboxtype_draw_point_value.AllowDBNull = false;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+                return new boxtype_draw_pointRow(builder);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Type GetRowType() {
+                return typeof(boxtype_draw_pointRow);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public partial class framesDataTable : global::System.Data.TypedTableBase<framesRow> {
+            
+            private global::System.Data.DataColumn columnframes_Id;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public framesDataTable() {
+                this.TableName = "frames";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn frames_IdColumn {
+                get {
+                    return this.columnframes_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnframes_Id = base.Columns["frames_Id"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnframes_Id = new global::System.Data.DataColumn("frames_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnframes_Id);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnframes_Id}, true));
+                this.columnframes_Id.AutoIncrement = true;
+                this.columnframes_Id.AllowDBNull = false;
+                this.columnframes_Id.Unique = true;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+                return new framesRow(builder);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Type GetRowType() {
+                return typeof(framesRow);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public partial class frameDataTable : global::System.Data.TypedTableBase<frameRow> {
+            
+            private global::System.Data.DataColumn columnframe_Id;
+            
+            private global::System.Data.DataColumn columnframes_Id;
+            
+            private global::System.Data.DataColumn columncaption;
+            
+            private global::System.Data.DataColumn columnname;
+            
+            private global::System.Data.DataColumn columntype;
+            
+            private global::System.Data.DataColumn columnnextpivot;
+            
+            private global::System.Data.DataColumn columncenterofmass;
+            
+            private global::System.Data.DataColumn columnweight;
+            
+            private global::System.Data.DataColumn columncolor;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public frameDataTable() {
+                this.TableName = "frame";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn frame_IdColumn {
+                get {
+                    return this.columnframe_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn frames_IdColumn {
+                get {
+                    return this.columnframes_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn captionColumn {
+                get {
+                    return this.columncaption;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn nameColumn {
+                get {
+                    return this.columnname;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn typeColumn {
+                get {
+                    return this.columntype;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn nextpivotColumn {
+                get {
+                    return this.columnnextpivot;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn centerofmassColumn {
+                get {
+                    return this.columncenterofmass;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn weightColumn {
+                get {
+                    return this.columnweight;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn colorColumn {
+                get {
+                    return this.columncolor;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnframe_Id = base.Columns["frame_Id"];
+                this.columnframes_Id = base.Columns["frames_Id"];
+                this.columncaption = base.Columns["caption"];
+                this.columnname = base.Columns["name"];
+                this.columntype = base.Columns["type"];
+                this.columnnextpivot = base.Columns["nextpivot"];
+                this.columncenterofmass = base.Columns["centerofmass"];
+                this.columnweight = base.Columns["weight"];
+                this.columncolor = base.Columns["color"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnframe_Id = new global::System.Data.DataColumn("frame_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnframe_Id);
+                this.columnframes_Id = new global::System.Data.DataColumn("frames_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnframes_Id);
+                this.columncaption = new global::System.Data.DataColumn("caption", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columncaption);
+                this.columnname = new global::System.Data.DataColumn("name", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnname);
+                this.columntype = new global::System.Data.DataColumn("type", typeof(byte), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columntype);
+                this.columnnextpivot = new global::System.Data.DataColumn("nextpivot", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnnextpivot);
+                this.columncenterofmass = new global::System.Data.DataColumn("centerofmass", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columncenterofmass);
+                this.columnweight = new global::System.Data.DataColumn("weight", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnweight);
+                this.columncolor = new global::System.Data.DataColumn("color", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columncolor);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnframe_Id}, true));
+                this.columnframe_Id.AutoIncrement = true;
+                this.columnframe_Id.AllowDBNull = false;
+                this.columnframe_Id.Unique = true;
+                this.columncaption.AllowDBNull = false;
+                this.columnname.AllowDBNull = false;
+                this.columntype.AllowDBNull = false;
+                this.columnnextpivot.AllowDBNull = false;
+                this.columncenterofmass.AllowDBNull = false;
+                this.columnweight.AllowDBNull = false;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+                return new frameRow(builder);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Type GetRowType() {
+                return typeof(frameRow);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public partial class frame_drawingDataTable : global::System.Data.TypedTableBase<frame_drawingRow> {
+            
+            private global::System.Data.DataColumn columnframe_drawing_Id;
+            
+            private global::System.Data.DataColumn columnframe_Id;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public frame_drawingDataTable() {
+                this.TableName = "frame_drawing";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn frame_drawing_IdColumn {
+                get {
+                    return this.columnframe_drawing_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn frame_IdColumn {
+                get {
+                    return this.columnframe_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnframe_drawing_Id = base.Columns["frame_drawing_Id"];
+                this.columnframe_Id = base.Columns["frame_Id"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnframe_drawing_Id = new global::System.Data.DataColumn("frame_drawing_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnframe_drawing_Id);
+                this.columnframe_Id = new global::System.Data.DataColumn("frame_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnframe_Id);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnframe_drawing_Id}, true));
+                this.columnframe_drawing_Id.AutoIncrement = true;
+                this.columnframe_drawing_Id.AllowDBNull = false;
+                this.columnframe_drawing_Id.Unique = true;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+                return new frame_drawingRow(builder);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Type GetRowType() {
+                return typeof(frame_drawingRow);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public partial class frame_draw_pointDataTable : global::System.Data.TypedTableBase<frame_draw_pointRow> {
+            
+            private global::System.Data.DataColumn columnframe_draw_point_value;
+            
+            private global::System.Data.DataColumn columnframe_drawing_Id;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public frame_draw_pointDataTable() {
+                this.TableName = "frame_draw_point";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn frame_draw_point_valueColumn {
+                get {
+                    return this.columnframe_draw_point_value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn frame_drawing_IdColumn {
+                get {
+                    return this.columnframe_drawing_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnframe_draw_point_value = base.Columns["frame_draw_point_value"];
+                this.columnframe_drawing_Id = base.Columns["frame_drawing_Id"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnframe_draw_point_value = new global::System.Data.DataColumn("frame_draw_point_value", typeof(string), null, global::System.Data.MappingType.SimpleContent);
+                base.Columns.Add(this.columnframe_draw_point_value);
+                this.columnframe_drawing_Id = new global::System.Data.DataColumn("frame_drawing_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnframe_drawing_Id);
+                this.columnframe_draw_point_value.AllowDBNull = false;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+                return new frame_draw_pointRow(builder);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Type GetRowType() {
+                return typeof(frame_draw_pointRow);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public partial class pinpointsDataTable : global::System.Data.TypedTableBase<pinpointsRow> {
+            
+            private global::System.Data.DataColumn columnpinpoints_Id;
+            
+            private global::System.Data.DataColumn columnframe_Id;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public pinpointsDataTable() {
+                this.TableName = "pinpoints";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn pinpoints_IdColumn {
+                get {
+                    return this.columnpinpoints_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn frame_IdColumn {
+                get {
+                    return this.columnframe_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnpinpoints_Id = base.Columns["pinpoints_Id"];
+                this.columnframe_Id = base.Columns["frame_Id"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnpinpoints_Id = new global::System.Data.DataColumn("pinpoints_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnpinpoints_Id);
+                this.columnframe_Id = new global::System.Data.DataColumn("frame_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnframe_Id);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnpinpoints_Id}, true));
+                this.columnpinpoints_Id.AutoIncrement = true;
+                this.columnpinpoints_Id.AllowDBNull = false;
+                this.columnpinpoints_Id.Unique = true;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+                return new pinpointsRow(builder);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Type GetRowType() {
+                return typeof(pinpointsRow);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public partial class pinpointDataTable : global::System.Data.TypedTableBase<pinpointRow> {
+            
+            private global::System.Data.DataColumn columnpinpoint_value;
+            
+            private global::System.Data.DataColumn columnpinpoints_Id;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public pinpointDataTable() {
+                this.TableName = "pinpoint";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn pinpoint_valueColumn {
+                get {
+                    return this.columnpinpoint_value;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn pinpoints_IdColumn {
+                get {
+                    return this.columnpinpoints_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnpinpoint_value = base.Columns["pinpoint_value"];
+                this.columnpinpoints_Id = base.Columns["pinpoints_Id"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnpinpoint_value = new global::System.Data.DataColumn("pinpoint_value", typeof(string), null, global::System.Data.MappingType.SimpleContent);
+                base.Columns.Add(this.columnpinpoint_value);
+                this.columnpinpoints_Id = new global::System.Data.DataColumn("pinpoints_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnpinpoints_Id);
+                this.columnpinpoint_value.AllowDBNull = false;
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+                return new pinpointRow(builder);
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            protected override global::System.Type GetRowType() {
+                return typeof(pinpointRow);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public partial class connectorsDataTable : global::System.Data.TypedTableBase<global::System.Data.DataRow> {
+            
+            private global::System.Data.DataColumn columnconnectors_Id;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public connectorsDataTable() {
+                this.TableName = "connectors";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn connectors_IdColumn {
+                get {
+                    return this.columnconnectors_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnconnectors_Id = base.Columns["connectors_Id"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnconnectors_Id = new global::System.Data.DataColumn("connectors_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnconnectors_Id);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnconnectors_Id}, true));
+                this.columnconnectors_Id.AutoIncrement = true;
+                this.columnconnectors_Id.AllowDBNull = false;
+                this.columnconnectors_Id.Unique = true;
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public partial class connectorDataTable : global::System.Data.TypedTableBase<global::System.Data.DataRow> {
+            
+            private global::System.Data.DataColumn columnconnectors_Id;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public connectorDataTable() {
+                this.TableName = "connector";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn connectors_IdColumn {
+                get {
+                    return this.columnconnectors_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnconnectors_Id = base.Columns["connectors_Id"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnconnectors_Id = new global::System.Data.DataColumn("connectors_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnconnectors_Id);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public partial class sourcedefsDataTable : global::System.Data.TypedTableBase<global::System.Data.DataRow> {
+            
+            private global::System.Data.DataColumn columnsourcedefs_Id;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public sourcedefsDataTable() {
+                this.TableName = "sourcedefs";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn sourcedefs_IdColumn {
+                get {
+                    return this.columnsourcedefs_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnsourcedefs_Id = base.Columns["sourcedefs_Id"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnsourcedefs_Id = new global::System.Data.DataColumn("sourcedefs_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnsourcedefs_Id);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnsourcedefs_Id}, true));
+                this.columnsourcedefs_Id.AutoIncrement = true;
+                this.columnsourcedefs_Id.AllowDBNull = false;
+                this.columnsourcedefs_Id.Unique = true;
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public partial class sourcedefDataTable : global::System.Data.TypedTableBase<global::System.Data.DataRow> {
+            
+            private global::System.Data.DataColumn columnsourcedef_Id;
+            
+            private global::System.Data.DataColumn columnsourcedefs_Id;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public sourcedefDataTable() {
+                this.TableName = "sourcedef";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn sourcedef_IdColumn {
+                get {
+                    return this.columnsourcedef_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn sourcedefs_IdColumn {
+                get {
+                    return this.columnsourcedefs_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnsourcedef_Id = base.Columns["sourcedef_Id"];
+                this.columnsourcedefs_Id = base.Columns["sourcedefs_Id"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnsourcedef_Id = new global::System.Data.DataColumn("sourcedef_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnsourcedef_Id);
+                this.columnsourcedefs_Id = new global::System.Data.DataColumn("sourcedefs_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnsourcedefs_Id);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnsourcedef_Id}, true));
+                this.columnsourcedef_Id.AutoIncrement = true;
+                this.columnsourcedef_Id.AllowDBNull = false;
+                this.columnsourcedef_Id.Unique = true;
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public partial class bandsDataTable : global::System.Data.TypedTableBase<global::System.Data.DataRow> {
+            
+            private global::System.Data.DataColumn columnbands_Id;
+            
+            private global::System.Data.DataColumn columnsourcedef_Id;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bandsDataTable() {
+                this.TableName = "bands";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn bands_IdColumn {
+                get {
+                    return this.columnbands_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn sourcedef_IdColumn {
+                get {
+                    return this.columnsourcedef_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnbands_Id = base.Columns["bands_Id"];
+                this.columnsourcedef_Id = base.Columns["sourcedef_Id"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnbands_Id = new global::System.Data.DataColumn("bands_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnbands_Id);
+                this.columnsourcedef_Id = new global::System.Data.DataColumn("sourcedef_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnsourcedef_Id);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnbands_Id}, true));
+                this.columnbands_Id.AutoIncrement = true;
+                this.columnbands_Id.AllowDBNull = false;
+                this.columnbands_Id.Unique = true;
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public partial class spldataDataTable : global::System.Data.TypedTableBase<global::System.Data.DataRow> {
+            
+            private global::System.Data.DataColumn columnbands_Id;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public spldataDataTable() {
+                this.TableName = "spldata";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn bands_IdColumn {
+                get {
+                    return this.columnbands_Id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnbands_Id = base.Columns["bands_Id"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnbands_Id = new global::System.Data.DataColumn("bands_Id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnbands_Id);
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public partial class presetsDataTable : global::System.Data.TypedTableBase<global::System.Data.DataRow> {
+            
+            private global::System.Data.DataColumn columnpresets_id;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public presetsDataTable() {
+                this.TableName = "presets";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn presets_idColumn {
+                get {
+                    return this.columnpresets_id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnpresets_id = base.Columns["presets_id"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnpresets_id = new global::System.Data.DataColumn("presets_id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnpresets_id);
+                this.Constraints.Add(new global::System.Data.UniqueConstraint("Constraint1", new global::System.Data.DataColumn[] {
+                                this.columnpresets_id}, true));
+                this.columnpresets_id.AutoIncrement = true;
+                this.columnpresets_id.AllowDBNull = false;
+                this.columnpresets_id.Unique = true;
+            }
+        }
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public partial class presetDataTable : global::System.Data.TypedTableBase<global::System.Data.DataRow> {
+            
+            private global::System.Data.DataColumn columnpresets_id;
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public presetDataTable() {
+                this.TableName = "preset";
+                this.BeginInit();
+                this.InitClass();
+                this.EndInit();
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn presets_idColumn {
+                get {
+                    return this.columnpresets_id;
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            internal void InitVars() {
+                this.columnpresets_id = base.Columns["presets_id"];
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            private void InitClass() {
+                this.columnpresets_id = new global::System.Data.DataColumn("presets_id", typeof(int), null, global::System.Data.MappingType.Hidden);
+                base.Columns.Add(this.columnpresets_id);
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        internal void InitVars() {
+            this.tableheader = ((headerDataTable)(base.Tables["header"]));
+            if ((this.tableheader != null)) {
+                this.tableheader.InitVars();
+            }
+            this.tableboxtypes = ((boxtypesDataTable)(base.Tables["boxtypes"]));
+            if ((this.tableboxtypes != null)) {
+                this.tableboxtypes.InitVars();
+            }
+            this.tableboxtype = ((boxtypeDataTable)(base.Tables["boxtype"]));
+            if ((this.tableboxtype != null)) {
+                this.tableboxtype.InitVars();
+            }
+            this.tablesource = ((sourceDataTable)(base.Tables["source"]));
+            if ((this.tablesource != null)) {
+                this.tablesource.InitVars();
+            }
+            this.tableboxtype_drawing = ((boxtype_drawingDataTable)(base.Tables["boxtype_drawing"]));
+            if ((this.tableboxtype_drawing != null)) {
+                this.tableboxtype_drawing.InitVars();
+            }
+            this.tableboxtype_draw_point = ((boxtype_draw_pointDataTable)(base.Tables["boxtype_draw_point"]));
+            if ((this.tableboxtype_draw_point != null)) {
+                this.tableboxtype_draw_point.InitVars();
+            }
+            this.tableframes = ((framesDataTable)(base.Tables["frames"]));
+            if ((this.tableframes != null)) {
+                this.tableframes.InitVars();
+            }
+            this.tableframe = ((frameDataTable)(base.Tables["frame"]));
+            if ((this.tableframe != null)) {
+                this.tableframe.InitVars();
+            }
+            this.tableframe_drawing = ((frame_drawingDataTable)(base.Tables["frame_drawing"]));
+            if ((this.tableframe_drawing != null)) {
+                this.tableframe_drawing.InitVars();
+            }
+            this.tableframe_draw_point = ((frame_draw_pointDataTable)(base.Tables["frame_draw_point"]));
+            if ((this.tableframe_draw_point != null)) {
+                this.tableframe_draw_point.InitVars();
+            }
+            this.tablepinpoints = ((pinpointsDataTable)(base.Tables["pinpoints"]));
+            if ((this.tablepinpoints != null)) {
+                this.tablepinpoints.InitVars();
+            }
+            this.tablepinpoint = ((pinpointDataTable)(base.Tables["pinpoint"]));
+            if ((this.tablepinpoint != null)) {
+                this.tablepinpoint.InitVars();
+            }
+            this.tableconnectors = ((connectorsDataTable)(base.Tables["connectors"]));
+            if ((this.tableconnectors != null)) {
+                this.tableconnectors.InitVars();
+            }
+            this.tableconnector = ((connectorDataTable)(base.Tables["connector"]));
+            if ((this.tableconnector != null)) {
+                this.tableconnector.InitVars();
+            }
+            this.tablesourcedefs = ((sourcedefsDataTable)(base.Tables["sourcedefs"]));
+            if ((this.tablesourcedefs != null)) {
+                this.tablesourcedefs.InitVars();
+            }
+            this.tablesourcedef = ((sourcedefDataTable)(base.Tables["sourcedef"]));
+            if ((this.tablesourcedef != null)) {
+                this.tablesourcedef.InitVars();
+            }
+            this.tablebands = ((bandsDataTable)(base.Tables["bands"]));
+            if ((this.tablebands != null)) {
+                this.tablebands.InitVars();
+            }
+            this.tablespldata = ((spldataDataTable)(base.Tables["spldata"]));
+            if ((this.tablespldata != null)) {
+                this.tablespldata.InitVars();
+            }
+            this.tableglobalparams = ((globalparamsDataTable)(base.Tables["globalparams"]));
+            this.tablepresets = ((presetsDataTable)(base.Tables["presets"]));
+            if ((this.tablepresets != null)) {
+                this.tablepresets.InitVars();
+            }
+            this.tablepreset = ((presetDataTable)(base.Tables["preset"]));
+            if ((this.tablepreset != null)) {
+                this.tablepreset.InitVars();
+            }
+            this.relationboxtypes_boxtype = this.Relations["boxtypes_boxtype"];
+            this.relationboxtype_source = this.Relations["boxtype_source"];
+            this.relationboxtype_boxtype_drawing = this.Relations["boxtype_boxtype_drawing"];
+            this.relationboxtype_drawing_boxtype_draw_point = this.Relations["boxtype_drawing_boxtype_draw_point"];
+            this.relationframes_frame = this.Relations["frames_frame"];
+            this.relationframe_frame_drawing = this.Relations["frame_frame_drawing"];
+            this.relationframe_drawing_frame_draw_point = this.Relations["frame_drawing_frame_draw_point"];
+            this.relationframe_pinpoints = this.Relations["frame_pinpoints"];
+            this.relationpinpoints_pinpoint = this.Relations["pinpoints_pinpoint"];
+            this.relationconnectors_connector = this.Relations["connectors_connector"];
+            this.relationsourcedefs_sourcedef = this.Relations["sourcedefs_sourcedef"];
+            this.relationsourcedef_bands = this.Relations["sourcedef_bands"];
+            this.relationbands_spldata = this.Relations["bands_spldata"];
+            this.relationpresets_preset = this.Relations["presets_preset"];
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -578,6 +1983,16 @@ namespace LiAr {
             }
             xs.Add(dsSchema);
             return type;
+        }
+        
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public delegate void headerRowChangeEventHandler(object sender, headerRowChangeEvent e);
+        
+        /// <summary>
+        ///Row event argument class
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
+        public class headerRowChangeEvent : global::System.EventArgs {
         }
     }
 }

@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using Xunit;
+
+namespace LiAr.Tests
+{
+    public class StartupTests
+    {
+        [Fact]
+        public void ProgramStartsWithTheSampleModel()
+        {
+            List<string> messages = Gui.RunProgram(main =>
+            {
+                Assert.True(Program.bLoadModels);
+                Assert.Single(Program.models);
+                Assert.NotNull(Program.models[0]);
+                Assert.Null(Program.project);
+            });
+            Assert.Empty(messages);
+        }
+    }
+}
