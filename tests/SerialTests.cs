@@ -40,6 +40,8 @@ namespace LiAr.Tests
                 comm.dsp_settings[1].delay[2] = 70000;
                 comm.dsp_settings[1].index_filter[2] = 5;
                 Assert.Equal(0, comm.Open(port));
+                // The reader thread creates the reply handles; a user's click comes later than this.
+                Thread.Sleep(500);
                 try
                 {
                     Assert.Equal(0, comm.CmdIdentifyLoudspeaker());
