@@ -92,22 +92,24 @@ namespace LiAr.Tests
             Run(() =>
             {
                 Exception error = null;
-                int ticks = 0;
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-                timer.Interval = 200;
-                timer.Tick += (s, e) =>
+                // A worker waits until the main window is shown and the splash screen has faded
+                // out, then posts the scenario to the main window's thread.
+                Thread starter = new Thread(() =>
                 {
-                    // The scenario starts once the splash screen has faded out and its thread ended.
-                    if (Program.mainform == null || !Program.mainform.Visible || Application.OpenForms.OfType<FrmSplash>().Any()) return;
-                    if (++ticks < 3) return;
-                    timer.Stop();
-                    try { scenario(Program.mainform); }
-                    catch (Exception ex) { error = ex; }
-                    Program.mainform.Close();
-                };
-                timer.Start();
+                    FrmMain main;
+                    while ((main = Program.mainform) == null || !main.IsHandleCreated || FrmSplash.SplashForm != null)
+                        Thread.Sleep(100);
+                    Thread.Sleep(1000);
+                    main.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        try { scenario(main); }
+                        catch (Exception ex) { error = ex; }
+                        Modal(() => main.Close(), DialogResult.No);
+                    }));
+                });
+                starter.IsBackground = true;
+                starter.Start();
                 texts = Modal(() => typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null), DialogResult.No);
-                timer.Dispose();
                 Program.mainform = null;
                 if (error != null) throw new Exception(error.Message, error);
             });
