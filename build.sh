@@ -14,4 +14,5 @@ cd tests/bin/$CONFIG/net48
 [ -f libptyioctl.so ] && export LD_PRELOAD="$PWD/libptyioctl.so"
 # The runner is started from the tests' folder, so that Application.StartupPath finds modsch.xsd there.
 cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/* .
-MONO_IOMAP=all mono xunit.console.exe LiAr.Tests.dll -noshadow "$@"
+# No X input method: with two UI threads (splash and main window), Xlib's input-method filter can crash.
+MONO_WINFORMS_XIM_STYLE=disabled MONO_IOMAP=all mono xunit.console.exe LiAr.Tests.dll -noshadow "$@"
