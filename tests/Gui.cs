@@ -117,6 +117,19 @@ namespace LiAr.Tests
         }
 
         /// <summary>
+        /// File > New in the running program: the New project dialog with its defaults, the
+        /// sample model, the given folder, Ok.
+        /// </summary>
+        public static void NewProject(FrmMain main, string folder)
+        {
+            Modal(() => Invoke(main, "itm_Main_File_New_Click", null, EventArgs.Empty), DialogResult.OK, form =>
+            {
+                Field<TextBox>(form, "txtLocation").Text = folder.EndsWith("/") ? folder : folder + "/";
+                Field<Button>(form, "btnOk").PerformClick();
+            });
+        }
+
+        /// <summary>
         /// Calls a private handler of a form or control, such as a button's Click handler.
         /// </summary>
         public static object Invoke(object target, string method, params object[] args)

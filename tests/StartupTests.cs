@@ -17,5 +17,18 @@ namespace LiAr.Tests
             });
             Assert.Empty(messages);
         }
+
+        [Fact]
+        public void NewProjectOpensItsViews()
+        {
+            List<string> messages = Gui.RunProgram(main =>
+            {
+                Gui.NewProject(main, System.IO.Path.GetTempPath());
+                Assert.NotNull(Program.project);
+                Assert.NotNull(main.frmProperties);
+                System.Threading.Thread.Sleep(100);
+            });
+            Assert.Empty(messages);
+        }
     }
 }
