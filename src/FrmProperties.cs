@@ -2974,10 +2974,10 @@ namespace LiAr
 
         }
         /// <summary>
-        /// Applies the checkbox to every network row, then sends mute on or off to addresses
-        /// 1..ntot, where ntot is the whole project when all boxes answered and otherwise the
-        /// current system's box count. bMuteAll is raised meanwhile so the per-row handlers
-        /// triggered by the loop can tell this is a bulk change.
+        /// Applies the checkbox to every network row, then, on a checked network, sends mute on or
+        /// off to addresses 1..ntot, where ntot is the whole project when all boxes answered and
+        /// otherwise the current system's box count. bMuteAll is raised meanwhile so the per-row
+        /// handlers triggered by the loop can tell this is a bulk change.
         /// </summary>
         private void chkMuteAll_CheckedChanged(object sender, EventArgs e)
         {
@@ -2995,10 +2995,13 @@ namespace LiAr
             for (int i = 0; i < ntot; i++)
             {
             n++;
+            if (Program.ComObj.network_checked)
+            {
             if (bOn)
                 Program.ComObj.CmdMuteON((byte)n);
             else
                 Program.ComObj.CmdMuteOFF((byte)n);
+            }
             CLASystemBox tmpbox = Program.GetBoxFromAddress(n);
                 tmpbox.mute = bOn;
             }

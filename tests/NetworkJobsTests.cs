@@ -1,0 +1,321 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace LiAr.Tests
+{
+    /// <summary>
+    /// The Network tab's jobs and the global EQ, in the running program against the lispeakers
+    /// stand-in (two boxes of two channels, like two MAIN cabinets of the sample model). build.sh
+    /// copies the stand-in next to the tests and preloads libptyioctl.so so that Mono opens its pty.
+    /// </summary>
+    public class NetworkJobsTests
+    {
+        /// <summary>
+        /// The stand-in's port link, the requests it logged, and the running program's panels.
+        /// </summary>
+        private class Session
+        {
+            public string Port;
+            public List<string> Log = new List<string>();
+            public FrmMain Main;
+            public FrmProperties Props;
+
+            /// <summary>
+            /// Runs action and returns the requests the boxes received meanwhile, as "op N address A".
+            /// </summary>
+            public List<string> Sent(Action action)
+            {
+                lock (Log) Log.Clear();
+                action();
+                Thread.Sleep(300);
+                lock (Log) return Log.Select(l => l.Substring(8, l.IndexOf(',') - 8)).ToList();
+            }
+
+            /// <summary>
+            /// Runs a button's handler, answering its message boxes with reply; returns their texts.
+            /// </summary>
+            public List<string> Click(string handler, DialogResult reply = DialogResult.OK)
+            {
+                return Gui.Modal(() => Gui.Invoke(Props, handler, null, EventArgs.Empty), reply);
+            }
+
+            /// <summary>
+            /// Whether the properties panel's control of that name is enabled.
+            /// </summary>
+            public bool On(string name)
+            {
+                return Gui.Field<Control>(Props, name).Enabled;
+            }
+
+            /// <summary>
+            /// What box address holds now, read back with GETFILTER.
+            /// </summary>
+            public DSPDataRead Box(byte address)
+            {
+                DSPDataRead data = new DSPDataRead();
+                Assert.Equal(0, Program.ComObj.CmdReadFilter(address, data));
+                return data;
+            }
+        }
+
+        /// <summary>
+        /// Starts the stand-in on a link of its own and the program, makes a project with one
+        /// system of two MAIN boxes, chooses the link in Settings > COMM settings, and runs
+        /// scenario.
+        /// </summary>
+        private static void Run(Action<Session> scenario)
+        {
+            Session s = new Session();
+            s.Port = Path.Combine(Path.GetTempPath(), "ttyLiArNet" + Process.GetCurrentProcess().Id);
+            Process speakers = new Process();
+            speakers.StartInfo = new ProcessStartInfo("./lispeakers", s.Port + " 2 2") { UseShellExecute = false, RedirectStandardOutput = true };
+            speakers.OutputDataReceived += (o, e) => { if (e.Data != null && e.Data.StartsWith("request")) lock (s.Log) s.Log.Add(e.Data); };
+            speakers.Start();
+            speakers.BeginOutputReadLine();
+            try
+            {
+                for (int i = 0; i < 50 && !File.Exists(s.Port); i++)
+                    Thread.Sleep(100);
+                List<string> unanswered = Gui.RunProgram(main =>
+                {
+                    s.Main = main;
+                    Gui.NewProject(main, Path.GetTempPath());
+                    Gui.Invoke(main, "TopTSP_Btn_Add_Click", null, EventArgs.Empty);
+                    s.Props = main.frmProperties;
+                    for (int i = 0; i < 2; i++)
+                        Gui.Invoke(s.Props, "btnSysElemAdd_Click", null, EventArgs.Empty);
+                    Program.SysComPorts = new[] { s.Port };
+                    Gui.Modal(() => Gui.Invoke(main, "itm_Main_COMMsettings_Click", null, EventArgs.Empty), DialogResult.OK, form =>
+                    {
+                        Gui.Field<ComboBox>(form, "cmbPort").SelectedItem = s.Port;
+                        Gui.Field<Button>(form, "btnOk").PerformClick();
+                    });
+                    scenario(s);
+                });
+                Assert.Empty(unanswered);
+            }
+            finally
+            {
+                speakers.Kill();
+                speakers.WaitForExit();
+                File.Delete(s.Port);
+            }
+        }
+
+        /// <summary>
+        /// Connect and Identify, as the writing scenarios start.
+        /// </summary>
+        private static void ConnectAndIdentify(Session s)
+        {
+            Assert.Empty(s.Click("btnConnect_Click"));
+            // The reader thread makes its reply handles at start; a user's next click comes later.
+            Thread.Sleep(500);
+            Assert.Equal(new[] { "2 boxes found" }, s.Click("btnDSP_Identify_Click"));
+        }
+
+        [Fact]
+        public void ConnectIdentifyCheckMuteAndGain()
+        {
+            Run(s =>
+            {
+                FrmProperties p = s.Props;
+                List<CLASystemBox> boxes = Program.GetCurrentSystem().boxes;
+
+                // J30 offline: Mute ALL mutes the project's boxes and sends nothing (it used to throw).
+                p.SelectTab("Network");
+                CheckBox muteAll = Gui.Field<CheckBox>(p, "chkMuteAll");
+                Assert.Empty(s.Sent(() => muteAll.Checked = true));
+                Assert.True(boxes.All(b => b.mute));
+                muteAll.Checked = false;
+
+                // J28 Connect: without a port it asks for one; with the chosen port it connects.
+                string chosen = Program.CurrComPort;
+                Assert.Equal(s.Port, chosen);
+                Program.CurrComPort = "";
+                Assert.Equal(new[] { "Select a COM port" }, s.Click("btnConnect_Click"));
+                Assert.False(Program.ComObj.GetPortStatus());
+                Program.CurrComPort = chosen;
+                Assert.Empty(s.Click("btnConnect_Click"));
+                Assert.True(Program.ComObj.GetPortStatus());
+                Assert.Equal(s.Port + ": Connected", Gui.Field<TextBox>(p, "txtPortStatus").Text);
+                Assert.True(s.On("btnDSP_Identify"));
+                Assert.False(s.On("btnDSP_Write"));
+                Thread.Sleep(500);
+
+                // J29 Identify and Check network: the boxes answer, get addresses 1 and 2, and the
+                // array buttons open since the network matches the project.
+                List<string> texts = null;
+                Assert.Equal(new[] { "op 1 address 1" }, s.Sent(() => texts = s.Click("btnDSP_Identify_Click")));
+                Assert.Equal(new[] { "2 boxes found" }, texts);
+                Assert.True(Program.ComObj.network_checked && Program.ComObj.bAllBoxes);
+                Assert.Equal(new[] { "1", "2" }, p.network.ctrlElements.Select(r => r.txtAddress.Text));
+                Assert.Equal(new[] { "op 2 address 0" }, s.Sent(() => texts = s.Click("btnDSP_Check_Click")));
+                Assert.Equal(new[] { "2 boxes found" }, texts);
+                Assert.Equal(new byte[] { 1, 2 }, Program.ComObj.rollCall);
+                Assert.True(s.On("btnDSP_Download") && s.On("btnDSP_WriteArray"));
+
+                // J30 Mute one box from its row, then all of them.
+                Assert.Equal(new[] { "op 5 address 1" }, s.Sent(() => p.network.ctrlElements[0].chkMute.Checked = true));
+                Assert.True(boxes[0].mute && !boxes[1].mute);
+                Assert.Equal(new[] { "op 5 address 1", "op 5 address 2" }, s.Sent(() => muteAll.Checked = true));
+                Assert.True(boxes.All(b => b.mute));
+                Assert.Equal(new[] { "op 6 address 1", "op 6 address 2" }, s.Sent(() => muteAll.Checked = false));
+                Assert.True(boxes.All(b => !b.mute));
+
+                // J31 A box's gain from its row (-3 dB, the 4th of the model's gains) goes to that
+                // box, and the rebuilt row still shows it.
+                Assert.Equal(new[] { "op 7 address 1" }, s.Sent(() => p.network.ctrlElements[0].cmbGain.SelectedIndex = 3));
+                Assert.Equal(4, boxes[0].gain);
+                Assert.Equal(3, s.Box(1).total_gain);
+                s.Click("btnDSP_Check_Click");
+                Assert.Equal("-3", p.network.ctrlElements[0].cmbGain.Text);
+
+                // J29 with fewer boxes on the network than in the project: they are found, but the
+                // array-wide buttons stay closed.
+                Gui.Invoke(p, "btnSysElemAdd_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "2 boxes found" }, s.Click("btnDSP_Check_Click"));
+                Assert.False(Program.ComObj.bAllBoxes);
+                Assert.True(s.On("btnDSP_Read"));
+                Assert.False(s.On("btnDSP_Download") || s.On("btnDSP_WriteArray") || s.On("btnDSP_ReadArray"));
+
+                // J28 Disconnect.
+                Assert.Empty(s.Click("btnConnect_Click"));
+                Assert.False(Program.ComObj.GetPortStatus());
+                Assert.Equal(s.Port + ": Disconnected", Gui.Field<TextBox>(p, "txtPortStatus").Text);
+                Assert.False(s.On("btnDSP_Identify"));
+            });
+        }
+
+        [Fact]
+        public void WriteCheckDownloadAndReset()
+        {
+            Run(s =>
+            {
+                CLASystem system = Program.GetCurrentSystem();
+                ConnectAndIdentify(s);
+                // Settings the project sends: per-source delays (as digital pointing leaves them),
+                // the first box at -3 dB and a global EQ band.
+                float[] delays = { 0.001f, 0.0021f, 0.0005f, 0.003f };
+                system.delay_src.AddRange(delays);
+                system.boxes[0].gain = 4;
+                Program.project.globalEQ.filter[2].enable = true;
+                Program.project.globalEQ.filter[2].idx_gain = 6;
+                Assert.Equal(new[] { "Check failed. DSP needs to be updated" }, s.Click("btnDSP_Read_Click"));
+
+                // J32 Write settings and Write Array settings: delays, gains and preset, global EQ
+                // and angles, to each box in turn.
+                string[] writes = { "op 3 address 1", "op 7 address 1", "op 9 address 1", "op 8 address 1",
+                                    "op 3 address 2", "op 7 address 2", "op 9 address 2", "op 8 address 2" };
+                List<string> texts = null;
+                Assert.Equal(writes, s.Sent(() => texts = s.Click("btnDSP_Write_Click")));
+                Assert.Equal(new[] { "Write completed" }, texts);
+                Assert.Equal(3, s.Box(1).total_gain);
+                Assert.Equal(writes, s.Sent(() => texts = s.Click("btnDSP_WriteArray_Click")));
+                Assert.Equal(new[] { "Write completed" }, texts);
+
+                // J33 Check settings and Read Array settings find the boxes as written.
+                string[] reads = { "op 4 address 1", "op 4 address 2" };
+                Assert.Equal(reads, s.Sent(() => texts = s.Click("btnDSP_Read_Click")));
+                Assert.Equal(new[] { "Current settings verified" }, texts);
+                Assert.Equal(reads, s.Sent(() => texts = s.Click("btnDSP_ReadArray_Click")));
+                Assert.Equal(new[] { "Current settings verified" }, texts);
+
+                // J34 Download settings: after the project changed, the boxes' settings come back
+                // into it (delays to within an eighth of a sample at 48 kHz).
+                system.delay_src.Clear();
+                system.boxes[0].gain = 1;
+                Program.project.globalEQ.filter[2].idx_gain = 30;
+                Assert.Equal(new[] { "Check failed. DSP needs to be updated" }, s.Click("btnDSP_Read_Click"));
+                Assert.Equal(reads, s.Sent(() => texts = s.Click("btnDSP_Download_Click")));
+                Assert.Equal(new[] { "Current settings will be overwritten.\nContinue?", "Download successfully terminated." }, texts);
+                system = Program.GetCurrentSystem();
+                Assert.Equal(4, system.boxes[0].gain);
+                Assert.Equal(6, Program.project.globalEQ.filter[2].idx_gain);
+                Assert.Equal(delays.Length, system.delay_src.Count);
+                for (int i = 0; i < delays.Length; i++)
+                    Assert.InRange(system.delay_src[i] - delays[i], -1.5f / 8 / 48000, 1.5f / 8 / 48000);
+                Assert.Equal(new[] { "Current settings verified" }, s.Click("btnDSP_Read_Click"));
+
+                // J35 Reset settings: the boxes go back to their defaults and the network must be
+                // checked again.
+                Assert.Equal(new[] { "op 15 address 1" }, s.Sent(() => texts = s.Click("btnDSP_Reset_Click")));
+                Assert.Equal(new[] { "Reset completed" }, texts);
+                Assert.False(Program.ComObj.network_checked);
+                Assert.False(s.On("btnDSP_Read"));
+                Assert.Equal(0, s.Box(1).total_gain);
+                Assert.Equal(new uint[] { 0, 0 }, s.Box(2).settings.delay);
+            });
+        }
+
+        [Fact]
+        public void GlobalEqualization()
+        {
+            Run(s =>
+            {
+                FrmGlobalEQ eq = s.Main.frmGlobalEQ;
+                Gui.Invoke(s.Props, "btnGlobalEQ_Click", null, EventArgs.Empty);
+                Assert.True(eq.Visible);
+                CheckBox onOff = Gui.Field<CheckBox>(eq, "chkEqOnOff");
+                Assert.False(onOff.Enabled);
+                ConnectAndIdentify(s);
+                Assert.True(onOff.Enabled);
+
+                // Fields follow the band's type: frequency always, gain for shelving and
+                // parametric, Q for parametric only. While equalization is off nothing is sent.
+                Func<string, Control> f = name => Gui.Field<Control>(eq, name);
+                Assert.Empty(s.Sent(() =>
+                {
+                    Gui.Field<CheckBox>(eq, "chkEnable1").Checked = true;
+                    Gui.Field<CheckBox>(eq, "chkEnable2").Checked = true;
+                    Gui.Field<CheckBox>(eq, "chkEnable3").Checked = true;
+                    Gui.Field<ComboBox>(eq, "cmbGain3").SelectedIndex = 0;
+                }));
+                Assert.True(f("cmbFreq1").Enabled && !f("cmbGain1").Enabled && !f("cmbQ1").Enabled);
+                Assert.True(f("cmbGain2").Enabled && !f("cmbQ2").Enabled);
+                Assert.True(f("cmbGain3").Enabled && f("cmbQ3").Enabled);
+                Gui.Field<ComboBox>(eq, "cmbFilter3").SelectedIndex = 1;
+                Assert.False(f("cmbQ3").Enabled);
+                Gui.Field<ComboBox>(eq, "cmbFilter3").SelectedIndex = 2;
+                Assert.False(f("cmbFilter4").Enabled || f("cmbFreq4").Enabled);
+                Assert.Equal(new[] { true, true, true, false, false }, Program.project.globalEQ.filter.Select(b => b.enable));
+                Assert.Equal(0, Program.project.globalEQ.filter[2].idx_gain);
+
+                // Run computes the active document: the system's sectional view, as a click on its
+                // tab makes it (the strip does so inside the panel's layout suspension).
+                FrmSectionalView section = s.Main.frmSectionalView[0];
+                section.DockPanel.SuspendLayout(true);
+                section.Pane.ActiveContent = section;
+                section.DockPanel.ResumeLayout(true, true);
+                Assert.Same(section, section.DockPanel.ActiveDocument);
+                Gui.Invoke(s.Main, "TopTSP_Btn_Run_Click", null, EventArgs.Empty);
+                float[] off = (float[])section.GetpData().Clone();
+
+                // Equalization ON writes the EQ to both boxes; each band edit then does too.
+                Assert.Equal(new[] { "op 9 address 1", "op 9 address 2" }, s.Sent(() => onOff.Checked = true));
+                Assert.Equal(new byte[] { 1, 2, 34, 0, 13 }, s.Box(2).eq_params.Skip(10).Take(5));
+                Assert.Equal(new[] { "op 9 address 1", "op 9 address 2" }, s.Sent(() => Gui.Field<ComboBox>(eq, "cmbQ3").SelectedIndex = 10));
+                Assert.Equal(10, s.Box(1).eq_params[14]);
+
+                // The sectional Run follows: +12 dB around 1 kHz raises the 1 kHz map.
+                Gui.Invoke(s.Main, "TopTSP_Btn_Run_Click", null, EventArgs.Empty);
+                float[] on = section.GetpData();
+                Assert.Equal(off.Length, on.Length);
+                Assert.InRange(on.Zip(off, (a, b) => a - b).Average(), 3f, 12f);
+
+                // OFF writes the bypassed EQ and the Run is back to the flat one.
+                Assert.Equal(new[] { "op 9 address 1", "op 9 address 2" }, s.Sent(() => onOff.Checked = false));
+                Gui.Invoke(s.Main, "TopTSP_Btn_Run_Click", null, EventArgs.Empty);
+                Assert.Equal(off, section.GetpData());
+
+                Gui.Invoke(eq, "btnClose_Click", null, EventArgs.Empty);
+                Assert.False(eq.Visible);
+            });
+        }
+    }
+}
