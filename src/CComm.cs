@@ -804,7 +804,8 @@ namespace LiAr
 
             // Construct message and checksum
 
-            int pol = 1;
+            // A stacked array's angles are sent negated, as Check settings and Download read them.
+            int pol = sys.frame.m_frame.type == FRAMETYPE.FRAMETYPE_STACKED ? -1 : 1;
             float angle_temp = 0;
             sbyte auxValue;
             byte byte_equiv;

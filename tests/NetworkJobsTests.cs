@@ -31,6 +31,8 @@ namespace LiAr.Tests
             /// </summary>
             public List<string> Sent(Action action)
             {
+                // The stand-in's log reaches this process a little after its replies.
+                Thread.Sleep(300);
                 lock (Log) Log.Clear();
                 action();
                 Thread.Sleep(300);
@@ -200,10 +202,13 @@ namespace LiAr.Tests
                 CLASystem system = Program.GetCurrentSystem();
                 ConnectAndIdentify(s);
                 // Settings the project sends: per-source delays (as digital pointing leaves them),
-                // the first box at -3 dB and a global EQ band.
+                // the first box at -3 dB with its sources at 2 and 3 degrees on a ground-stacked
+                // array, and a global EQ band.
+                Program.project.SelectFrame("GROUNDSTACK", ref system);
                 float[] delays = { 0.001f, 0.0021f, 0.0005f, 0.003f };
                 system.delay_src.AddRange(delays);
                 system.boxes[0].gain = 4;
+                system.boxes[0].sourceangles = new[] { 3, 4 };
                 Program.project.globalEQ.filter[2].enable = true;
                 Program.project.globalEQ.filter[2].idx_gain = 6;
                 Assert.Equal(new[] { "Check failed. DSP needs to be updated" }, s.Click("btnDSP_Read_Click"));
@@ -230,12 +235,14 @@ namespace LiAr.Tests
                 // into it (delays to within an eighth of a sample at 48 kHz).
                 system.delay_src.Clear();
                 system.boxes[0].gain = 1;
+                system.boxes[0].sourceangles = new[] { 1, 1 };
                 Program.project.globalEQ.filter[2].idx_gain = 30;
                 Assert.Equal(new[] { "Check failed. DSP needs to be updated" }, s.Click("btnDSP_Read_Click"));
                 Assert.Equal(reads, s.Sent(() => texts = s.Click("btnDSP_Download_Click")));
                 Assert.Equal(new[] { "Current settings will be overwritten.\nContinue?", "Download successfully terminated." }, texts);
                 system = Program.GetCurrentSystem();
                 Assert.Equal(4, system.boxes[0].gain);
+                Assert.Equal(new[] { 3, 4 }, system.boxes[0].sourceangles);
                 Assert.Equal(6, Program.project.globalEQ.filter[2].idx_gain);
                 Assert.Equal(delays.Length, system.delay_src.Count);
                 for (int i = 0; i < delays.Length; i++)
