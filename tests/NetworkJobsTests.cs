@@ -232,7 +232,7 @@ namespace LiAr.Tests
                 Assert.Equal(new[] { "Current settings verified" }, texts);
 
                 // J34 Download settings: after the project changed, the boxes' settings come back
-                // into it (delays to within an eighth of a sample at 48 kHz).
+                // into it (delays to the nearest eighth of a sample at 48 kHz).
                 system.delay_src.Clear();
                 system.boxes[0].gain = 1;
                 system.boxes[0].sourceangles = new[] { 1, 1 };
@@ -246,7 +246,7 @@ namespace LiAr.Tests
                 Assert.Equal(6, Program.project.globalEQ.filter[2].idx_gain);
                 Assert.Equal(delays.Length, system.delay_src.Count);
                 for (int i = 0; i < delays.Length; i++)
-                    Assert.InRange(system.delay_src[i] - delays[i], -1.5f / 8 / 48000, 1.5f / 8 / 48000);
+                    Assert.InRange(system.delay_src[i] - delays[i], -0.6f / 8 / 48000, 0.6f / 8 / 48000);
                 Assert.Equal(new[] { "Current settings verified" }, s.Click("btnDSP_Read_Click"));
 
                 // J35 Reset settings: the boxes go back to their defaults and the network must be
