@@ -411,7 +411,7 @@ namespace LiAr
             {
                 int i;
                 DataTable retval = new DataTable();
-                retval.Columns.Add("ID_pinpoint");
+                retval.Columns.Add("ID_pinpoint", typeof(int));
                 retval.Columns.Add("pinpoint");
 
                 i = 0;
@@ -445,7 +445,7 @@ namespace LiAr
         {
             int count;
             DataTable retval = new DataTable();
-            retval.Columns.Add("ID_sourceangle");
+            retval.Columns.Add("ID_sourceangle", typeof(int));
             retval.Columns.Add("sourceangle");
 
             count = 0;
@@ -471,7 +471,7 @@ namespace LiAr
         {
             int count;
             DataTable retval = new DataTable();
-            retval.Columns.Add("ID_sourcegain");
+            retval.Columns.Add("ID_sourcegain", typeof(int));
             retval.Columns.Add("sourcegain");
 
             count = 0;
@@ -495,7 +495,7 @@ namespace LiAr
         {
             int count;
             DataTable retval = new DataTable();
-            retval.Columns.Add("ID_gain");
+            retval.Columns.Add("ID_gain", typeof(int));
             retval.Columns.Add("gain");
 
             count = 0;
@@ -519,7 +519,7 @@ namespace LiAr
         {
             int count;
             DataTable retval = new DataTable();
-            retval.Columns.Add("ID_delay");
+            retval.Columns.Add("ID_delay", typeof(int));
             retval.Columns.Add("delay");
 
             count = 0;
@@ -545,7 +545,7 @@ namespace LiAr
         {
             int count;
             DataTable retval = new DataTable();
-            retval.Columns.Add("ID_boxangle");
+            retval.Columns.Add("ID_boxangle", typeof(int));
             retval.Columns.Add("boxangle");
 
             count = 0;
