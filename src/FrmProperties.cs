@@ -677,6 +677,7 @@ namespace LiAr
 
                         this.system.resetLayout();
                         sys.boxes.Clear();
+                        Program.mainform.UpdateSystemDrawings();
                     }
                     else
                         this.cmbSystemFrame.SelectedValue = Program.GetCurrentSystem().frame.name;
@@ -2795,7 +2796,7 @@ namespace LiAr
         /// <summary>
         /// Recomputes the line delays of one source type from the angles currently chosen in the
         /// combos, unless a splay run is in progress. The chain starts at theta[0][0] from the last
-        /// splay run, so it expects at least one splay to have been run since the last reset.
+        /// splay run; with no splay run since the last reset the delays are left as they are.
         /// </summary>
         public void UpdateSourcesDelayLine(int src_type)
         {
@@ -2841,7 +2842,7 @@ namespace LiAr
 
                 int index_sel_box = index_sel.Count;
                 // Needs at least two sources of the type to have a gap to chain across.
-                if (index_sel_box > 1)
+                if (index_sel_box > 1 && sys.theta.Count > 0)
                 {
                     float[] xs_new = new float[index_sel_box];
                     float[] ys_new = new float[index_sel_box];
