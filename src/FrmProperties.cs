@@ -1649,8 +1649,8 @@ namespace LiAr
                                                 item.index_source = count;
                                                 item.list_angles = list_angles;
                                                 sourcesINFO.Add(item);
-                                                count++;
                                             }
+                                            count++;
                                         }
                                     }
                                 }
@@ -2193,8 +2193,8 @@ namespace LiAr
                                     item.index_source = count2;
                                     item.list_angles = list_angles;
                                     sourcesINFO.Add(item);
-                                    count2++;
                                 }
+                                count2++;
                             }
                         }
 
@@ -2506,8 +2506,8 @@ namespace LiAr
                                         item.index_source = count2;
                                         item.list_angles = list_angles;
                                         sourcesINFO.Add(item);
-                                        count2++;
                                     }
+                                    count2++;
                                 }
                             }
 
