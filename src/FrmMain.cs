@@ -2924,6 +2924,10 @@ namespace LiAr
             frmSection.CloseButton = false;
             frmSection.CloseButtonVisible = false;
             frmSection.Show(dockPanelMain, DockState.Document);
+            // Resuming the panel's layout makes it take the new view as its active document
+            // (Mono has no focus hook to do it), so a later click on another tab is seen.
+            dockPanelMain.SuspendLayout(true);
+            dockPanelMain.ResumeLayout(true, true);
 
             Program.ComObj.network_checked = false;
 
