@@ -175,8 +175,7 @@ namespace LiAr
             cmbGain.DataSource = Program.project.GetGains(box.name);
             cmbGain.ValueMember = "ID_gain";
             cmbGain.DisplayMember = "gain";
-            // The ID_gain column holds text, so the index is looked up as text (Mono finds no int).
-            cmbGain.SelectedValue = box.gain.ToString();
+            cmbGain.SelectedValue = box.gain;            
             cmbGain.SelectedIndexChanged += new System.EventHandler(this.cmbGain_SelectedIndexChanged);
             // Setting Checked here raises chkMute_CheckedChanged, which may send a mute command
             // and update the system.
