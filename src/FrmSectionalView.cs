@@ -1691,17 +1691,18 @@ namespace LiAr
                     float res;
                     pnt = ScreenToReal(new Point(e.X, e.Y));
                     
-                    // The SPL grid is NX by NY and spans the whole surface range. The column comes
-                    // from U and the row from Z, counted down from the top. For example, with NX =
-                    // 100 and a 20 m span starting at XMin, U = XMin + 5 m gives column 25.
-                    int x = (int)(Math.Round(((pnt.x - surface.XMin) * NX) / 
+                    // The SPL grid is NX by NY points spanning the whole surface range, ends
+                    // included. The column comes from U and the row from Z, counted down from the
+                    // top. For example, with NX = 101 and a 20 m span starting at XMin, U = XMin +
+                    // 5 m gives column 25.
+                    int x = (int)(Math.Round(((pnt.x - surface.XMin) * (NX - 1)) / 
                                              (surface.XMax - surface.XMin)));
                     
-                    int y = NY -
-                                (int)(Math.Round(((pnt.y - surface.YMin) * NY) / 
+                    int y = NY - 1 -
+                                (int)(Math.Round(((pnt.y - surface.YMin) * (NY - 1)) / 
                                                  (surface.YMax - surface.YMin)));
 
-                    if (0 <= x && x < NX && 0 <= y && y <= NY)
+                    if (0 <= x && x < NX && 0 <= y && y < NY)
                     {
                         // Data is laid out column by column, with NY values per column, so the
                         // cell at (x, y) is at index x·NY + y.
