@@ -2517,11 +2517,11 @@ namespace LiAr
                                 {
                                     float cord_x = YMIN + deltax * i_;
                                     // indpxmin ends on the last grid column left of the area
-                                    // start, and indpxmax on the first column right of its end. If
-                                    // the area reaches past the grid, indpxmax stays 0 and Np goes
-                                    // non-positive, so the method returns.
+                                    // start, and indpxmax on the first column right of its end, or
+                                    // on the grid's last column when the area reaches the grid's
+                                    // end (an area up to the project's limit).
                                     if (cord_x < _XMIN_) indpxmin = i_;
-                                    else if (cord_x > _XMAX_)
+                                    else if (cord_x > _XMAX_ || i_ == nx - 1)
                                     {
                                         indpxmax = i_;
                                         break;
