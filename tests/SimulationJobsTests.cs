@@ -91,6 +91,18 @@ namespace LiAr.Tests
                 Assert.Equal(new[] { "Audience exceeded project target area." }, Gui.Modal(() => Type(Area(main, 0), "txt_Lx", "100")));
                 Assert.Equal(50f, Program.project.areas[0].Lx);
                 Assert.Equal("50.00", Gui.Field<TextBox>(Area(main, 0), "txt_Lx").Text);
+                // Not a number: the parse error is shown and the field restored.
+                Assert.Single(Gui.Modal(() => Type(Area(main, 0), "txt_X0", "abc")));
+                Assert.Equal("0.00", Gui.Field<TextBox>(Area(main, 0), "txt_X0").Text);
+
+                // Colour: the colour dialog answered with magenta.
+                Gui.Modal(() => Gui.Invoke(Area(main, 1), "btnColor_Click", null, EventArgs.Empty), DialogResult.OK, form =>
+                {
+                    ColorDialog dialog = (ColorDialog)form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    dialog.Color = Color.Magenta;
+                    form.DialogResult = DialogResult.OK;
+                });
+                Assert.Equal(Color.Magenta.ToArgb(), Program.project.areas[1].color.ToArgb());
 
                 Gui.Invoke(Area(main, 0), "btnRemoveArea_Click", null, EventArgs.Empty);
                 Assert.Equal("audience2", Program.project.areas.Single().name);
@@ -220,7 +232,7 @@ namespace LiAr.Tests
                 Func<double, double, double> at = (d, off) => Spl(Hover(main, section, cx + (float)(d * Math.Cos(aim + off)), cz + (float)(d * Math.Sin(aim + off))));
 
                 Run(main, section);
-                double near = at(5, 0), far = at(40, 0), below = at(20, -0.5), axis = at(20, 0);
+                double near = at(5, 0), far = at(40, 0);
                 Assert.InRange(near - far, 8, 25);
                 Frequency(main, "125 Hz");
                 Run(main, section);
