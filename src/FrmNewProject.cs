@@ -68,14 +68,14 @@ namespace LiAr
             float_format.NumberGroupSeparator = string.Empty;
             float_format.NumberGroupSizes = new int[] { 3 };
 
-            // Init path:
-            Program.path = txtLocation.Text + txtProjectName.Text + ".prj";
-
             // verifica correttezza coordinate target area:
             if (this.VerifyParams())
             {
                 // termina la comunicazione:
                 Program.mainform.DeinitGUI();
+
+                // Init path:
+                Program.path = Path.Combine(txtLocation.Text, txtProjectName.Text + ".prj");
 
                 // Create new project:
                 Program.project = new CLAProject(txtProjectName.Text, DateTime.Today, Program.models[cmbSystem.SelectedIndex],
@@ -153,7 +153,7 @@ namespace LiAr
             while (finded)
             {
                 ret = "project" + (count).ToString();
-                tempname = path + ret + ".prj";
+                tempname = Path.Combine(path, ret + ".prj");
                 if (File.Exists(tempname))
                     count++;
                 else
