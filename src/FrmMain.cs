@@ -839,7 +839,6 @@ namespace LiAr
         {
             AdjustLayout(APPLICATION_STATUS.NO_PROJECT);
             AdjustLayout(APPLICATION_STATUS.SIMULATION_STOP);
-            AdjustLayout(APPLICATION_STATUS.WORK_SAVED);
 
             // The prompt comes after the controls are disabled but before the views are torn down.
             // A Yes answer saves through the normal save path.
@@ -1347,6 +1346,7 @@ namespace LiAr
 
                 if (Program.project.LoadProjectData(Program.models))
                 {
+                    Program.path = file_name;
                     AdjustLayout(APPLICATION_STATUS.PROJECT_LOADED);
                     AdjustLayout(APPLICATION_STATUS.SIMULATION_STOP);
                     AdjustLayout(APPLICATION_STATUS.WORK_SAVED);
@@ -1355,7 +1355,6 @@ namespace LiAr
                     UpdateSystemDrawings();
                     FillAreaComboBox();
 
-                    Program.path = file_name;
                     Program.project.changed = false;
                 }
                 else MessageBox.Show(this, "Model " + Program.project.model_name + " " + Program.project.model_version + " not found or out of date", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
