@@ -823,8 +823,8 @@ namespace LiAr
         /// Parses a numeric box with the current culture. On success it stores the value in the
         /// system or project field the box belongs to; on failure it warns. Either way it rewrites
         /// the box from the stored value, so an invalid entry is replaced by the last good one.
-        /// Nothing happens when no system is selected or the box is read-only, so project fields
-        /// such as temperature are only taken while a system is selected.
+        /// Nothing happens when the box is read-only, or when no system is selected and the box is
+        /// not one of the Project tab's (temperature, pressure, humidity).
         /// </summary>
         private void VerifyValue(object sender)
         {
@@ -839,7 +839,7 @@ namespace LiAr
             _Provider.NumberGroupSizes = new int[] { 3 };
             _Provider.NumberDecimalDigits = 1;
 
-            if (sys != null)
+            if (sys != null || ((TextBox)sender).Parent == tabPag_General_Project)
             {
                 if (((TextBox)sender).ReadOnly == false)
                 {
