@@ -51,7 +51,7 @@ namespace LiAr
             // 
             this.lblElevation.Location = new System.Drawing.Point(3, 6);
             this.lblElevation.Name = "lblElevation";
-            this.lblElevation.Size = new System.Drawing.Size(141, 13);
+            this.lblElevation.Size = new System.Drawing.Size(141, 14);
             this.lblElevation.TabIndex = 6;
             this.lblElevation.Text = "Elevation";
             this.lblElevation.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
