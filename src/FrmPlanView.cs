@@ -531,6 +531,7 @@ namespace LiAr
 				surface.Scale(e.Graphics);
 				if (elements != null)
 				{
+					surface.PlanPlot(e.Graphics, areaZorder, data, coord, true, a, bb, b);
 					if (data.Count == 0)
 					{
 						e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
@@ -539,7 +540,6 @@ namespace LiAr
 							elements[i].Draw(e.Graphics);
 						e.Graphics.SmoothingMode = SmoothingMode.None;
 					}
-					surface.PlanPlot(e.Graphics, areaZorder, data, coord, true, a, bb, b);
 					e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 					// Draw systems
 					for (Int32 i = elements.Count - 1 - Program.project.areas.Count; i >= 0; i--)
