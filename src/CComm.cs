@@ -78,7 +78,6 @@ namespace LiAr
 
         /// <summary>
         /// Returns 0 on success, 1 if the port did not open, and -1 if the reader could not start.
-        /// SerialPort.Open throws rather than returning when the port cannot be opened.
         /// </summary>
         public int Open(string name, int baudrate, Parity parity, int databits, StopBits stopbits, Handshake handshake)
         {
@@ -101,7 +100,7 @@ namespace LiAr
             sport.WriteTimeout = 500;
             sport.ReadTimeout = 500;
 
-            sport.Open();
+            try { sport.Open(); } catch (Exception) { return 1; }
             if (!sport.IsOpen)
                 return 1;
             
@@ -146,7 +145,7 @@ namespace LiAr
                 sport.ReadTimeout = 500;
 
 
-                sport.Open();
+                try { sport.Open(); } catch (Exception) { return 1; }
                 if (!sport.IsOpen)
                     return 1;
 

@@ -136,11 +136,15 @@ namespace LiAr.Tests
                 Assert.True(boxes.All(b => b.mute));
                 muteAll.Checked = false;
 
-                // J28 Connect: without a port it asks for one; with the chosen port it connects.
+                // J28 Connect: without a port it asks for one; a port that does not open is
+                // refused with a message (it used to end the program); the chosen port connects.
                 string chosen = Program.CurrComPort;
                 Assert.Equal(s.Port, chosen);
                 Program.CurrComPort = "";
                 Assert.Equal(new[] { "Select a COM port" }, s.Click("btnConnect_Click"));
+                Assert.False(Program.ComObj.GetPortStatus());
+                Program.CurrComPort = s.Port + "-gone";
+                Assert.Equal(new[] { "Error opening " + s.Port + "-gone" }, s.Click("btnConnect_Click"));
                 Assert.False(Program.ComObj.GetPortStatus());
                 Program.CurrComPort = chosen;
                 Assert.Empty(s.Click("btnConnect_Click"));
