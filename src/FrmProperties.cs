@@ -276,6 +276,11 @@ namespace LiAr
         /// </summary>
         public void TabSystem_Disable()
         {
+            // Under Mono a hidden control does not follow its anchors when the page is resized,
+            // and showing the page takes its stale place as its anchor distance. The page's layout
+            // is therefore held (once, however often this runs) until Enable resumes it.
+            this.tabPag_General_SystemSetup.ResumeLayout();
+            this.tabPag_General_SystemSetup.SuspendLayout();
             foreach (Control ctrl in this.tabPag_General_SystemSetup.Controls)
             {
                 ctrl.Visible = false;
@@ -293,10 +298,13 @@ namespace LiAr
             {
                 ctrl.Visible = true;
             }
+            this.tabPag_General_SystemSetup.ResumeLayout();
             this.lblSystemMessage.Visible = false;
         }
         public void TabNetwork_Disable()
         {
+            this.tabPag_General_Network.ResumeLayout();
+            this.tabPag_General_Network.SuspendLayout();
             foreach (Control ctrl in this.tabPag_General_Network.Controls)
             {
                 ctrl.Visible = false;
@@ -309,10 +317,13 @@ namespace LiAr
             {
                 ctrl.Visible = true;
             }
+            this.tabPag_General_Network.ResumeLayout();
             this.lblNetworkMessage.Visible = false;
         }
         public void TabMechanical_Disable()
         {
+            this.tabPag_General_MechanicalSetup.ResumeLayout();
+            this.tabPag_General_MechanicalSetup.SuspendLayout();
             foreach (Control ctrl in this.tabPag_General_MechanicalSetup.Controls)
             {
                 ctrl.Visible = false;
@@ -325,6 +336,7 @@ namespace LiAr
             {
                 ctrl.Visible = true;
             }
+            this.tabPag_General_MechanicalSetup.ResumeLayout();
             this.lblMechanicalMessage.Visible = false;
         }
 

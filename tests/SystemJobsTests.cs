@@ -326,7 +326,16 @@ namespace LiAr.Tests
         {
             Run((main, props) =>
             {
+                // Tabs opened before the first Add lay their controls out inside the page after
+                // it (under Mono the hidden controls kept their designer places, off the page).
+                foreach (string tab in new[] { "MechanicalSetup", "Network", "SystemSetup" })
+                    props.SelectTab(tab);
                 CLASystem sys = Add(main, 2);
+                foreach (string name in new[] { "txtTotalWeight", "btnConnect", "cmbPreset" })
+                {
+                    Control control = Gui.Field<Control>(props, name);
+                    Assert.InRange(control.Bottom, 0, control.Parent.ClientSize.Height);
+                }
                 List<CBlock> blocks() => Gui.Field<List<CBlock>>(props.mechanical_view, "blocks");
                 props.SelectTab("MechanicalSetup");
                 Assert.Equal("103", props.txtTotalWeight.Text);
