@@ -9,13 +9,14 @@ namespace LiAr
     /// <summary>
     /// Docking theme of the main window: the library's default parts and the skin built by the
     /// designer code, with an auto-hide strip that takes no room (the program auto-hides nothing and
-    /// the default panes have no caption to pin) and pane strips whose tabs can be clicked.
+    /// the default panes have no caption to pin), pane strips whose tabs can be clicked and dock
+    /// window splitters that can be dragged.
     /// </summary>
     public class CDockTheme : ThemeBase
     {
         /// <summary>
         /// Takes the palette, services and factories of the theme a new DockPanel installs, except
-        /// the auto-hide strip and pane strip factories.
+        /// the auto-hide strip, pane strip and window splitter factories.
         /// </summary>
         public CDockTheme(DockPanelSkin skin)
         {
@@ -36,7 +37,7 @@ namespace LiAr
             Extender.FloatWindowFactory = def.Extender.FloatWindowFactory;
             Extender.PaneIndicatorFactory = def.Extender.PaneIndicatorFactory;
             Extender.PanelIndicatorFactory = def.Extender.PanelIndicatorFactory;
-            Extender.WindowSplitterControlFactory = def.Extender.WindowSplitterControlFactory;
+            Extender.WindowSplitterControlFactory = new WindowSplitterFactory();
         }
 
         /// <summary>Creates the EmptyAutoHideStrip.</summary>
@@ -76,6 +77,53 @@ namespace LiAr
             protected override int MeasureHeight()
             {
                 return 0;
+            }
+        }
+
+        /// <summary>Creates a WindowSplitter for every dock window.</summary>
+        private class WindowSplitterFactory : DockPanelExtender.IWindowSplitterControlFactory
+        {
+            public SplitterBase CreateSplitterControl(ISplitterHost host)
+            {
+                return new WindowSplitter(host);
+            }
+        }
+
+        /// <summary>
+        /// Splitter between a dock window and the documents, as wide as the room the window leaves
+        /// for it (the library's default has no size and does not drag). Releasing the left button
+        /// moves it by the distance dragged, kept within the window's drag limits.
+        /// </summary>
+        private class WindowSplitter : SplitterBase
+        {
+            private readonly ISplitterHost host;
+            private Point start;
+
+            public WindowSplitter(ISplitterHost host)
+            {
+                this.host = host;
+            }
+
+            protected override int SplitterSize
+            {
+                get { return host.DockPanel.Theme.Measures.SplitterSize; }
+            }
+
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                base.OnMouseDown(e);
+                start = e.Location;
+            }
+
+            protected override void OnMouseUp(MouseEventArgs e)
+            {
+                base.OnMouseUp(e);
+                if (e.Button != MouseButtons.Left) return;
+                Rectangle limit = RectangleToClient(host.DragLimitBounds);
+                if (host.IsVertical)
+                    host.MoveSplitter(Math.Max(limit.Left, Math.Min(limit.Right, e.X)) - start.X);
+                else
+                    host.MoveSplitter(Math.Max(limit.Top, Math.Min(limit.Bottom, e.Y)) - start.Y);
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
@@ -15,7 +16,7 @@ namespace LiAr.Tests
     {
         /// <summary>
         /// Lays out panes as FrmMain.LoadDockFormLayout does: two documents, a pane at the bottom
-        /// split by a second one, and a pane on the left.
+        /// split by a second one, and a pane on the left; drags the side panes' splitters.
         /// </summary>
         [Fact]
         public void SidePanesShowAndTabClickSwitchesActiveDocument()
@@ -39,6 +40,21 @@ namespace LiAr.Tests
                     Rectangle bounds = panel.RectangleToClient(side.Pane.RectangleToScreen(side.Pane.ClientRectangle));
                     Assert.False(bounds.IsEmpty);
                     Assert.Same(side.Pane.DockWindow, panel.GetChildAtPoint(new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2)));
+                }
+
+                // The dock windows' splitters drag: the left pane widens by the distance dragged,
+                // the bottom one grows when dragged up, and a drag past the panel stops short of it.
+                foreach (var drag in new[] { Tuple.Create(props, 100, 0, 100), Tuple.Create(freq, 0, -50, 50), Tuple.Create(props, -2000, 0, 0) })
+                {
+                    DockWindow window = drag.Item1.Pane.DockWindow;
+                    Control splitter = window.Controls.OfType<SplitterBase>().Single();
+                    Size before = window.Size;
+                    Gui.Invoke(splitter, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                    Gui.Invoke(splitter, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1 + drag.Item2, 1 + drag.Item3, 0));
+                    if (drag.Item4 != 0)
+                        Assert.Equal(drag.Item4, window.Width - before.Width + window.Height - before.Height);
+                    else
+                        Assert.InRange(window.Width, 20, 30);
                 }
 
                 Assert.Same(section, panel.ActiveDocument);
