@@ -671,6 +671,7 @@ namespace LiAr
                     if (boxResult == DialogResult.Yes)
                     {
                         Program.project.SelectFrame(this.cmbSystemFrame.SelectedValue.ToString(), ref sys);
+                        Program.project.SelectPinpoint(1, ref sys);
 
                         this.cmbPinpoint.SelectedValueChanged -= new System.EventHandler(this.cmbPinpoint_SelectedIndexChanged);
                         // The pinpoint list depends on the new frame, so it is rebound while the
@@ -681,10 +682,8 @@ namespace LiAr
                         this.cmbPinpoint.SelectedValue = sys.frame.pinpoint;
                         this.cmbPinpoint.SelectedValueChanged += new System.EventHandler(this.cmbPinpoint_SelectedIndexChanged);
 
-                        // After rebinding, pinpoint 1 is selected. Boxes and per-source delays are
-                        // then cleared, because their geometry belonged to the old frame.
-                        Program.project.SelectPinpoint(1, ref sys);
-
+                        // The new frame starts at pinpoint 1, which the rebound list shows. Boxes and
+                        // per-source delays are cleared, because their geometry belonged to the old frame.
                         sys.delay_src.Clear();
 
                         this.system.resetLayout();

@@ -207,6 +207,9 @@ namespace LiAr.Tests
                 Gui.Modal(() => frame.SelectedValue = "GROUNDSTACK", DialogResult.OK, f => Gui.Invoke(f, "BTN_yes_Click", null, EventArgs.Empty));
                 Assert.Equal("GROUNDSTACK", sys.frame.name);
                 Assert.Equal(1, sys.frame.pinpoint);
+                Assert.Equal("1", pinpoint.Text);
+                pinpoint.SelectedValue = 2;
+                Assert.Equal(2, sys.frame.pinpoint);
                 Assert.Empty(sys.boxes);
                 Assert.Empty(props.system.ctrlElements);
                 Assert.Single(Gui.Field<List<CElement>>(main.frmSectionalView[0], "elements").OfType<CPolygon>());
@@ -230,6 +233,20 @@ namespace LiAr.Tests
                 Gui.Field<ComboBox>(props.system.ctrlElements[1], "cmbElement").SelectedValue = "COMPACT";
                 Assert.Equal(new[] { "MAIN", "COMPACT", "MAIN" }, sys.boxes.Select(x => x.name));
                 Assert.Equal(Program.project.model.GetBoxtypes()[1].rgb, props.system.ctrlElements[1].BackColor);
+
+                // Each row's combos, the rebuilt one's too, sit under the list's column headers.
+                string[] headers = { "BoxType", "SrcAng", "SrcGain", "Gain", "Delay", "Tilt" };
+                foreach (UCSystemElement r in props.system.ctrlElements)
+                {
+                    Control[] combos = { Gui.Field<Control>(r, "cmbElement"), r.cmbSourceAngleN[0], r.cmbSourceGainN[0], r.cmbGain, Gui.Field<Control>(r, "cmbDelay"), r.cmbElementAngle };
+                    for (int i = 0; i < headers.Length; i++)
+                    {
+                        Control header = Gui.Field<Control>(props, "lblSystemSetup" + headers[i]);
+                        int centre = props.PointToClient(header.Parent.PointToScreen(header.Location)).X + header.Width / 2;
+                        int left = props.PointToClient(combos[i].PointToScreen(Point.Empty)).X;
+                        Assert.InRange(centre, left, left + combos[i].Width);
+                    }
+                }
 
                 CLASystemBox removed = sys.boxes[1];
                 Gui.Invoke(props.system.ctrlElements[1], "btnRemove_Click", null, EventArgs.Empty);
