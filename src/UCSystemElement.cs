@@ -154,8 +154,6 @@ namespace LiAr
             this.cmbElementAngle.TabIndex = TabIndex + 3;
 
             // UCSystemElement
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BorderStyle = BorderStyle.FixedSingle;
             this.Name = "UCSystemElement";
             // Each source takes a row of 24 pixels (21 for the combo plus a gap of 3), and 5 is
