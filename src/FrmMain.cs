@@ -1292,6 +1292,7 @@ namespace LiAr
 
                 FileSerializer<CLAProject>.Serialize(file_name, Program.project);
                 Program.path = file_name;
+                stsMain.Items["sts_lbl_ProjectPath"].Text = Program.path;
                 Program.project.changed = false;
             }
         }

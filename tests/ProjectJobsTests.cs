@@ -169,6 +169,7 @@ namespace LiAr.Tests
                 Menu(main, "itm_Main_File_SaveAs_Click", DialogResult.OK, FileAnswer(file));
                 Assert.False(Program.project.changed);
                 Assert.Equal(file, Program.path);
+                Assert.Equal(file, main.stsMain.Items["sts_lbl_ProjectPath"].Text);
                 Type(main.frmProperties, "txtAuthor", "Bob", "textbox_string_Validating");
                 Assert.Empty(Menu(main, "itm_Main_File_Save_Click"));
                 Assert.False(Program.project.changed);
