@@ -3439,10 +3439,13 @@ namespace LiAr
                         // Device delay in whole samples plus a fractional part in eighths of a
                         // sample, converted to seconds by the sample rate. For example, 96 samples
                         // with fraction index 4 give 96.5 samples, which at 48000 Hz is about 2.01
-                        // ms.
+                        // ms. Write sends the box delay plus the source's delay, so the box delay
+                        // is taken off.
                         float dly = (float)datread.settings.delay[i] + datread.settings.index_filter[i] * 0.125f;
+                        float boxdelay = 0;
+                        box.GetBoxDelay(ref boxdelay);
                         dly = dly / Program.mainform.FS;
-                        system.delay_src.Add(dly);
+                        system.delay_src.Add(dly - boxdelay);
                     }
 
                     for (int i = 0; i < box.m_boxtype.gains.Count; i++)

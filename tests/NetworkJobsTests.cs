@@ -111,7 +111,7 @@ namespace LiAr.Tests
         }
 
         /// <summary>
-        /// Connect and Identify, as the writing scenarios start.
+        /// Connect and Identify, as the scenarios after Connect start.
         /// </summary>
         private static void ConnectAndIdentify(Session s)
         {
@@ -121,23 +121,59 @@ namespace LiAr.Tests
             Assert.Equal(new[] { "2 boxes found" }, s.Click("btnDSP_Identify_Click"));
         }
 
+        /// <summary>
+        /// Settings the project sends: per-source delays (as digital pointing leaves them), the
+        /// first box at -3 dB with its sources at 2 and 3 degrees on a ground-stacked array, and a
+        /// global EQ band. Returns the system.
+        /// </summary>
+        private static CLASystem ChangeSettings()
+        {
+            CLASystem system = Program.GetCurrentSystem();
+            Program.project.SelectFrame("GROUNDSTACK", ref system);
+            system.delay_src.AddRange(Delays);
+            system.boxes[0].gain = 4;
+            system.boxes[0].sourceangles = new[] { 3, 4 };
+            Program.project.globalEQ.filter[2].enable = true;
+            Program.project.globalEQ.filter[2].idx_gain = 6;
+            return system;
+        }
+
+        private static readonly float[] Delays = { 0.001f, 0.0021f, 0.0005f, 0.003f };
+
+        /// <summary>
+        /// What a write sends: delays, gains and preset, global EQ and angles, to each box in turn.
+        /// </summary>
+        private static readonly string[] Writes = { "op 3 address 1", "op 7 address 1", "op 9 address 1", "op 8 address 1",
+                                                    "op 3 address 2", "op 7 address 2", "op 9 address 2", "op 8 address 2" };
+
+        /// <summary>
+        /// What Check settings and Download read: each box's settings.
+        /// </summary>
+        private static readonly string[] Reads = { "op 4 address 1", "op 4 address 2" };
+
+        /// <summary>
+        /// Toolbar Run on the system's sectional view, made the active document as a click on its
+        /// tab makes it (the strip does so inside the panel's layout suspension); returns its map.
+        /// </summary>
+        private static float[] RunSection(Session s)
+        {
+            FrmSectionalView section = s.Main.frmSectionalView[0];
+            section.DockPanel.SuspendLayout(true);
+            section.Pane.ActiveContent = section;
+            section.DockPanel.ResumeLayout(true, true);
+            Assert.Same(section, section.DockPanel.ActiveDocument);
+            Gui.Invoke(s.Main, "TopTSP_Btn_Run_Click", null, EventArgs.Empty);
+            return (float[])section.GetpData().Clone();
+        }
+
         [Fact]
-        public void ConnectIdentifyCheckMuteAndGain()
+        public void J28_ConnectRefusesNoPortAndAPortThatDoesNotOpenAndDisconnects()
         {
             Run(s =>
             {
                 FrmProperties p = s.Props;
-                List<CLASystemBox> boxes = Program.GetCurrentSystem().boxes;
-
-                // J30 offline: Mute ALL mutes the project's boxes and sends nothing (it used to throw).
-                p.SelectTab("Network");
-                CheckBox muteAll = Gui.Field<CheckBox>(p, "chkMuteAll");
-                Assert.Empty(s.Sent(() => muteAll.Checked = true));
-                Assert.True(boxes.All(b => b.mute));
-                muteAll.Checked = false;
-
-                // J28 Connect: without a port it asks for one; a port that does not open is
-                // refused with a message (it used to end the program); the chosen port connects.
+                // Without a port it asks for one; a port that does not open is refused with a
+                // message (it used to end the program); the chosen port connects.
                 string chosen = Program.CurrComPort;
                 Assert.Equal(s.Port, chosen);
                 Program.CurrComPort = "";
@@ -154,8 +190,21 @@ namespace LiAr.Tests
                 Assert.False(s.On("btnDSP_Write"));
                 Thread.Sleep(500);
 
-                // J29 Identify and Check network: the boxes answer, get addresses 1 and 2, and the
-                // array buttons open since the network matches the project.
+                Assert.Empty(s.Click("btnConnect_Click"));
+                Assert.False(Program.ComObj.GetPortStatus());
+                Assert.Equal(s.Port + ": Disconnected", Gui.Field<TextBox>(p, "txtPortStatus").Text);
+                Assert.False(s.On("btnDSP_Identify"));
+            });
+        }
+
+        [Fact]
+        public void J29_IdentifyAddressesTheBoxesAndCheckOpensTheArrayButtonsWhenAllAreFound()
+        {
+            Run(s =>
+            {
+                FrmProperties p = s.Props;
+                Assert.Empty(s.Click("btnConnect_Click"));
+                Thread.Sleep(500);
                 List<string> texts = null;
                 Assert.Equal(new[] { "op 1 address 1" }, s.Sent(() => texts = s.Click("btnDSP_Identify_Click")));
                 Assert.Equal(new[] { "2 boxes found" }, texts);
@@ -166,95 +215,142 @@ namespace LiAr.Tests
                 Assert.Equal(new byte[] { 1, 2 }, Program.ComObj.rollCall);
                 Assert.True(s.On("btnDSP_Download") && s.On("btnDSP_WriteArray"));
 
-                // J30 Mute one box from its row, then all of them.
-                Assert.Equal(new[] { "op 5 address 1" }, s.Sent(() => p.network.ctrlElements[0].chkMute.Checked = true));
-                Assert.True(boxes[0].mute && !boxes[1].mute);
-                Assert.Equal(new[] { "op 5 address 1", "op 5 address 2" }, s.Sent(() => muteAll.Checked = true));
-                Assert.True(boxes.All(b => b.mute));
-                Assert.Equal(new[] { "op 6 address 1", "op 6 address 2" }, s.Sent(() => muteAll.Checked = false));
-                Assert.True(boxes.All(b => !b.mute));
-
-                // J31 A box's gain from its row (-3 dB, the 4th of the model's gains) goes to that
-                // box, and the rebuilt row still shows it.
-                Assert.Equal(new[] { "op 7 address 1" }, s.Sent(() => p.network.ctrlElements[0].cmbGain.SelectedIndex = 3));
-                Assert.Equal(4, boxes[0].gain);
-                Assert.Equal(3, s.Box(1).total_gain);
-                s.Click("btnDSP_Check_Click");
-                Assert.Equal("-3", p.network.ctrlElements[0].cmbGain.Text);
-
-                // J29 with fewer boxes on the network than in the project: they are found, but the
+                // With fewer boxes on the network than in the project they are found, but the
                 // array-wide buttons stay closed.
                 Gui.Invoke(p, "btnSysElemAdd_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { "2 boxes found" }, s.Click("btnDSP_Check_Click"));
                 Assert.False(Program.ComObj.bAllBoxes);
                 Assert.True(s.On("btnDSP_Read"));
                 Assert.False(s.On("btnDSP_Download") || s.On("btnDSP_WriteArray") || s.On("btnDSP_ReadArray"));
-
-                // J28 Disconnect.
-                Assert.Empty(s.Click("btnConnect_Click"));
-                Assert.False(Program.ComObj.GetPortStatus());
-                Assert.Equal(s.Port + ": Disconnected", Gui.Field<TextBox>(p, "txtPortStatus").Text);
-                Assert.False(s.On("btnDSP_Identify"));
             });
         }
 
         [Fact]
-        public void WriteCheckDownloadAndReset()
+        public void J30_MuteFromARowAndMuteAllReachTheBoxesAndTheSimulation()
         {
             Run(s =>
             {
-                CLASystem system = Program.GetCurrentSystem();
-                ConnectAndIdentify(s);
-                // Settings the project sends: per-source delays (as digital pointing leaves them),
-                // the first box at -3 dB with its sources at 2 and 3 degrees on a ground-stacked
-                // array, and a global EQ band.
-                Program.project.SelectFrame("GROUNDSTACK", ref system);
-                float[] delays = { 0.001f, 0.0021f, 0.0005f, 0.003f };
-                system.delay_src.AddRange(delays);
-                system.boxes[0].gain = 4;
-                system.boxes[0].sourceangles = new[] { 3, 4 };
-                Program.project.globalEQ.filter[2].enable = true;
-                Program.project.globalEQ.filter[2].idx_gain = 6;
-                Assert.Equal(new[] { "Check failed. DSP needs to be updated" }, s.Click("btnDSP_Read_Click"));
+                FrmProperties p = s.Props;
+                List<CLASystemBox> boxes = Program.GetCurrentSystem().boxes;
 
-                // J32 Write settings and Write Array settings: delays, gains and preset, global EQ
-                // and angles, to each box in turn.
-                string[] writes = { "op 3 address 1", "op 7 address 1", "op 9 address 1", "op 8 address 1",
-                                    "op 3 address 2", "op 7 address 2", "op 9 address 2", "op 8 address 2" };
+                // Offline, Mute ALL mutes the project's boxes and sends nothing (it used to throw).
+                p.SelectTab("Network");
+                CheckBox muteAll = Gui.Field<CheckBox>(p, "chkMuteAll");
+                Assert.Empty(s.Sent(() => muteAll.Checked = true));
+                Assert.True(boxes.All(b => b.mute));
+                muteAll.Checked = false;
+
+                ConnectAndIdentify(s);
+                float[] both = RunSection(s);
+                Assert.Equal(new[] { "op 5 address 1" }, s.Sent(() => p.network.ctrlElements[0].chkMute.Checked = true));
+                Assert.True(boxes[0].mute && !boxes[1].mute);
+                // One of the two boxes muted: the map loses about half its sound energy (3 dB,
+                // less where the two interfered).
+                Func<float[], double> energy = m => 10 * Math.Log10(m.Average(l => Math.Pow(10, l / 10.0)));
+                Assert.InRange(energy(both) - energy(RunSection(s)), 1.5, 4.5);
+
+                Assert.Equal(new[] { "op 5 address 1", "op 5 address 2" }, s.Sent(() => muteAll.Checked = true));
+                Assert.True(boxes.All(b => b.mute));
+                Assert.Equal(new[] { "op 6 address 1", "op 6 address 2" }, s.Sent(() => muteAll.Checked = false));
+                Assert.True(boxes.All(b => !b.mute));
+            });
+        }
+
+        [Fact]
+        public void J31_ARowsGainGoesToItsBox()
+        {
+            Run(s =>
+            {
+                ConnectAndIdentify(s);
+                UCNetworkElement row = s.Props.network.ctrlElements[0];
+                // -3 dB, the 4th of the model's gains; the rebuilt row still shows it.
+                Assert.Equal(new[] { "op 7 address 1" }, s.Sent(() => row.cmbGain.SelectedIndex = 3));
+                Assert.Equal(4, Program.GetCurrentSystem().boxes[0].gain);
+                Assert.Equal(3, s.Box(1).total_gain);
+                s.Click("btnDSP_Check_Click");
+                Assert.Equal("-3", s.Props.network.ctrlElements[0].cmbGain.Text);
+            });
+        }
+
+        [Fact]
+        public void J32_WriteAndWriteArraySendEachBoxItsSettings()
+        {
+            Run(s =>
+            {
+                ConnectAndIdentify(s);
+                ChangeSettings();
                 List<string> texts = null;
-                Assert.Equal(writes, s.Sent(() => texts = s.Click("btnDSP_Write_Click")));
+                Assert.Equal(Writes, s.Sent(() => texts = s.Click("btnDSP_Write_Click")));
                 Assert.Equal(new[] { "Write completed" }, texts);
                 Assert.Equal(3, s.Box(1).total_gain);
-                Assert.Equal(writes, s.Sent(() => texts = s.Click("btnDSP_WriteArray_Click")));
+                Assert.Equal(Writes, s.Sent(() => texts = s.Click("btnDSP_WriteArray_Click")));
                 Assert.Equal(new[] { "Write completed" }, texts);
+            });
+        }
 
-                // J33 Check settings and Read Array settings find the boxes as written.
-                string[] reads = { "op 4 address 1", "op 4 address 2" };
-                Assert.Equal(reads, s.Sent(() => texts = s.Click("btnDSP_Read_Click")));
+        [Fact]
+        public void J33_CheckAndReadArrayFindTheBoxesAsWritten()
+        {
+            Run(s =>
+            {
+                ConnectAndIdentify(s);
+                ChangeSettings();
+                Assert.Equal(new[] { "Check failed. DSP needs to be updated" }, s.Click("btnDSP_Read_Click"));
+                s.Click("btnDSP_Write_Click");
+                List<string> texts = null;
+                Assert.Equal(Reads, s.Sent(() => texts = s.Click("btnDSP_Read_Click")));
                 Assert.Equal(new[] { "Current settings verified" }, texts);
-                Assert.Equal(reads, s.Sent(() => texts = s.Click("btnDSP_ReadArray_Click")));
+                Assert.Equal(Reads, s.Sent(() => texts = s.Click("btnDSP_ReadArray_Click")));
                 Assert.Equal(new[] { "Current settings verified" }, texts);
+            });
+        }
 
-                // J34 Download settings: after the project changed, the boxes' settings come back
-                // into it (delays to the nearest eighth of a sample at 48 kHz).
+        [Fact]
+        public void J34_DownloadBringsTheBoxesSettingsBackIntoTheProject()
+        {
+            Run(s =>
+            {
+                ConnectAndIdentify(s);
+                CLASystem system = ChangeSettings();
+                // The second cabinet delayed 1.5 ms from its row: Write adds it to its sources'.
+                Gui.Field<ComboBox>(s.Props.system.ctrlElements[1], "cmbDelay").SelectedIndex = 3;
+                s.Click("btnDSP_Write_Click");
+                uint[] written = s.Box(2).settings.delay;
+
+                // After the project changed, the boxes' settings come back into it: the sources'
+                // delays to the nearest eighth of a sample at 48 kHz, less their cabinet's delay.
                 system.delay_src.Clear();
                 system.boxes[0].gain = 1;
                 system.boxes[0].sourceangles = new[] { 1, 1 };
                 Program.project.globalEQ.filter[2].idx_gain = 30;
                 Assert.Equal(new[] { "Check failed. DSP needs to be updated" }, s.Click("btnDSP_Read_Click"));
-                Assert.Equal(reads, s.Sent(() => texts = s.Click("btnDSP_Download_Click")));
+                List<string> texts = null;
+                Assert.Equal(Reads, s.Sent(() => texts = s.Click("btnDSP_Download_Click")));
                 Assert.Equal(new[] { "Current settings will be overwritten.\nContinue?", "Download successfully terminated." }, texts);
                 system = Program.GetCurrentSystem();
                 Assert.Equal(4, system.boxes[0].gain);
                 Assert.Equal(new[] { 3, 4 }, system.boxes[0].sourceangles);
                 Assert.Equal(6, Program.project.globalEQ.filter[2].idx_gain);
-                Assert.Equal(delays.Length, system.delay_src.Count);
-                for (int i = 0; i < delays.Length; i++)
-                    Assert.InRange(system.delay_src[i] - delays[i], -0.6f / 8 / 48000, 0.6f / 8 / 48000);
+                Assert.Equal(Delays.Length, system.delay_src.Count);
+                for (int i = 0; i < Delays.Length; i++)
+                    Assert.InRange(system.delay_src[i] - Delays[i], -0.6f / 8 / 48000, 0.6f / 8 / 48000);
                 Assert.Equal(new[] { "Current settings verified" }, s.Click("btnDSP_Read_Click"));
 
-                // J35 Reset settings: the boxes go back to their defaults and the network must be
-                // checked again.
+                // A second Write sends the same delays as the first.
+                s.Click("btnDSP_Write_Click");
+                Assert.Equal(written, s.Box(2).settings.delay);
+            });
+        }
+
+        [Fact]
+        public void J35_ResetReturnsTheBoxesToTheirDefaults()
+        {
+            Run(s =>
+            {
+                ConnectAndIdentify(s);
+                ChangeSettings();
+                s.Click("btnDSP_Write_Click");
+                List<string> texts = null;
                 Assert.Equal(new[] { "op 15 address 1" }, s.Sent(() => texts = s.Click("btnDSP_Reset_Click")));
                 Assert.Equal(new[] { "Reset completed" }, texts);
                 Assert.False(Program.ComObj.network_checked);
@@ -297,15 +393,7 @@ namespace LiAr.Tests
                 Assert.Equal(new[] { true, true, true, false, false }, Program.project.globalEQ.filter.Select(b => b.enable));
                 Assert.Equal(0, Program.project.globalEQ.filter[2].idx_gain);
 
-                // Run computes the active document: the system's sectional view, as a click on its
-                // tab makes it (the strip does so inside the panel's layout suspension).
-                FrmSectionalView section = s.Main.frmSectionalView[0];
-                section.DockPanel.SuspendLayout(true);
-                section.Pane.ActiveContent = section;
-                section.DockPanel.ResumeLayout(true, true);
-                Assert.Same(section, section.DockPanel.ActiveDocument);
-                Gui.Invoke(s.Main, "TopTSP_Btn_Run_Click", null, EventArgs.Empty);
-                float[] off = (float[])section.GetpData().Clone();
+                float[] off = RunSection(s);
 
                 // Equalization ON writes the EQ to both boxes; each band edit then does too.
                 Assert.Equal(new[] { "op 9 address 1", "op 9 address 2" }, s.Sent(() => onOff.Checked = true));
@@ -314,15 +402,13 @@ namespace LiAr.Tests
                 Assert.Equal(10, s.Box(1).eq_params[14]);
 
                 // The sectional Run follows: +12 dB around 1 kHz raises the 1 kHz map.
-                Gui.Invoke(s.Main, "TopTSP_Btn_Run_Click", null, EventArgs.Empty);
-                float[] on = section.GetpData();
+                float[] on = RunSection(s);
                 Assert.Equal(off.Length, on.Length);
                 Assert.InRange(on.Zip(off, (a, b) => a - b).Average(), 3f, 12f);
 
                 // OFF writes the bypassed EQ and the Run is back to the flat one.
                 Assert.Equal(new[] { "op 9 address 1", "op 9 address 2" }, s.Sent(() => onOff.Checked = false));
-                Gui.Invoke(s.Main, "TopTSP_Btn_Run_Click", null, EventArgs.Empty);
-                Assert.Equal(off, section.GetpData());
+                Assert.Equal(off, RunSection(s));
 
                 Gui.Invoke(eq, "btnClose_Click", null, EventArgs.Empty);
                 Assert.False(eq.Visible);
