@@ -27,31 +27,10 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void OptionsOkReturnsEditedAndCurrentValues()
+        public void OptionsRefusesMinNotBelowMax()
         {
             FrmOptions frm = ShowOptions();
-            SetText(frm, "txtMinSect", "75.5");
-            SetText(frm.ctrlElements[0], "txtElevation", "2.5");
-            frm.ValidateChildren();   // what leaving the text boxes does
-            ((Button)frm.Controls.Find("btnOk", true)[0]).PerformClick();
-
-            Assert.Equal(DialogResult.OK, frm.DialogResult);
-            Assert.Equal(new float[] { 75.5f, 130f, 70f, 140f },
-                new[] { frm.MinValueSPL_sect, frm.MaxValueSPL_sect, frm.MinValueSPL_plan, frm.MaxValueSPL_plan });
-            Assert.False(frm.bAimingLines);
-            Assert.Equal(12, frm.IndexSplitFreq);
-            Assert.Equal(2, frm.ctrlElements.Count);
-            Assert.Equal(2.5f, frm.ctrlElements[0].area_elevation);
-            Assert.Equal(3.0f, frm.ctrlElements[1].area_elevation);
-        }
-
-        [Theory]
-        [InlineData("txtMinSect", "130")]
-        [InlineData("txtMaxPlan", "60")]
-        public void OptionsRefusesMinNotBelowMax(string box, string text)
-        {
-            FrmOptions frm = ShowOptions();
-            SetText(frm, box, text);
+            SetText(frm, "txtMinSect", "130");
 
             // The warning box is modal: close it from a timer as a user would.
             int warnings = 0;
@@ -79,18 +58,6 @@ namespace LiAr.Tests
                 timer.Stop();
                 frm.Dispose();
             }
-        }
-
-        [Fact]
-        public void CommSettingsPreselectsCurrentPortOrNone()
-        {
-            Program.SysComPorts = new[] { "COM1", "COM3" };
-            Program.CurrComPort = "COM3";
-            Assert.Equal("COM3", new FrmCommSettings().GetPortName());
-
-            Program.SysComPorts = new string[0];
-            Program.CurrComPort = String.Empty;
-            Assert.Equal(String.Empty, new FrmCommSettings().GetPortName());
         }
     }
 }

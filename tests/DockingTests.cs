@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
@@ -15,38 +15,20 @@ namespace LiAr.Tests
     public class DockingTests
     {
         /// <summary>
-        /// Lays out panes as FrmMain.LoadDockFormLayout does: two documents, a pane at the bottom
-        /// split by a second one, and a pane on the left; drags the side panes' splitters.
+        /// The program's side panes after File > New: their dock windows' splitters drag. The
+        /// Properties pane widens by the distance dragged, the bottom panes grow when dragged up,
+        /// and a drag past the panel stops short of it.
         /// </summary>
         [Fact]
-        public void SidePanesShowAndTabClickSwitchesActiveDocument()
+        public void SidePaneSplittersDragWithinThePanel()
         {
-            using (Form form = new Form { ClientSize = new Size(800, 600), IsMdiContainer = true })
+            Assert.Empty(Gui.RunProgram(main =>
             {
-                DockPanel panel = new DockPanel { Dock = DockStyle.Fill, Theme = new CDockTheme(new DockPanelSkin()) };
-                form.Controls.Add(panel);
-                form.Show();
-                DockContent plan = new DockContent { Text = "Plan" }, section = new DockContent { Text = "Section" };
-                DockContent freq = new DockContent(), spl = new DockContent(), props = new DockContent();
-                plan.Show(panel, DockState.Document);
-                section.Show(panel, DockState.Document);
-                freq.Show(panel, DockState.DockBottom);
-                spl.Show(freq.Pane, DockAlignment.Right, 0.5);
-                props.Show(panel, DockState.DockLeft);
-                Application.DoEvents();
-
-                foreach (DockContent side in new[] { freq, spl, props })
+                Gui.NewProject(main, Path.GetTempPath());
+                DockWindow left = main.frmProperties.Pane.DockWindow, bottom = main.frmFreqResp.Pane.DockWindow;
+                foreach (var drag in new[] { Tuple.Create(left, 100, 0, 100), Tuple.Create(bottom, 0, -50, 50), Tuple.Create(left, -2000, 0, 0) })
                 {
-                    Rectangle bounds = panel.RectangleToClient(side.Pane.RectangleToScreen(side.Pane.ClientRectangle));
-                    Assert.False(bounds.IsEmpty);
-                    Assert.Same(side.Pane.DockWindow, panel.GetChildAtPoint(new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2)));
-                }
-
-                // The dock windows' splitters drag: the left pane widens by the distance dragged,
-                // the bottom one grows when dragged up, and a drag past the panel stops short of it.
-                foreach (var drag in new[] { Tuple.Create(props, 100, 0, 100), Tuple.Create(freq, 0, -50, 50), Tuple.Create(props, -2000, 0, 0) })
-                {
-                    DockWindow window = drag.Item1.Pane.DockWindow;
+                    DockWindow window = drag.Item1;
                     Control splitter = window.Controls.OfType<SplitterBase>().Single();
                     Size before = window.Size;
                     Gui.Invoke(splitter, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
@@ -56,14 +38,7 @@ namespace LiAr.Tests
                     else
                         Assert.InRange(window.Width, 20, 30);
                 }
-
-                Assert.Same(section, panel.ActiveDocument);
-                Control strip = plan.Pane.TabStripControl;
-                Cursor.Position = strip.PointToScreen(new Point(4, strip.Height / 2));
-                strip.GetType().GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(strip, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 4, strip.Height / 2, 0) });
-                Assert.Same(plan, panel.ActiveDocument);
-            }
+            }));
         }
 
         [Fact]

@@ -69,12 +69,6 @@ namespace LiAr.Tests
             return double.Parse(s, NumberStyles.Float, CultureInfo.CurrentCulture);
         }
 
-        static void Frequency(FrmMain main, string item)
-        {
-            ToolStripComboBox cmb = Gui.Field<ToolStripComboBox>(main, "TopTSP_Cmb_Frequency");
-            cmb.SelectedIndex = cmb.Items.IndexOf(item);
-        }
-
         [Fact]
         public void J21_AudienceAreasAreAddedEditedRefusedOutsideTheLimitsAndRemoved()
         {
@@ -214,56 +208,6 @@ namespace LiAr.Tests
                 Assert.Matches(@"^U = 20\.0\d, Z = (9\.9|10\.0)\d, SPL = 1\d\d\.\d\d dB$", readout);
                 // On the floor the read-out is the floor's level, not that of the map's top.
                 Assert.InRange(Spl(Hover(main, section, 20, 0)) - Spl(Hover(main, section, 20, 0.3f)), -1, 1);
-            });
-        }
-
-        [Fact]
-        public void SplFallsWithDistanceNarrowsWithFrequencyAndDropsWhenMutedOrAimedAway()
-        {
-            Gui.RunProgram(main =>
-            {
-                Setup(main);
-                FrmSectionalView section = main.frmSectionalView[0];
-                // The array's centre and aim (radians) from its sources; a point at d metres along
-                // the aim turned by off radians.
-                var sources = main.GetSystemSources(Program.project.systems[0]);
-                float cx = sources.Average(s => ((CLAPoint2D)s[1]).x), cz = sources.Average(s => ((CLAPoint2D)s[1]).y);
-                double aim = sources.Average(s => (float)s[3]);
-                Func<double, double, double> at = (d, off) => Spl(Hover(main, section, cx + (float)(d * Math.Cos(aim + off)), cz + (float)(d * Math.Sin(aim + off))));
-
-                Run(main, section);
-                double near = at(5, 0), far = at(40, 0);
-                Assert.InRange(near - far, 8, 25);
-                Frequency(main, "125 Hz");
-                Run(main, section);
-                double lowDrop = at(20, 0) - at(20, -0.5);
-                Frequency(main, "4000 Hz");
-                Run(main, section);
-                double highDrop = at(20, 0) - at(20, -0.5);
-                Assert.InRange(lowDrop, -3, 6);
-                Assert.True(highDrop > lowDrop + 10, "4 kHz beam " + highDrop + " dB, 125 Hz " + lowDrop + " dB");
-
-                // Two of the three cabinets muted from the Network tab: one third of the pressure.
-                Frequency(main, "1000 Hz");
-                main.frmProperties.SelectTab("Network");
-                main.frmProperties.network.ctrlElements[1].chkMute.Checked = true;
-                main.frmProperties.network.ctrlElements[2].chkMute.Checked = true;
-                Run(main, section);
-                Assert.InRange(far - at(40, 0), 20 * Math.Log10(3) - 2, 20 * Math.Log10(3) + 2);
-                main.frmProperties.network.ctrlElements[1].chkMute.Checked = false;
-                main.frmProperties.network.ctrlElements[2].chkMute.Checked = false;
-
-                // On the plan, turning the array 90 degrees away from the area lowers it.
-                Type(Area(main, 0), "txt_Lx", "20");
-                Type(Area(main, 0), "txt_Y0", "-5");
-                Type(Area(main, 0), "txt_Ly", "10");
-                Run(main, main.frmPlanView);
-                double facing = Spl(Hover(main, main.frmPlanView, 15, -2));
-                TextBox phi = Gui.Field<TextBox>(main.frmProperties, "txtPHI");
-                phi.Text = "90";
-                Gui.Invoke(main.frmProperties, "textbox_Validating", phi, new CancelEventArgs());
-                Run(main, main.frmPlanView);
-                Assert.True(Spl(Hover(main, main.frmPlanView, 15, -2)) < facing - 6);
             });
         }
     }

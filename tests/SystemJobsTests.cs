@@ -360,6 +360,13 @@ namespace LiAr.Tests
                 Assert.Equal(10, blocks().Count);
                 Assert.Equal(Color.Yellow, ((CPoint)blocks()[1]).BackgroundColor);
 
+                // Dragging the chosen pinpoint carries the rigging (frame, cabinets), not the
+                // centre of mass.
+                Func<int, Point> at = i => Gui.Field<Point[]>(blocks()[i], "vertexes")[0];
+                Point[] before = Enumerable.Range(0, 10).Select(at).ToArray();
+                Drag(props.mechanical_view, "UCMechanicalView_MouseMove", before[1], before[1] + new Size(30, 0));
+                Assert.Equal(new[] { 0, 30, 30, 30, 30 }, new[] { 0, 1, 6, 7, 9 }.Select(i => at(i).X - before[i].X));
+
                 props.SelectTab("SystemSetup");
                 Gui.Field<ComboBox>(props.system.ctrlElements[1], "cmbElement").SelectedValue = "COMPACT";
                 Gui.Field<ComboBox>(props, "cmbPinpoint").SelectedValue = 3;
