@@ -129,10 +129,6 @@ namespace LiAr
             //
             // UCNetworkElement
             //            
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            // This replaces the scale mode set from Program.SWScaleMode in the constructor,
-            // because InitControls runs after it.
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BorderStyle = BorderStyle.FixedSingle;
             this.Name = "UCNetworkElement";
             // Height holds one control row plus the top and bottom gap: 21+2*3=27.

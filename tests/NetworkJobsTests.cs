@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -261,6 +262,21 @@ namespace LiAr.Tests
         {
             Run(s =>
             {
+                // Each box's row is as wide as the Frame row (its constants give 314 to the
+                // Frame's 312), its gain and mute under their headers.
+                s.Props.SelectTab("Network");
+                int frame = Gui.Field<Label>(s.Props.network, "ctrlFrame").Width;
+                foreach (UCNetworkElement r in s.Props.network.ctrlElements)
+                {
+                    Assert.InRange(r.Width, frame, frame + 2);
+                    foreach (var column in new[] { Tuple.Create("lblGain", (Control)r.cmbGain), Tuple.Create("lblMute", (Control)r.chkMute) })
+                    {
+                        Control header = Gui.Field<Control>(s.Props, column.Item1);
+                        int centre = header.PointToScreen(Point.Empty).X + header.Width / 2;
+                        int left = column.Item2.PointToScreen(Point.Empty).X;
+                        Assert.InRange(centre, left, left + column.Item2.Width);
+                    }
+                }
                 ConnectAndIdentify(s);
                 UCNetworkElement row = s.Props.network.ctrlElements[0];
                 // -3 dB, the 4th of the model's gains; the rebuilt row still shows it.
