@@ -47,8 +47,6 @@ namespace LiAr
                     //Graphics
                     line_graphics_path = new GraphicsPath();
                     line_graphics_path.AddLines(vertexes);
-                    // The region comes from an open, two-point path with no fill area, so
-                    // IsVisible hits may be rare or missing; hover depends on that.
                     region = new Region(line_graphics_path);
 
                     //Colors
@@ -208,7 +206,10 @@ namespace LiAr
                 init_position.X = 0;
                 init_position.Y = 0;
             }
-            if (region.IsVisible(new Point(e.X, e.Y)))
+            // An open line encloses no area, so the hit test is on its outline, 8 pixels wide.
+            bool hit;
+            using (Pen hit_pen = new Pen(line_color, 8)) hit = line_graphics_path.IsOutlineVisible(e.X, e.Y, hit_pen);
+            if (hit)
             {
                 if (e.Button == MouseButtons.Left && !mouse_select)
                 {

@@ -136,6 +136,10 @@ namespace LiAr.Tests
                 Assert.Single(props.system.ctrlElements);
                 Gui.Invoke(plan, "FrmPlanView_MouseDown", plan, Mouse(MouseButtons.Left, new Point(pa.X + 40, pa.Y + 40)));
                 Assert.Null(Program.GetCurrentSystem());
+                // The pointer on a system's line, 10 m from the symbol, highlights the line.
+                CSourceLine line = Gui.Field<List<CElement>>(plan, "elements").OfType<CSourceLine>().First();
+                Gui.Invoke(plan, "FrmPlanView_MouseMove", plan, Mouse(MouseButtons.None, plan.RealToScreen(new CLAPoint2D(a.position.x + 10, a.position.y))));
+                Assert.True(Gui.Field<bool>(line, "mouse_hover"));
 
                 Program.SetCurrentSystem(b);
                 ClickTab(main.frmSectionalView[0]);
