@@ -223,9 +223,9 @@ namespace LiAr
 		~CLine()
 		{
 			if (this.text_font != null) this.text_font.Dispose();
-			region.Dispose();
-            back_graphics_path.Dispose();
-            fore_graphics_path.Dispose();
+			if (region != null) region.Dispose();
+            if (back_graphics_path != null) back_graphics_path.Dispose();
+            if (fore_graphics_path != null) fore_graphics_path.Dispose();
 		}
 
         public Color BackgroundColor
@@ -270,7 +270,6 @@ namespace LiAr
             else if (mouse_hover) color = SELECTED_FORE_COLOR;
             else color = forecolor;
             pen_temp = new Pen(color, FORE_SIZE);
-            // This dotted pen is never disposed.
             pen_line_temp = new Pen(DEFAULT_LINE_COLOR, 1.5f);
             pen_line_temp.DashStyle =  DashStyle.Dot;
 
@@ -296,6 +295,7 @@ namespace LiAr
             g.DrawPath(pen_temp, fore_graphics_path);
             brush.Dispose();
             pen_temp.Dispose();
+            pen_line_temp.Dispose();
 		}
 
 		public Point Centroid()

@@ -31,8 +31,7 @@ namespace LiAr
 
         public CMark( Control tg, Point[] vx, Point[] ctrl ):base( tg, vx, ctrl )
         {
-            // Errors are shown in a message box, leaving the object partly built, and its
-            // finalizer may then throw on null members.
+            // Errors are shown in a message box, leaving the object partly built.
             try
             {
                 graphics_path = new GraphicsPath();
@@ -84,8 +83,10 @@ namespace LiAr
             if( text_font != null )
                 text_font.Dispose();
 
-            region.Dispose();
-            graphics_path.Dispose();
+            if (region != null)
+                region.Dispose();
+            if (graphics_path != null)
+                graphics_path.Dispose();
         }
 
         //---------------------------------------------------------------------

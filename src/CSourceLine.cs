@@ -112,8 +112,8 @@ namespace LiAr
         ~CSourceLine()
         {
             if (this.text_font != null) this.text_font.Dispose();
-            region.Dispose();
-            line_graphics_path.Dispose();
+            if (region != null) region.Dispose();
+            if (line_graphics_path != null) line_graphics_path.Dispose();
         }
 
         public Color LineColor

@@ -108,8 +108,8 @@ namespace LiAr
         ~CPolygon()
         {
             if (this.text_font != null) this.text_font.Dispose();
-            region.Dispose();
-            graphics_path.Dispose();
+            if (region != null) region.Dispose();
+            if (graphics_path != null) graphics_path.Dispose();
         }
 
         public Color BackgroundColor
