@@ -176,9 +176,9 @@ namespace LiAr
             int i;
             List<CLAPoint2D> pr = new List<CLAPoint2D>();
             CLAPoint3D[] p;
-            // Throws NullReferenceException on an invalid area, because Get3DDrawings returns null
-            // and p.Length is read below.
+            // An invalid area has no corners and gives null.
             p = Get3DDrawings();
+            if (p == null) return null;
             float k, kx, ky;
             float x, y, z;
             float dist;
@@ -276,8 +276,8 @@ namespace LiAr
 
         /// <summary>
         /// Checks all four rotated corners and both heights against pLB..pTR. Nothing changes
-        /// unless every one fits. The angle is used for the check only and is never stored, and
-        /// name and color are left as they were.
+        /// unless every one fits; then the corner, sizes, heights and angle are stored, and name
+        /// and color are left as they were.
         /// </summary>
         public bool SetBounds(float px0, float py0, float pz0, float pLx, float pLy, float pz1, float pangle, CLAPoint3D pLB, CLAPoint3D pTR)
         {
@@ -316,6 +316,7 @@ namespace LiAr
                 Lx = pLx;
                 Ly = pLy;
                 z1 = pz1;
+                angle = pangle;
 
                 valid = true;
                 return true;
