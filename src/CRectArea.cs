@@ -91,10 +91,11 @@ namespace LiAr
         public CRectArea( Control tg, Point[] vx, Point[] vx_line, string caption )
             : base( tg, vx, null )
         {
-            // vertexes[0..3] are read below, so fewer than four points throw inside the try and
-            // the message box is shown.
+            // The two points are opposite corners; the other two complete the rectangle, so that
+            // the code below and Move read four vertexes.
             if (vx.Length == 2)
             {
+                vertexes = new Point[] { vx[0], new Point(vx[1].X, vx[0].Y), vx[1], new Point(vx[0].X, vx[1].Y) };
                 try
                 {
                     area_graphics_path = new GraphicsPath();
@@ -197,6 +198,11 @@ namespace LiAr
             p = new Pen(bordercolor, CRectArea.BORDER_SIZE);
             p.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
 
+            // The fill goes first, so the caption is drawn over it.
+            b = new SolidBrush(areacolor);
+            g.FillPath(b, area_graphics_path);
+            b.Dispose();
+
             if (skeleton)
             {
                 p.Width = CRectArea.BORDER_SIZE;
@@ -214,11 +220,7 @@ namespace LiAr
                 }
             }
 
-            // Fill and border are drawn after the caption, so an overlapping fill covers it.
-            b = new SolidBrush(areacolor);
-            g.FillPath(b, area_graphics_path);
             g.DrawPath(p, border_graphics_path);
-            b.Dispose();
             p.Dispose();
 
         }	// Draw
