@@ -302,9 +302,9 @@ namespace LiAr
 
             if (dt != null)
             {
-                // Pixels per data unit on each axis.
-                double dx = (rect.Right - rect.Left + 1) / (xmax - xmin);
-                double dy = (rect.Bottom - rect.Top + 1) / (ymax - ymin);
+                // Pixels per data unit on each axis, as Scale places its ticks.
+                double dx = (rect.Right - rect.Left) / (xmax - xmin);
+                double dy = (rect.Bottom - rect.Top) / (ymax - ymin);
 
                 Point s = new Point();
                 Point e = new Point();

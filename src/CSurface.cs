@@ -387,6 +387,7 @@ namespace LiAr
                             catch (Exception e)
                             {
                                 MessageBox.Show(target, e.Message, e.Source, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                sb.Dispose();
                                 return;
                             }
 
@@ -507,6 +508,7 @@ namespace LiAr
                                 catch (Exception e)
                                 {
                                     MessageBox.Show(target, e.Message, e.Source, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    sb.Dispose();
                                     return;
                                 }
 
@@ -528,6 +530,7 @@ namespace LiAr
                         yquad[3].Y = (int)Convert.ToInt16(Math.Round(pt.Y + sz.Height - (coord[index][coord[index].GetLength(0) - 1, 0].y - ymin) * yscale));
                         Pen p = new Pen(Color.DarkGray);
                         g.DrawPolygon(p, yquad);
+                        p.Dispose();
                     }
                     sb.Dispose();
                 }
@@ -575,9 +578,9 @@ namespace LiAr
             Rectangle rc;
             SolidBrush sb;
 
-            // There is no try here, unlike the other overloads. A NaN or out-of-range value in dt,
-            // or a grid smaller than 2 by 2, throws to the caller. dt's first dimension runs along
-            // x and its second runs down from the top edge.
+            // There is no try here, unlike the other overloads. A NaN or infinite value in dt, or
+            // a grid smaller than 2 by 2, throws to the caller. dt's first dimension runs along x
+            // and its second runs down from the top edge.
             if (dt != null && surf_enabled)
             {
                 if (image != null)
@@ -611,7 +614,7 @@ namespace LiAr
                     {
                         // Calculate the color for the approximated area
                         // calc the average color of the four points as best the approximation
-                        colorindx = Convert.ToInt16(Math.Round(((dt[x, y] - zmin) * zscale + (dt[x + 1, y] - zmin) * zscale
+                        colorindx = Convert.ToInt32(Math.Round(((dt[x, y] - zmin) * zscale + (dt[x + 1, y] - zmin) * zscale
                                                     + (dt[x + 1, y + 1] - zmin) * zscale + (dt[x, y + 1] - zmin) * zscale) / 4));
                         if (colorindx < 0) colorindx = 0;
                         else if (colorindx >= colormap.Map.Length) colorindx = colormap.Map.Length - 1;
