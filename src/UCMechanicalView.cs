@@ -345,6 +345,7 @@ namespace LiAr
             if (Program.project != null)
             {
                 blocks.Clear();
+                sel_item_index = -1;
                 CLASystem SystoArr = Program.GetCurrentSystem();
                 if (SystoArr != null)
                 {

@@ -379,7 +379,13 @@ namespace LiAr.Tests
                 Assert.Equal(new[] { Color.Blue, Color.Blue, Color.Yellow }, blocks().Skip(1).Take(3).Select(p => ((CPoint)p).BackgroundColor));
                 Assert.Equal(Program.project.model.GetBoxtypes()[1].rgb, ((CFigure)blocks()[9]).BackgroundColor);
 
+                // The last cabinet is pressed and the button let go outside the view; after the
+                // removal the view is hovered again.
+                Point[] box = Gui.Field<Point[]>(blocks()[9], "vertexes");
+                Point mid = new Point((int)box.Average(p => p.X), (int)box.Average(p => p.Y));
+                Gui.Invoke(props.mechanical_view, "UCMechanicalView_MouseMove", props.mechanical_view, Mouse(MouseButtons.Left, mid));
                 Gui.Invoke(props.system.ctrlElements[0], "btnRemove_Click", null, EventArgs.Empty);
+                Gui.Invoke(props.mechanical_view, "UCMechanicalView_MouseMove", props.mechanical_view, Mouse(MouseButtons.None, mid));
                 Assert.Equal("39", props.txtTotalWeight.Text);
                 Assert.Equal(9, blocks().Count);
             });
