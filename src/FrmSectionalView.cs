@@ -438,18 +438,16 @@ namespace LiAr
             for (int i = 0; i < Program.project.systems.Count; i++)
             {
                 // Another system is inline only if it has exactly the same rotation and its
-                // position lies on the reference section line y − y0 = tan(rot)·(x − x0), within
-                // 1e-5 m. For example, at 0° any system with the same plan y is inline.
+                // position lies on the reference section line through (x0, y0) along the rotation,
+                // within 1e-5 m. For example, at 0° any system with the same plan y is inline, at
+                // 90° any with the same plan x.
                 if (systems[0].Equals(Program.project.systems[i]) == false 
                     && systems[0].rotation == Program.project.systems[i].rotation)
                 {
-                    // At exactly 90° the double tangent is large but finite, so d is dominated by
-                    // the x difference and inline systems are still detected through the 1e-5
-                    // tolerance.
-                    float m = (float)Math.Tan(systems[0].rotation * Math.PI / 180);
-                    float d = systems[0].position.y
-                               - Program.project.systems[i].position.y
-                               - m * (systems[0].position.x - Program.project.systems[i].position.x);
+                    // d is the distance from that line, cos·Δy − sin·Δx; at 90° it is the x difference.
+                    double a = systems[0].rotation * Math.PI / 180;
+                    float d = (float)(Math.Cos(a) * (systems[0].position.y - Program.project.systems[i].position.y)
+                               - Math.Sin(a) * (systems[0].position.x - Program.project.systems[i].position.x));
                     if (Math.Abs(d) < 0.00001)
                     {
                         systems.Add(Program.project.systems[i]);

@@ -182,6 +182,14 @@ namespace LiAr.Tests
                 CLAPoint2D dropped = view.ScreenToReal(pin + new Size(40, -30));
                 Assert.Equal(new[] { dropped.x, 0f, dropped.y }, new[] { b.position.x, b.position.y, b.position.z });
                 Assert.True(b.position.z > 7f);
+
+                // Both turned to 90° on the same plan x, 5 m apart: system 1's section shows both.
+                Fill(props, "txtPosX", "0");
+                Fill(props, "txtPosY", "5");
+                Fill(props, "txtPHI", "90");
+                Program.SetCurrentSystem(a);
+                Fill(props, "txtPHI", "90");
+                Assert.Equal(new[] { a, b }, main.frmSectionalView[0].systems);
             });
         }
 
