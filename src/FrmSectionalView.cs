@@ -1920,8 +1920,9 @@ namespace LiAr
             float ycurr;
             CLAPoint2D pp = new CLAPoint2D();
 
-            // The old position is the default, so the marker stays where it was when no line spans
-            // the new U.
+            // The old position stays only when there is no line at all. A line that spans the new U
+            // gives the new U and the line's height there; with none, the nearest end point is
+            // taken below.
             pp.x = old_pnt.x;
             pp.y = old_pnt.y;
 
@@ -1936,14 +1937,13 @@ namespace LiAr
                 { 
                     // Linear interpolation between the 2 area edges
                     ycurr = (pd[1].y - pd[0].y) / (pd[1].x - pd[0].x) * (new_pnt.x - pd[0].x) + pd[0].y;
+                    pp.x = new_pnt.x;
 
                     if (!flag)
                     {
-						// For the first line spanning U, the distance is measured from the old
-						// point, and for later lines from the new point. The first candidate is
-						// always taken, and a later line replaces it only if it lies closer to the
-						// cursor's y.
-						mindist = Math.Abs(old_pnt.y - ycurr);
+						// The first candidate is always taken, and a later line replaces it only
+						// if it lies closer to the cursor's y.
+						mindist = Math.Abs(new_pnt.y - ycurr);
                         pp.y = ycurr;
                         flag = true;
                     }

@@ -139,6 +139,16 @@ namespace LiAr.Tests
                 Assert.InRange(mark.Position2D.x, 18, 22);
                 Assert.Equal(1.7, mark.Position2D.y, 1);
                 Assert.False(Gui.Field<Label>(main.frmFreqResp, "lblSystemMessage").Visible);
+
+                // On an area rising 4 m over its 50 m, the marker is let go where the mouse moves
+                // on after the drag: it lies on the line there.
+                Type(Area(main, 0), "txt_Z1", "4");
+                marker = Gui.Field<System.Collections.Generic.List<CElement>>(section, "elements").First(el => el.Group == 5000);
+                tip = section.ScreenToReal(marker.GetControlPoint(0));
+                Hover(main, section, tip.x, tip.y + 0.5f, MouseButtons.Left);
+                Hover(main, section, 30, tip.y + 0.5f, MouseButtons.Left);
+                Hover(main, section, 35, tip.y + 0.5f);
+                Assert.Equal(1.7 + 4 * mark.Position2D.x / 50, mark.Position2D.y, 1);
             });
         }
 
