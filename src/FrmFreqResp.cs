@@ -120,9 +120,9 @@ namespace LiAr
 
         public void SetPlotDataColor(Color[] color)
         {
-            // The caller's array is stored, not copied, so later edits to it show on the next
-            // repaint.
-            plotcolor = color;
+            // A copy is stored, so PlotData, which clears plotcolor, never clears the caller's
+            // array.
+            plotcolor = (Color[])color.Clone();
             this.Invalidate(true);
         }
 
