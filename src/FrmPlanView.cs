@@ -391,13 +391,14 @@ namespace LiAr
 				Point drag_vector = new Point(0, 0);
 				if (elements.Count > 0)
 				{
+					Graphics g = Graphics.FromHwnd(this.Handle);
 					// -1 means no element is being dragged. The first element whose handler claims
 					// the event becomes the dragged one.
 					if (sel_item_index == -1)
 					{
 						for (Int32 i = 0; i < elements.Count; i++)
 						{
-							if (elements[i].MouseEventHandler(Graphics.FromHwnd(this.Handle), e, ref drag_vector))
+							if (elements[i].MouseEventHandler(g, e, ref drag_vector))
 							{
 								sel_item_index = i;
 								break;
@@ -459,7 +460,7 @@ namespace LiAr
 						}
 						// The handler returns false when the drag ends. Only then is the final
 						// position written back to the project and the drag state reset.
-						if (!elements[sel_item_index].MouseEventHandler(Graphics.FromHwnd(this.Handle), e, ref drag_vector))
+						if (!elements[sel_item_index].MouseEventHandler(g, e, ref drag_vector))
 						{
 							if ((0 <= elements[sel_item_index].Group) && (elements[sel_item_index].Group < Program.project.systems.Count))
 							{
@@ -499,12 +500,13 @@ namespace LiAr
 									// the same drag vector.
 									if (elements[sel_item_index].Group == elements[t].Group)
 									{
-										elements[t].Move(Graphics.FromHwnd(this.Handle), drag_vector);
+										elements[t].Move(g, drag_vector);
 									}
 								}
 							}
 						}
 					}
+					g.Dispose();
 				}
 			}
 		}

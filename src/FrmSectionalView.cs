@@ -1719,6 +1719,7 @@ namespace LiAr
                 delta = new Point(0, 0);
                 if (elements.Count > 0)
                 {
+                    Graphics g = Graphics.FromHwnd(this.Handle);
                     // A sel_item_index of -1 means nothing is grabbed. The first element whose
                     // handler claims the mouse becomes the selection and keeps it until its
                     // handler returns false.
@@ -1726,7 +1727,7 @@ namespace LiAr
                     {
                         for (int i = 0; i < elements.Count; ++i)
                         {
-                            if (elements[i].MouseEventHandler(Graphics.FromHwnd(this.Handle), e, ref delta) == true)
+                            if (elements[i].MouseEventHandler(g, e, ref delta) == true)
                             {
                                 sel_item_index = i;
                                 break;
@@ -1766,13 +1767,13 @@ namespace LiAr
                             newpt.X -= pnt_dx.X;
                             newpt.Y -= pnt_dx.Y;
 
-                            elements[sel_item_index].Move(Graphics.FromHwnd(this.Handle), newpt);
+                            elements[sel_item_index].Move(g, newpt);
                         }
 
                         // When the selected element reports a drag, the same delta is applied to
                         // every element in its Group. This moves the whole reference array (group
                         // 0), one inline system (group j), or one area line as a single unit.
-                        if (elements[sel_item_index].MouseEventHandler(Graphics.FromHwnd(this.Handle), e, ref delta) == true)
+                        if (elements[sel_item_index].MouseEventHandler(g, e, ref delta) == true)
                         {
                             for (int i = 0; i < elements.Count; ++i)
                             {
@@ -1780,7 +1781,7 @@ namespace LiAr
                                 {
                                     if (elements[sel_item_index].Group == elements[i].Group)
                                     {
-                                        elements[i].Move(Graphics.FromHwnd(this.Handle), delta);
+                                        elements[i].Move(g, delta);
                                     }
                                 }
                             }
@@ -1855,6 +1856,7 @@ namespace LiAr
                             sel_item_index = -1;
                         }
                     }
+                    g.Dispose();
                 }
             }
         }

@@ -588,6 +588,7 @@ namespace LiAr
             Point m_move = new Point(0, 0);
             if (blocks != null)
             {
+                Graphics g = Graphics.FromHwnd(Handle);
                 if (sel_item_index == -1)
                 {
 
@@ -595,7 +596,7 @@ namespace LiAr
                     // selection.
                     for (int i = 0; i < blocks.Count; i++)
                     {
-                        if (blocks[i].MouseEventHandler(Graphics.FromHwnd(Handle), e, ref m_move))
+                        if (blocks[i].MouseEventHandler(g, e, ref m_move))
                         {
                             sel_item_index = i;
                         }
@@ -606,7 +607,7 @@ namespace LiAr
                     // While a block is held, it reports the drag offset in m_move. Every other
                     // block in the same group is moved by that offset. When the block stops
                     // reporting a hit, the selection is released.
-                    if (!blocks[sel_item_index].MouseEventHandler(Graphics.FromHwnd(Handle), e, ref m_move))
+                    if (!blocks[sel_item_index].MouseEventHandler(g, e, ref m_move))
                     {
                         sel_item_index = -1;
                     }
@@ -618,12 +619,13 @@ namespace LiAr
                             {
                                 if (blocks[sel_item_index].Group == blocks[i].Group)
                                 {
-                                    blocks[i].Move(Graphics.FromHwnd(Handle), m_move);
+                                    blocks[i].Move(g, m_move);
                                 }
                             }
                         }
                     }
                 }
+                g.Dispose();
             }
         }
     }
