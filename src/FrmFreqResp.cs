@@ -127,12 +127,13 @@ namespace LiAr
         }
 
         /// <summary>
-        /// No repaint is requested here; the next paint finds no colours and shows "no valid data".
+        /// The view is repainted, finds no colours and shows "no valid data".
         /// </summary>
         public void ClearData()
         {
             plotcolor = new Color[0];
             Array.Clear(fdata, 0, fdata.Length);
+            this.Invalidate(true);
         }
         #endregion PUBLIC METHODS
 

@@ -561,6 +561,7 @@ namespace LiAr
 		{
 			coord.Clear();
 			data.Clear();
+			info = null;
 		}
 
 		public void PlotData(List<CLAPoint3D[,]> c, List<float[,]> d)

@@ -44,8 +44,8 @@ namespace LiAr
         public void InitControl( float xmin, float xmax, float ymin, float ymax, int xmetrics, int ymetrics)
         {
             graph_posi = new Point(GRAPHXPOS, GRAPHYPOS);
-            // The graph takes the full window size while starting below the control bar at y = 16.
-            graph_size = new Size(Size.Width, Size.Height);
+            // The graph starts below the control bar at y = 16 and takes the height left under it.
+            graph_size = new Size(Size.Width, Size.Height - GRAPHYPOS);
             graph = new CGraph(this, graph_posi, graph_size);
 
             graph.UM = "dB / m";
@@ -80,9 +80,10 @@ namespace LiAr
 
         public void ClearData()
         {
-            // Leaves a single-element placeholder so OnPaint shows "no valid data"; nothing is
-            // invalidated here, so the old curve stays until the next repaint.
+            // Leaves a single-element placeholder so OnPaint shows "no valid data" in place of
+            // the old curve.
             fdata = new PointF[1, 1];
+            Invalidate(true);
         }
         protected override void OnSizeChanged(EventArgs e)
         {
@@ -91,7 +92,7 @@ namespace LiAr
             if (graph != null)
             {
                 graph_size.Width = Size.Width;
-                graph_size.Height = Size.Height;
+                graph_size.Height = Size.Height - GRAPHYPOS;
                 graph.Resize(graph_posi, graph_size);
             }
         }
