@@ -36,9 +36,10 @@ namespace LiAr
         object thisLock;
         
         /// <summary>
-        /// All handles are AutoReset, so each Set releases exactly one waiting command. They are
-        /// created and closed by the Read thread, so a Cmd* call is only valid while that thread is
-        /// running.
+        /// All handles are AutoReset, so each Set releases exactly one waiting command, and each
+        /// command resets its handle as it starts, so a reply that came after an earlier command
+        /// gave up does not stand for its own. They are created and closed by the Read thread, so
+        /// a Cmd* call is only valid while that thread is running.
         /// </summary>
         private EventWaitHandle flag_rcv_ack;
         private EventWaitHandle flag_rcv_identifyloudspeaker;
@@ -48,9 +49,8 @@ namespace LiAr
 
         public List<byte> in_buffer;
         /// <summary>
-        /// Holds the last complete frame. CheckNewMessage appends to it, so each command must clear
-        /// it after use; otherwise the next dispatch reads the opcode of the older frame at index
-        /// 3.
+        /// Holds the last complete frame; CheckNewMessage replaces it with each new one. The
+        /// commands read and clear it under thisLock, as the Read thread writes it.
         /// </summary>
         public List<byte> message;
 
@@ -232,12 +232,13 @@ namespace LiAr
                 {
                     try
                     {
-                        // The lock is held across the read and the frame check, so in_buffer and
-                        // message are not changed by this thread while another holder of thisLock
-                        // is inside.
+                        // The byte is read before the lock is taken, so a waiting read does not
+                        // keep the commands out; the lock is held across the frame check, so
+                        // in_buffer and message are not changed by this thread while a command
+                        // holds thisLock.
+                        int i = sport.ReadByte();
                         lock (thisLock)
                         {
-                            int i = sport.ReadByte();
                             if (i != -1)
                                 in_buffer.Add((byte)i);
 
@@ -268,8 +269,8 @@ namespace LiAr
                                         flag_rcv_getfilter.Set();
                                         break;
 
-                                    // Frames with this opcode are accepted but signal nothing, so
-                                    // their contents remain in message until a command clears it.
+                                    // Frames with this opcode are accepted but signal nothing; the
+                                    // next frame replaces them in message.
                                     case COMMRTN.OPCODE_SND_SETFILTER:
                                         break;
                                 }
@@ -358,13 +359,14 @@ namespace LiAr
                             uint value2 = (uint)in_buffer[nbytes - 2] << 16;
                             uint value3 = (uint)in_buffer[nbytes - 1] << 8;
                             uint value4 = (uint)in_buffer[nbytes];
-                            // If the checksum does not match, nothing is cleared and 0 is
-                            // returned. The buffer then keeps growing past nbytes + 2, so the
-                            // frame is never completed; it is only dropped by the next clear.
+                            // If the checksum does not match, the frame is dropped like one with a
+                            // bad stop mark.
                             int chksum_c = (int)(value1 + value2 + value3 + value4);
                             if (chksum == chksum_c)
                             {
-                                // New message available -> move to the message buffer
+                                // New message available -> move to the message buffer, in place of
+                                // the frame before it
+                                message.Clear();
                                 foreach (byte b in in_buffer)
                                     message.Add(b);
                                 // Only the opcode is kept in byte 3, so the dispatch switch and
@@ -373,6 +375,8 @@ namespace LiAr
                                 in_buffer.Clear();
                                 return 1;
                             }
+                            in_buffer.Clear();
+                            return -1;
                         }
                     }
                 }
@@ -386,7 +390,7 @@ namespace LiAr
         public int CmdIdentifyLoudspeaker()
         {
             // Send command for identify loudspeakers on the network
-            in_buffer.Clear();
+            lock (thisLock) { in_buffer.Clear(); flag_rcv_identifyloudspeaker.Reset(); }
             
             int tx_length = 10;
             byte[] bytes = new byte[tx_length];
@@ -409,13 +413,16 @@ namespace LiAr
             // Wait for reply
             if (!flag_rcv_identifyloudspeaker.WaitOne(5000))
             {
-                in_buffer.Clear();
+                lock (thisLock) in_buffer.Clear();
                 return -1;
             }
             
             // Process message
+            lock (thisLock)
+            {
                 nBoxes = message[4];
-                message.Clear();                
+                message.Clear();
+            }
                 return 0;
         }
         /// <summary>
@@ -424,7 +431,7 @@ namespace LiAr
         public int CmdCheckLoudspeaker()
         {
             // Send command for check loudspeakers on the network
-            in_buffer.Clear();
+            lock (thisLock) { in_buffer.Clear(); flag_rcv_checkloudspeaker.Reset(); }
 
             int tx_length = 9;
             byte[] bytes = new byte[tx_length];
@@ -445,7 +452,7 @@ namespace LiAr
             // Wait for reply
             if (!flag_rcv_checkloudspeaker.WaitOne(5000))
             {
-                in_buffer.Clear();
+                lock (thisLock) in_buffer.Clear();
                 return -1;
             }
             
@@ -454,11 +461,12 @@ namespace LiAr
             // The payload length is the length byte minus the 7 bytes of header and checksum, and
             // each payload byte becomes one rollCall entry. For example, length 10 gives three
             // entries.
-            for (int i = 0; i < message[1] - 7; i++)
-                rollCall.Add(message[4 + i]);
+            lock (thisLock)
+                for (int i = 0; i < message[1] - 7; i++)
+                    rollCall.Add(message[4 + i]);
 
             nBoxes = rollCall.Count;
-            message.Clear();
+            lock (thisLock) message.Clear();
             return 0;
         }
         /// <summary>
@@ -470,7 +478,7 @@ namespace LiAr
             // Send filter info for GLOBAL EQ
             // This function is very similar as WriteFilter
             // The only difference is tha no delay values is sent
-            in_buffer.Clear();
+            lock (thisLock) { in_buffer.Clear(); flag_rcv_ack.Reset(); }
             int m, n;
 
             // Message size: 25 coefficients of 3 bytes and 5 entries of 5 bytes
@@ -594,12 +602,12 @@ namespace LiAr
             // Wait for reply
             if (!flag_rcv_ack.WaitOne(10000))
             {
-                in_buffer.Clear();
+                lock (thisLock) in_buffer.Clear();
                 return -1;
             }
 
             // Check reply
-                message.Clear();
+            lock (thisLock) message.Clear();
                 return 0;
         }
         /// <summary>
@@ -608,7 +616,7 @@ namespace LiAr
         /// </summary>
         public int CmdWriteFilter(int address) // send filter info
         {
-            in_buffer.Clear();
+            lock (thisLock) { in_buffer.Clear(); flag_rcv_ack.Reset(); }
             int n;
 
             // Message size is determined by number of channels
@@ -673,12 +681,12 @@ namespace LiAr
             // Wait for reply
             if (!flag_rcv_ack.WaitOne(10000))
             {
-                in_buffer.Clear();
+                lock (thisLock) in_buffer.Clear();
                 return -1;
             }
 
             // Check reply
-                message.Clear();
+            lock (thisLock) message.Clear();
                 return 0;
         }
         /// <summary>
@@ -689,7 +697,7 @@ namespace LiAr
         {
             CLASystemBox box = Program.GetBoxFromAddress(address);
             // Send gain and preset info
-            in_buffer.Clear();
+            lock (thisLock) { in_buffer.Clear(); flag_rcv_ack.Reset(); }
 
 
             int i, n;
@@ -764,12 +772,12 @@ namespace LiAr
             // Wait for reply
             if (!flag_rcv_ack.WaitOne(10000))
             {
-                in_buffer.Clear();
+                lock (thisLock) in_buffer.Clear();
                 return -1;
             }
 
             // Check reply
-            message.Clear();
+            lock (thisLock) message.Clear();
                 return 0;
         }
         /// <summary>
@@ -778,7 +786,7 @@ namespace LiAr
         /// </summary>
         public int CmdWriteSourceAngle(int address)
         {
-            in_buffer.Clear();
+            lock (thisLock) { in_buffer.Clear(); flag_rcv_ack.Reset(); }
             int n;
 
             CLASystem sys = Program.GetSystemFromAddress(address);
@@ -881,12 +889,12 @@ namespace LiAr
             // Wait for reply
             if (!flag_rcv_ack.WaitOne(10000))
             {
-                in_buffer.Clear();
+                lock (thisLock) in_buffer.Clear();
                 return -1;
             }
 
             // Check reply
-            message.Clear();
+            lock (thisLock) message.Clear();
             return 0;
         }
         /// <summary>
@@ -913,7 +921,7 @@ namespace LiAr
             }
             data.address = address;
 
-            in_buffer.Clear();
+            lock (thisLock) { in_buffer.Clear(); flag_rcv_getfilter.Reset(); }
 
             // Discard pending input
             sport.DiscardInBuffer();
@@ -943,9 +951,14 @@ namespace LiAr
             // Wait for reply
             if (!flag_rcv_getfilter.WaitOne(5000))
             {
-                in_buffer.Clear();
+                lock (thisLock) in_buffer.Clear();
                 return -1;
             }
+
+            // The reply is read from a copy taken under the lock, as the Read thread may put a
+            // later frame in its place meanwhile.
+            List<byte> message;
+            lock (thisLock) message = new List<byte>(this.message);
 
             // Reply payload order: address, 3-byte delays, filter indices, total gain, source
             // gains, preset, 25 EQ bytes, source angles, dispersion, beamwidth.
@@ -1141,7 +1154,7 @@ namespace LiAr
             else 
                 result = 2;
 
-            message.Clear();
+            lock (thisLock) this.message.Clear();
             return result;
         }
         /// <summary>
@@ -1149,7 +1162,7 @@ namespace LiAr
         /// </summary>
         public int CmdMuteON(byte address)
         {
-            in_buffer.Clear();
+            lock (thisLock) { in_buffer.Clear(); flag_rcv_ack.Reset(); }
 
             int tx_length = 9;
             byte[] bytes = new byte[tx_length];
@@ -1170,12 +1183,12 @@ namespace LiAr
             // Wait for reply
             if (!flag_rcv_ack.WaitOne(5000))
             {
-                in_buffer.Clear();
+                lock (thisLock) in_buffer.Clear();
                 return -1;
             }
 
             // Check reply
-            message.Clear();
+            lock (thisLock) message.Clear();
                 return 0;
         }
         /// <summary>
@@ -1183,7 +1196,7 @@ namespace LiAr
         /// </summary>
         public int CmdMuteOFF(byte address)
         {
-            in_buffer.Clear();
+            lock (thisLock) { in_buffer.Clear(); flag_rcv_ack.Reset(); }
 
 
             int tx_length = 9;
@@ -1205,12 +1218,12 @@ namespace LiAr
             // Wait for reply
             if (!flag_rcv_ack.WaitOne(5000))
             {
-                in_buffer.Clear();
+                lock (thisLock) in_buffer.Clear();
                 return -1;
             }
 
             // Check reply
-            message.Clear();
+            lock (thisLock) message.Clear();
                 return 0;
         }
         /// <summary>
@@ -1220,7 +1233,7 @@ namespace LiAr
         public int CmdReset()
         {
             // Send Factory Reset
-            in_buffer.Clear();
+            lock (thisLock) { in_buffer.Clear(); flag_rcv_reset.Reset(); }
 
             int tx_length = 10;
             byte[] bytes = new byte[tx_length];
@@ -1242,19 +1255,22 @@ namespace LiAr
             // Wait for reply
             if (!flag_rcv_reset.WaitOne(5000))
             {
-                in_buffer.Clear();
+                lock (thisLock) in_buffer.Clear();
                 return -1;
             }
 
             // Process message
-            if (message[4] != dsp_settings.Count)
+            lock (thisLock)
             {
-                return 1;
-            }
-            else
-            {
-                message.Clear();
-                return 0;
+                if (message[4] != dsp_settings.Count)
+                {
+                    return 1;
+                }
+                else
+                {
+                    message.Clear();
+                    return 0;
+                }
             }
         }
         /// <summary>

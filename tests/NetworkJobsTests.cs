@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -318,6 +319,12 @@ namespace LiAr.Tests
                 Assert.Equal(new[] { "Current settings verified" }, texts);
                 Assert.Equal(Reads, s.Sent(() => texts = s.Click("btnDSP_ReadArray_Click")));
                 Assert.Equal(new[] { "Current settings verified" }, texts);
+
+                // A box's reply that comes after its request gave up (here to one sent past the
+                // program) does not stand for the next request's.
+                Gui.Field<SerialPort>(Program.ComObj, "sport").Write(new byte[] { 0x55, 7, 2, 4, 0, 0, 0, 13, 0xAA }, 0, 9);
+                Thread.Sleep(300);
+                Assert.Equal(new[] { "Current settings verified" }, s.Click("btnDSP_Read_Click"));
             });
         }
 
