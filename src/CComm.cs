@@ -1098,9 +1098,9 @@ namespace LiAr
                         }
                         db = 0;
                         box.GetSourceAngleDeg(l, box.sourceangles[l], -newangle, ref db);
-                        // The device angle is compared as text against the float degrees, so a
-                        // non-integer degree value never matches.
-                        if (data.source_angle[l].ToString() != db.ToString())
+                        // The device angle is compared with the degrees rounded to a whole one, as
+                        // CmdWriteSourceAngle sends them.
+                        if (data.source_angle[l] != System.Convert.ToSByte(db))
                         {
                             bDifferent = true;
                         }
@@ -1289,9 +1289,9 @@ namespace LiAr
             smp_delay = 0;
             for (i = 0; i < 8; i++)
             {
-                // Step i matches fractions in the open range from (2i+1)/16 to (2i+3)/16. A
+                // Step i matches fractions from (2i+1)/16 up to, but not including, (2i+3)/16. A
                 // fraction below 1/16 leaves smp_delay at 0.
-                if (dec_delay > i / 8.0 + r/2.0 && dec_delay < i / 8.0 + r*3 / 2.0)
+                if (dec_delay >= i / 8.0 + r/2.0 && dec_delay < i / 8.0 + r*3 / 2.0)
                     smp_delay = i + 1;
             }
             // A fraction of 15/16 or more rounds up to a full unit, so it carries into int_delay.
