@@ -395,8 +395,17 @@ namespace LiAr
         /// </summary>
         public CLASystem(SerializationInfo info, StreamingContext ctxt)
         {
-            // Any missing key aborts the reads that follow, leaving later fields at their
-            // defaults, null lists included, and only shows a warning.
+            // Any missing key (in a file of an older version) aborts the reads that follow and
+            // shows a warning; the fields it leaves keep a new system's values (lists, marks and
+            // EQ included), and an unnamed frame, which LoadProjectData then does not find.
+            position = new CLAPoint3D(0, 0, 0);
+            frame = new CLASystemFrame(null);
+            boxes = new List<CLASystemBox>();
+            delay_src = new List<float>();
+            marks = new List<CLAMark> { new CLAMark("1", System.Drawing.Color.Orange),
+                new CLAMark("2", System.Drawing.Color.Blue), new CLAMark("3", System.Drawing.Color.Green) };
+            theta = new List<float[]>();
+            globalEQ_deprecated = new CLAGlobalEQ();
             try
             {
                 type = (FRAMETYPE)info.GetValue("type", typeof(int));

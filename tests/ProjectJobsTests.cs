@@ -4,6 +4,8 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
@@ -128,10 +130,30 @@ namespace LiAr.Tests
             });
         }
 
+        /// <summary>
+        /// Writes a project as a version without the split frequency and the systems' EQ did.
+        /// </summary>
+        private class Older : ISerializationSurrogate
+        {
+            public void GetObjectData(object obj, SerializationInfo info, StreamingContext context)
+            {
+                SerializationInfo all = new SerializationInfo(obj.GetType(), new FormatterConverter());
+                ((ISerializable)obj).GetObjectData(all, context);
+                foreach (SerializationEntry e in all)
+                    if (e.Name != "index_split_freq" && e.Name != "globalEQ")
+                        info.AddValue(e.Name, e.Value, e.ObjectType);
+            }
+
+            public object SetObjectData(object obj, SerializationInfo info, StreamingContext context, ISurrogateSelector selector)
+            {
+                throw new NotSupportedException();
+            }
+        }
+
         [Fact]
         public void J2_LoadRebuildsTheSavedProjectAndRefusesAMissingModel()
         {
-            string folder = NewFolder(), saved = Path.Combine(folder, "hall.prj"), other = Path.Combine(folder, "other.prj");
+            string folder = NewFolder(), saved = Path.Combine(folder, "hall.prj"), other = Path.Combine(folder, "other.prj"), old = Path.Combine(folder, "old.prj");
             List<string> missing = null;
             Gui.RunProgram(main =>
             {
@@ -151,6 +173,19 @@ namespace LiAr.Tests
                 Assert.Equal(2, Program.project.areas.Count);
                 Assert.Equal(25f, Program.project.temperature);
                 Assert.Equal(saved, main.stsMain.Items["sts_lbl_ProjectPath"].Text);
+
+                // A file of an older version, without the split frequency and the systems' EQ,
+                // loads after a warning for each, with a new project's split frequency and EQ.
+                SurrogateSelector older = new SurrogateSelector();
+                foreach (Type type in new[] { typeof(CLAProject), typeof(CLASystem) })
+                    older.AddSurrogate(type, new StreamingContext(StreamingContextStates.All), new Older());
+                using (Stream file = File.Create(old))
+                    new BinaryFormatter { SurrogateSelector = older }.Serialize(file, Program.project);
+                Assert.Equal(Enumerable.Repeat("Project file is outdated.\nUpload may be corrupted.", 2),
+                             Menu(main, "itm_Main_File_Load_Click", DialogResult.OK, FileAnswer(old)));
+                Assert.Single(Program.project.systems);
+                Assert.Equal(Program.settings.index_split_freq, Program.project.index_split_freq);
+                Assert.Equal(new CLAGlobalEQ().filter.Select(f => f.idx_freq), Program.project.globalEQ.filter.Select(f => f.idx_freq));
 
                 missing = Menu(main, "itm_Main_File_Load_Click", DialogResult.OK, FileAnswer(other));
                 Assert.False(SaveEnabled(main));
