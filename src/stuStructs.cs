@@ -77,18 +77,24 @@ namespace LiAr
         public static void Serialize(string filename, T objectToSerialize)
         {
             Stream stream = File.Open(filename, FileMode.Create);
-            BinaryFormatter bFormatter = new BinaryFormatter();
-            bFormatter.Serialize(stream, objectToSerialize);
-            stream.Close();
+            try
+            {
+                BinaryFormatter bFormatter = new BinaryFormatter();
+                bFormatter.Serialize(stream, objectToSerialize);
+            }
+            finally { stream.Close(); }
         }
 
         public static T DeSerialize(string filename)
         {
             T objectToSerialize;
             Stream stream = File.Open(filename, FileMode.Open);
-            BinaryFormatter bFormatter = new BinaryFormatter();
-            objectToSerialize = (T)bFormatter.Deserialize(stream);
-            stream.Close();
+            try
+            {
+                BinaryFormatter bFormatter = new BinaryFormatter();
+                objectToSerialize = (T)bFormatter.Deserialize(stream);
+            }
+            finally { stream.Close(); }
             return objectToSerialize;
         }
     }
