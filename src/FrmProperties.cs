@@ -1701,12 +1701,13 @@ namespace LiAr
                                     }
                                     else if (type == AUTOSPLAY.SOURCES)
                                     {
-                                        if (ibox > 0)
+                                        if (ibox < (index_box - 1))
                                         {
-                                            // At the first source of a new box, the splay-limit
-                                            // restriction is lifted, since the limit applies only
-                                            // between sources inside one box.
-                                            if (sourcesINFO[ibox].index_box != sourcesINFO[ibox - 1].index_box)
+                                            // At the last source of a box (the first met walking
+                                            // backwards), the splay-limit restriction is lifted,
+                                            // since the limit applies only between sources inside
+                                            // one box.
+                                            if (sourcesINFO[ibox].index_box != sourcesINFO[ibox + 1].index_box)
                                                 bfirst = true;
                                         }
                                         angle_real = theta[ibox];
@@ -2412,6 +2413,10 @@ namespace LiAr
                             foreach (CLAAudienceArea area in Program.project.areas)
                             {
                                 List<CLAPoint2D> vpnts = area.GetVerticalDrawings(Program.GetCurrentSystem().position, Program.GetCurrentSystem().rotation);
+                                // An area the system's plane does not cross has no drawing and is
+                                // skipped, as in AutoSplay.
+                                if (vpnts == null)
+                                    continue;
                                 // Orders the area's two points by x, so p0 is always the left end.
                                 if (vpnts[0].x < vpnts[1].x)
                                 {
@@ -2527,9 +2532,11 @@ namespace LiAr
                             bool bfirst = true;
                             for (int ibox2 = (index_box - 1); ibox2 >= 0; ibox2--)
                             {
-                                if (ibox2 > 0)
+                                // As in ManualSplay_Symmetric, the splay limit is lifted where the
+                                // previous choice belonged to another box.
+                                if (ibox2 < (index_box - 1))
                                 {
-                                    if (sourcesINFO[ibox2].index_box != sourcesINFO[ibox2 - 1].index_box)
+                                    if (sourcesINFO[ibox2].index_box != sourcesINFO[ibox2 + 1].index_box)
                                         bfirst = true;
                                 }
 

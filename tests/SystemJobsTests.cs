@@ -321,6 +321,28 @@ namespace LiAr.Tests
                 Assert.Equal(new[] { "Invalidate Param(s)." }, texts);
                 Assert.Equal(3f, sys.angleDP);
                 Assert.Equal("-3.0", props.txtAngle.Text);
+
+                // A model allowing 1 degree between neighbouring sources of one box. Here each box
+                // holds one source of a type, so the limit binds none of them: the top source
+                // keeps its 3 degrees although the one in the box below takes 5.
+                Program.project.model.SetGlobalParams(1, 1);
+                Fill(props, "txtPosZ", "5");
+                Go(props, "Autosplay", "sources (mixed)");
+                Assert.Equal(new[] { 4, 6 }, sys.boxes.Take(2).Select(x => x.sourceangles[0]));
+
+                // Asymmetric over two cabinets, with a second area off the system's plane: the
+                // edges, 1 and 5 degrees, go to the top and bottom sources.
+                Gui.Invoke(props, "btnAddAudienceArea_Click", null, EventArgs.Empty);
+                TextBox depth = Gui.Field<TextBox>(props.audiences.ctrlAreas[1], "txt_Ly");
+                depth.Text = "10";
+                Gui.Invoke(props.audiences.ctrlAreas[1], "textbox_Validating", depth, new CancelEventArgs());
+                CLASystem pair = Add(main, 2);
+                Fill(props, "txtPosZ", "4");
+                props.cmbSplayType.SelectedItem = "Manual";
+                Fill(props, "txtAngle", "-3");
+                Fill(props, "txtBeamwidth", "5");
+                Go(props, "Manual", "asymmetric");
+                Assert.Equal(new[] { 2, 6 }, pair.boxes.Select(x => x.sourceangles[0]));
             });
         }
 
