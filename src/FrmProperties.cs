@@ -1568,8 +1568,8 @@ namespace LiAr
                             index_box = index_sel2L.Count;
                         }
 
-                        // A source type with no matching sources is skipped, and no fAngleDPs or
-                        // fBeamwidhts entry is added for it.
+                        // A source type with no matching sources is skipped; it only gets zero
+                        // fAngleDPs and fBeamwidhts entries, so both lists keep one entry per type.
                         if (index_box > 0)
                         {
                             // N selected elements have N-1 gaps between them, so x_arr is one
@@ -1678,9 +1678,8 @@ namespace LiAr
                                     sign = -1;
                                 else
                                     sign = 1;
-                                // One entry per pass of the outer loop. fAngleDPs[isrctype] and
-                                // fBeamwidhts[isrctype] line up only while no source type is
-                                // skipped above.
+                                // One entry per pass of the outer loop, so fAngleDPs[isrctype]
+                                // and fBeamwidhts[isrctype] belong to source type isrctype.
                                 fBeamwidhts.Add(0);
                                 fAngleDPs.Add(0);
                                 // Walks from the last element back to the first. Each choice is
@@ -1908,6 +1907,11 @@ namespace LiAr
                                 } // if (istep == (nStep - 1))
                             }
                         }
+                        else
+                        {
+                            fBeamwidhts.Add(0);
+                            fAngleDPs.Add(0);
+                        }
                     } // for(  isrctype=0; isrctype<nsrctype_max; isrctype++  )
                     Program.mainform.UpdateSystemDrawings();
 
@@ -1918,8 +1922,7 @@ namespace LiAr
                     _Provider.NumberGroupSeparator = String.Empty;
                     _Provider.NumberGroupSizes = new int[] { 3 };
                     _Provider.NumberDecimalDigits = 1;
-                    // Index 0 is read without a check. If every source type was skipped, this line
-                    // throws.
+                    // Every source type has an entry, a skipped one a zero, so index 0 exists.
                     float tmpangle = fAngleDPs[0];
                     float tmpbw = fBeamwidhts[0];
                     // Takes the first source type whose pointing angle is non-zero. When several
