@@ -49,6 +49,7 @@ namespace LiAr
                         folder += Path.DirectorySeparatorChar;
                     txtLocation.Text = folder;
                 }
+                _fbd.Dispose();
             }
             catch (Exception ex)
             {

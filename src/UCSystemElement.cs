@@ -340,7 +340,7 @@ namespace LiAr
                     cmbSourceGainN[cmbSourceGainN.Count - 1].Location = new System.Drawing.Point(CMB_SOURCEGAIN_POSX, (CTRLS_DIMY + SPACE_BETWEEN_CTRL) * index + CTRLS_POSY);
                     cmbSourceGainN[cmbSourceGainN.Count - 1].Name = "cmbSourceGain" + i.ToString();
                     cmbSourceGainN[cmbSourceGainN.Count - 1].Size = new System.Drawing.Size(40, 21);
-                    cmbSourceGainN[cmbSourceGainN.Count - 1].TabIndex = i + 1;
+                    cmbSourceGainN[cmbSourceGainN.Count - 1].TabIndex = refobj.m_boxtype.sources.Count + i + 1;
                     cmbSourceGainN[cmbSourceGainN.Count - 1].DataSource = Program.project.GetSourceGains(refobj.name, i);
                     cmbSourceGainN[cmbSourceGainN.Count - 1].ValueMember = "ID_sourcegain";
                     cmbSourceGainN[cmbSourceGainN.Count - 1].DisplayMember = "sourcegain";

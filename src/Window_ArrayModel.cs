@@ -927,8 +927,8 @@ namespace LiAr
         }
 
         /// <summary>
-        /// Removes the given area from both the parent control and the list, then restacks the
-        /// remaining ones.
+        /// Removes the given area from both the parent control and the list, disposes it, then
+        /// restacks the remaining ones.
         /// </summary>
         public void removeArea(UCAudienceArea area)
         {
@@ -939,6 +939,7 @@ namespace LiAr
                 {
                     this.parent.Controls.Remove(area);
                     ctrlAreas.Remove(area);
+                    area.Dispose();
                     //ricalcola le coordinate di tutte le aree successive
                     i = 0;
                     // Every remaining area is repositioned from index 0, so the stack stays
