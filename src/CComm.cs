@@ -462,11 +462,13 @@ namespace LiAr
             // each payload byte becomes one rollCall entry. For example, length 10 gives three
             // entries.
             lock (thisLock)
+            {
                 for (int i = 0; i < message[1] - 7; i++)
                     rollCall.Add(message[4 + i]);
+                message.Clear();
+            }
 
             nBoxes = rollCall.Count;
-            lock (thisLock) message.Clear();
             return 0;
         }
         /// <summary>

@@ -693,16 +693,11 @@ namespace LiAr
         /// serialization handling
         /// </summary>
         public CLAProject(SerializationInfo info, StreamingContext ctxt)
+            : this(String.Empty, DateTime.MinValue, null, Program.settings.__XMIN__, Program.settings.__YMIN__, Program.settings.__ZMIN__,
+                   Program.settings.__XMAX__, Program.settings.__YMAX__, Program.settings.__ZMAX__)
         {
             // As in CLASystem, a missing key (in a file of an older version) stops the remaining
             // reads and shows a warning; the fields it leaves keep a new project's values.
-            BL = new CLAPoint3D(Program.settings.__XMIN__, Program.settings.__YMIN__, Program.settings.__ZMIN__);
-            TR = new CLAPoint3D(Program.settings.__XMAX__, Program.settings.__YMAX__, Program.settings.__ZMAX__);
-            model_name = model_version = String.Empty;
-            areas = new List<CLAAudienceArea>();
-            systems = new List<CLASystem>();
-            index_split_freq = Program.settings.index_split_freq;
-            SetDefault();
             try
             {
 
