@@ -200,7 +200,7 @@ namespace LiAr
         /// Returns the two points where the line through position, at heading rotation, crosses the
         /// rectangle from pBL to pTR.
         /// </summary>
-        public CLAPoint2D[] GetPlantViewBounds(CLAPoint3D pTR, CLAPoint3D pBL)
+        public CLAPoint2D[] GetPlanViewBounds(CLAPoint3D pTR, CLAPoint3D pBL)
         {
             int i, j;
             float Xi = pBL.x;
@@ -267,7 +267,7 @@ namespace LiAr
         }
 
         /// <summary>
-        /// Like GetPlantViewBounds, but the intersections are rotated by -rotation into the line's
+        /// Like GetPlanViewBounds, but the intersections are rotated by -rotation into the line's
         /// own axis and sorted by x, and the middle two are returned.
         /// </summary>
         public CLAPoint2D[] GetSectionalViewBounds(CLAPoint3D pTR, CLAPoint3D pBL)

@@ -204,7 +204,7 @@ namespace LiAr
 						CLAPoint3D Pmin = new CLAPoint3D((float)surface.XMin, (float)surface.YMin, Program.project.BL.z);
 						CLAPoint3D Pmax = new CLAPoint3D((float)surface.XMax, (float)surface.YMax, Program.project.TR.z);
 						CLAPoint2D[] Swapxy = new CLAPoint2D[2];
-						Swapxy = system.GetPlantViewBounds(Pmax, Pmin);
+						Swapxy = system.GetPlanViewBounds(Pmax, Pmin);
 						Point[] P = new Point[2];
 						P[0] = RealToScreen(new CLAPoint2D(Swapxy[0].x, Swapxy[0].y));
 						P[1] = RealToScreen(new CLAPoint2D(Swapxy[1].x, Swapxy[1].y));
