@@ -210,8 +210,8 @@ namespace LiAr
             CLAPoint2D[] retval = new CLAPoint2D[2];
             for (i = 0; i < 2; i++) retval[i] = new CLAPoint2D();
 
-            float deg = (rotation * (float)Math.PI / 180);
-            float m = Convert.ToSingle(Math.Tan(deg));
+            float rad = (rotation * (float)Math.PI / 180);
+            float m = Convert.ToSingle(Math.Tan(rad));
             // At 0° the line is horizontal and spans the full width at position.y.
             if (m == 0)
             {
@@ -286,8 +286,8 @@ namespace LiAr
 
             CLAPoint2D[] retval;
             float[] tmpval = new float[4];
-            float deg = (rotation * (float)Math.PI / 180);
-            float m = Convert.ToSingle(Math.Tan(deg));
+            float rad = (rotation * (float)Math.PI / 180);
+            float m = Convert.ToSingle(Math.Tan(rad));
             float tmpx, tmpy;
 
             if (m == 0)
@@ -328,24 +328,24 @@ namespace LiAr
                 P[3].y = position.y + m * (Xs - position.x);
             }
 
-            // Rotates each point by -deg so x becomes the distance along the line.
-            tmpx = P[0].x * Convert.ToSingle(Math.Cos(deg)) + P[0].y * Convert.ToSingle(Math.Sin(deg));
-            tmpy = -P[0].x * Convert.ToSingle(Math.Sin(deg)) + P[0].y * Convert.ToSingle(Math.Cos(deg));
+            // Rotates each point by -rad so x becomes the distance along the line.
+            tmpx = P[0].x * Convert.ToSingle(Math.Cos(rad)) + P[0].y * Convert.ToSingle(Math.Sin(rad));
+            tmpy = -P[0].x * Convert.ToSingle(Math.Sin(rad)) + P[0].y * Convert.ToSingle(Math.Cos(rad));
             P[0].x = tmpx;
             P[0].y = tmpy;
 
-            tmpx = P[1].x * Convert.ToSingle(Math.Cos(deg)) + P[1].y * Convert.ToSingle(Math.Sin(deg));
-            tmpy = -P[1].x * Convert.ToSingle(Math.Sin(deg)) + P[1].y * Convert.ToSingle(Math.Cos(deg));
+            tmpx = P[1].x * Convert.ToSingle(Math.Cos(rad)) + P[1].y * Convert.ToSingle(Math.Sin(rad));
+            tmpy = -P[1].x * Convert.ToSingle(Math.Sin(rad)) + P[1].y * Convert.ToSingle(Math.Cos(rad));
             P[1].x = tmpx;
             P[1].y = tmpy;
 
-            tmpx = P[2].x * Convert.ToSingle(Math.Cos(deg)) + P[2].y * Convert.ToSingle(Math.Sin(deg));
-            tmpy = -P[2].x * Convert.ToSingle(Math.Sin(deg)) + P[2].y * Convert.ToSingle(Math.Cos(deg));
+            tmpx = P[2].x * Convert.ToSingle(Math.Cos(rad)) + P[2].y * Convert.ToSingle(Math.Sin(rad));
+            tmpy = -P[2].x * Convert.ToSingle(Math.Sin(rad)) + P[2].y * Convert.ToSingle(Math.Cos(rad));
             P[2].x = tmpx;
             P[2].y = tmpy;
 
-            tmpx = P[3].x * Convert.ToSingle(Math.Cos(deg)) + P[3].y * Convert.ToSingle(Math.Sin(deg));
-            tmpy = -P[3].x * Convert.ToSingle(Math.Sin(deg)) + P[3].y * Convert.ToSingle(Math.Cos(deg));
+            tmpx = P[3].x * Convert.ToSingle(Math.Cos(rad)) + P[3].y * Convert.ToSingle(Math.Sin(rad));
+            tmpy = -P[3].x * Convert.ToSingle(Math.Sin(rad)) + P[3].y * Convert.ToSingle(Math.Cos(rad));
             P[3].x = tmpx;
             P[3].y = tmpy;
 
