@@ -186,7 +186,7 @@ namespace LiAr
 
                 A = Math.Abs(A);
                 B = Math.Abs(center_of_mass.y - sys_pivot.y);
-                sys_angle = (K * (float)(90 - Convert.ToSingle(Math.Atan2(B, A) / Math.PI * 180.0)));
+                sys_angle = (K * (90 - Convert.ToSingle(Math.Atan2(B, A) / Math.PI * 180.0)));
             }
             else
             {
