@@ -35,7 +35,7 @@ namespace LiAr
 
         public int DrawLayout()
         {
-            int i, xpos;
+            int i, ypos;
             CLASystem system;
             system = Program.GetCurrentSystem();
             if(system != null)
@@ -45,22 +45,22 @@ namespace LiAr
                 // and the frame ends up under the first cabinet.
                 switch(system.frame.m_frame.type)
                 {
-                    case FRAMETYPE.FRAMETYPE_FLOWN: xpos = MARGIN_Y_CTRL+CTRLS_LEADING;
-                                      ctrlFrame.SetBounds(0, xpos, 0, 0, BoundsSpecified.Y);
-                                      xpos = ctrlFrame.Location.Y+ctrlFrame.Size.Height+CTRLS_LEADING;
+                    case FRAMETYPE.FRAMETYPE_FLOWN: ypos = MARGIN_Y_CTRL+CTRLS_LEADING;
+                                      ctrlFrame.SetBounds(0, ypos, 0, 0, BoundsSpecified.Y);
+                                      ypos = ctrlFrame.Location.Y+ctrlFrame.Size.Height+CTRLS_LEADING;
                                       for(i = 0; i < ctrlElements.Count; i++)
                                       {
-                                          ctrlElements[i].SetPosition(new Point(MARGIN_X_CTRL, xpos));
-                                          xpos = ctrlElements[i].Location.Y+ctrlElements[i].Size.Height+CTRLS_LEADING;
+                                          ctrlElements[i].SetPosition(new Point(MARGIN_X_CTRL, ypos));
+                                          ypos = ctrlElements[i].Location.Y+ctrlElements[i].Size.Height+CTRLS_LEADING;
                                       }
                                       break;
-                    case FRAMETYPE.FRAMETYPE_STACKED: xpos = MARGIN_Y_CTRL+CTRLS_LEADING;
+                    case FRAMETYPE.FRAMETYPE_STACKED: ypos = MARGIN_Y_CTRL+CTRLS_LEADING;
                                       for(i = ctrlElements.Count-1; i >= 0; i--)
                                       {
-                                          ctrlElements[i].SetPosition(new Point(MARGIN_X_CTRL, xpos));
-                                          xpos = ctrlElements[i].Location.Y+ctrlElements[i].Size.Height+CTRLS_LEADING;
+                                          ctrlElements[i].SetPosition(new Point(MARGIN_X_CTRL, ypos));
+                                          ypos = ctrlElements[i].Location.Y+ctrlElements[i].Size.Height+CTRLS_LEADING;
                                       }
-                                      ctrlFrame.SetBounds(0, xpos, 0, 0, BoundsSpecified.Y);
+                                      ctrlFrame.SetBounds(0, ypos, 0, 0, BoundsSpecified.Y);
                                       break;
                     // Return values: 1 means the frame has no type and 2 means an unknown type; in
                     // both cases no control is moved and no repaint is requested. When there is no
