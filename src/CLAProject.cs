@@ -426,7 +426,6 @@ namespace LiAr
         }
         public DataTable GetBoxTypes(string prev_element_name)
         {
-            string tmp_caption;
             DataTable retval = new DataTable();
             retval.Columns.Add("ID_boxtype");
             retval.Columns.Add("boxtype");
@@ -435,8 +434,7 @@ namespace LiAr
             {
                 if (myConnector.src_elem == prev_element_name)
                 {
-                    tmp_caption = GetCaptionFromName(myConnector.dst_elem);
-                    retval.Rows.Add(new object[] { myConnector.dst_elem, tmp_caption });
+                    retval.Rows.Add(new object[] { myConnector.dst_elem, GetCaptionFromName(myConnector.dst_elem) });
                 }
             }
             return retval;
@@ -457,11 +455,10 @@ namespace LiAr
                     // in the model list.
                     foreach (float ang in mybox.sources[i].angles)
                     {
-                        float tmp_ang = (float)ang;
                         count++;
                         retval.Rows.Add(new object[]
                     {count,
-                    (-tmp_ang).ToString()});
+                    (-ang).ToString()});
                     }
                 }
             }
@@ -481,11 +478,10 @@ namespace LiAr
                 {
                     foreach (float g in mybox.sources[i].gains)
                     {
-                        var tmp_gain = (float)g;
                         count++;
                         retval.Rows.Add(new object[]
                     {count,
-                    tmp_gain.ToString()});
+                    g.ToString()});
                     }
                 }
             }
@@ -505,11 +501,10 @@ namespace LiAr
                 {
                     foreach (float g in mybox.gains)
                     {
-                        var tmp_gain = (float)g;
                         count++;
                         retval.Rows.Add(new object[]
                     {count,
-                    tmp_gain.ToString()});
+                    g.ToString()});
                     }
                 }
             }
@@ -529,12 +524,11 @@ namespace LiAr
                 {
                     foreach (float d in mybox.delays)
                     {
-                        float tmp_delay = (float)d;
                         count++;
                         retval.Rows.Add(new object[]
                     {
                         count,
-                        tmp_delay.ToString()
+                        d.ToString()
                     });
                     }
                 }
@@ -558,12 +552,11 @@ namespace LiAr
                     // back to SelectBoxAngleIndex.
                     foreach(float a in myconn.angles)
                     {
-                        float tmp_ang = (float)a;
                         count++;
                         retval.Rows.Add(new object[]
                     {
                         count,
-                        (-tmp_ang).ToString()
+                        (-a).ToString()
                     });
                     }
                 }
