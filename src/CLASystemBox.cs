@@ -145,8 +145,7 @@ namespace LiAr
                         sourceangles[source_index] = 1;
                         for (i = 0; i < m_boxtype.sources[source_index].angles.Count; i++)
                         {
-                            float ang = m_boxtype.sources[source_index].angles[i];
-                            if (ang == 0.0f)
+                            if (m_boxtype.sources[source_index].angles[i] == 0.0f)
                             {
                                 sourceangles[source_index] = i + 1;
                                 break;
@@ -188,8 +187,7 @@ namespace LiAr
                         sourcegains[source_index] = 1;
                         for (i = 0; i < m_boxtype.sources[source_index].gains.Count; i++)
                         {
-                            float sgain = m_boxtype.sources[source_index].gains[i];
-                            if (sgain == 0.0f)
+                            if (m_boxtype.sources[source_index].gains[i] == 0.0f)
                             {
                                 sourcegains[source_index] = i + 1;
                                 break;
@@ -229,8 +227,7 @@ namespace LiAr
                     gain = 1;
                     for (i = 0; i < m_boxtype.gains.Count; i++)
                     {
-                        float igain = m_boxtype.gains[i];
-                        if (igain == 0.0f)
+                        if (m_boxtype.gains[i] == 0.0f)
                         {
                             gain = i + 1;
                             break;
@@ -266,8 +263,7 @@ namespace LiAr
                     delay = 1;
                     for (i = 0; i < m_boxtype.delays.Count; i++)
                     {
-                        float idelay = m_boxtype.delays[i];
-                        if (idelay == 0.0f)
+                        if (m_boxtype.delays[i] == 0.0f)
                         {
                             delay = i + 1;
                             break;
@@ -305,8 +301,7 @@ namespace LiAr
                     boxangle = 1;
                     for (i = 0; i < m_connector.angles.Count; i++)
                     {
-                        float bangle = m_connector.angles[i];
-                        if (bangle == 0.0f)
+                        if (m_connector.angles[i] == 0.0f)
                         {
                             boxangle = i + 1;
                             break;
