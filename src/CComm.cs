@@ -988,7 +988,7 @@ namespace LiAr
                 }
 
                 // Update filter values from index
-                data.settings.LoadFitlerCoeffFromIndex();
+                data.settings.LoadFilterCoeffFromIndex();
 
                 port += data.settings.nchannels;
 

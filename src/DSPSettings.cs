@@ -30,7 +30,7 @@ namespace LiAr
         /// <summary>
         /// Copies for every channel the 32 taps of the Filter.filter row chosen by index_filter.
         /// </summary>
-        public void LoadFitlerCoeffFromIndex()
+        public void LoadFilterCoeffFromIndex()
         {
             for (int n = 0; n < nchannels; n++)
             {
