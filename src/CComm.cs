@@ -542,25 +542,25 @@ namespace LiAr
                     chksm = chksm + (uint)value3 + (uint)value2 + (uint)value1;
                 }
                 // Change position for some coefficients                
-                byte bxxx = bytes[start + (m * 5 + 2) * 3];
-                byte bxxx2 = bytes[start + (m * 5 + 2) * 3 + 1];
-                byte bxxx3 = bytes[start + (m * 5 + 2) * 3 + 2];
+                byte tmp1 = bytes[start + (m * 5 + 2) * 3];
+                byte tmp2 = bytes[start + (m * 5 + 2) * 3 + 1];
+                byte tmp3 = bytes[start + (m * 5 + 2) * 3 + 2];
                 bytes[start + (m * 5 + 2) * 3] = bytes[start + (m * 5) * 3];
                 bytes[start + (m * 5 + 2) * 3 + 1] = bytes[start + (m * 5) * 3 + 1];
                 bytes[start + (m * 5 + 2) * 3 + 2] = bytes[start + (m * 5) * 3 + 2];
-                bytes[start + (m * 5) * 3] = bxxx;
-                bytes[start + (m * 5) * 3 + 1] = bxxx2;
-                bytes[start + (m * 5) * 3 + 2] = bxxx3;
+                bytes[start + (m * 5) * 3] = tmp1;
+                bytes[start + (m * 5) * 3 + 1] = tmp2;
+                bytes[start + (m * 5) * 3 + 2] = tmp3;
 
-                bxxx = bytes[start + (m * 5 + 4) * 3];
-                bxxx2 = bytes[start + (m * 5 + 4) * 3 + 1];
-                bxxx3 = bytes[start + (m * 5 + 4) * 3 + 2];
+                tmp1 = bytes[start + (m * 5 + 4) * 3];
+                tmp2 = bytes[start + (m * 5 + 4) * 3 + 1];
+                tmp3 = bytes[start + (m * 5 + 4) * 3 + 2];
                 bytes[start + (m * 5 + 4) * 3] = bytes[start + (m * 5 + 3) * 3];
                 bytes[start + (m * 5 + 4) * 3 + 1] = bytes[start + (m * 5 + 3) * 3 + 1];
                 bytes[start + (m * 5 + 4) * 3 + 2] = bytes[start + (m * 5 + 3) * 3 + 2];
-                bytes[start + (m * 5 + 3) * 3] = bxxx;
-                bytes[start + (m * 5 + 3) * 3 + 1] = bxxx2;
-                bytes[start + (m * 5 + 3) * 3 + 2] = bxxx3;
+                bytes[start + (m * 5 + 3) * 3] = tmp1;
+                bytes[start + (m * 5 + 3) * 3 + 1] = tmp2;
+                bytes[start + (m * 5 + 3) * 3 + 2] = tmp3;
             }
             // Setting enable and entries of GRAPHIC STRUCT
             start += 25 * 3;
