@@ -907,7 +907,7 @@ namespace LiAr
         public int CmdReadFilter(byte address, DSPDataRead data)
         {
             int n, m, l;
-            int port;
+            int pos;
             byte[] bytes;
             byte chksm;
             bool bCallFromProject = false;
@@ -932,20 +932,20 @@ namespace LiAr
             int tx_length = 4 + 5;
 
             // Construct message and checksum
-            port = 0;
+            pos = 0;
             bytes = new byte[tx_length];
             // A single-byte checksum works here because 7 + address + 4 stays below 256 for
             // addresses up to 244. The three higher checksum bytes stay 0.
             chksm = (byte)(7 + address + 0x04);
-            bytes[port + 0] = 0x55;
-            bytes[port + 1] = 0x07;
-            bytes[port + 2] = address;
-            bytes[port + 3] = 0x04;
-            bytes[port + 4] = 0x00;
-            bytes[port + 5] = 0x00;
-            bytes[port + 6] = 0x00;
-            bytes[port + 7] = chksm;
-            bytes[port + 8] = 0xaa;
+            bytes[pos + 0] = 0x55;
+            bytes[pos + 1] = 0x07;
+            bytes[pos + 2] = address;
+            bytes[pos + 3] = 0x04;
+            bytes[pos + 4] = 0x00;
+            bytes[pos + 5] = 0x00;
+            bytes[pos + 6] = 0x00;
+            bytes[pos + 7] = chksm;
+            bytes[pos + 8] = 0xaa;
 
             // send stuff
             sport.Write(bytes, 0, tx_length);
@@ -970,56 +970,56 @@ namespace LiAr
                 data.settings = new DSPSettings(address, dsp_settings[address - 1].nchannels);
 
                 // Get delay
-                port = 5;
+                pos = 5;
                 for(n = 0; n < data.settings.nchannels; n++) {
                     // Delays come back little-endian in 3 bytes, which mirrors how CmdWriteFilter
                     // sends them.
-                    byte b1 = (byte)message[port + n*3];
-                    uint b2 = (uint)message[port + n*3 + 1] << 8;
-                    uint b3 = (uint)message[port + n *3 + 2] << 16;
+                    byte b1 = (byte)message[pos + n*3];
+                    uint b2 = (uint)message[pos + n*3 + 1] << 8;
+                    uint b3 = (uint)message[pos + n *3 + 2] << 16;
                     data.settings.delay[n] = (uint)(b3 + b2 + b1);
                 }
 
                 // Get index
-                port += data.settings.nchannels*3;
+                pos += data.settings.nchannels*3;
                 for (n = 0; n < data.settings.nchannels; n++)
                 {
-                    data.settings.index_filter[n] = message[port + n];
+                    data.settings.index_filter[n] = message[pos + n];
                 }
 
                 // Update filter values from index
                 data.settings.LoadFilterCoeffFromIndex();
 
-                port += data.settings.nchannels;
+                pos += data.settings.nchannels;
 
                 data.source_gain = new byte[data.settings.nchannels];
 
                 // Get master gain
-                data.total_gain = (byte)message[port + 0];
+                data.total_gain = (byte)message[pos + 0];
                 for (n = 0; n < data.settings.nchannels; n++)
-                    data.source_gain[n] = (byte)message[port + n + 1];
+                    data.source_gain[n] = (byte)message[pos + n + 1];
 
-                data.network_preset = (byte)message[port + data.settings.nchannels + 1];
+                data.network_preset = (byte)message[pos + data.settings.nchannels + 1];
 
                 data.eq_params = new byte[25];
 
                 // Get Global EQ                                
-                port += data.settings.nchannels + 2;
+                pos += data.settings.nchannels + 2;
                 for (n = 0; n < 5; n++)
                 {
                     for (m = 0; m < 5; m++)
                     {
-                        data.eq_params[n * 5 + m] = Convert.ToByte(message[port + n * 5 + m]);
+                        data.eq_params[n * 5 + m] = Convert.ToByte(message[pos + n * 5 + m]);
                     }
                 }
 
                 data.source_angle = new sbyte[data.settings.nchannels];
 
                 //Angle Delay
-                port += 25;
+                pos += 25;
                 for (n = 0; n < data.settings.nchannels; n++)
                 {
-                    byte temp_angle = (byte)message[port + n];
+                    byte temp_angle = (byte)message[pos + n];
                     sbyte auxValue;
                     if (temp_angle < 0)
                     {
@@ -1032,11 +1032,11 @@ namespace LiAr
                     data.source_angle[n] = Convert.ToSByte(auxValue);
                 }
 
-                port += data.settings.nchannels;
+                pos += data.settings.nchannels;
                 sbyte aux;
 
                 //Angle Dispersion
-                byte dati = (byte)message[port + 0];
+                byte dati = (byte)message[pos + 0];
                 if (dati < 0)
                 {
                     dati -= 1;
@@ -1047,7 +1047,7 @@ namespace LiAr
                     aux = (sbyte)dati;
                 data.angle_DP = Convert.ToSingle(aux);
                 //Beamwidth
-                dati = (byte)message[port + 1];
+                dati = (byte)message[pos + 1];
                 if (dati < 0)
                 {
                     dati -= 1;
