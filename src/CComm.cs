@@ -1076,16 +1076,16 @@ namespace LiAr
                         bDifferent = true;
                     }
 
-                    float newangle, db;
+                    float sign, db;
                     if (sys.frame.m_frame.type == FRAMETYPE.FRAMETYPE_FLOWN)
-                        newangle = 1.0f;
+                        sign = 1.0f;
                     else if (sys.frame.m_frame.type == FRAMETYPE.FRAMETYPE_STACKED)
-                        newangle = -1.0f;
+                        sign = -1.0f;
                     else
-                        newangle = 0;
+                        sign = 0;
                     // Sign applied to the angle comparison: flown gives -1, stacked gives +1, any
                     // other frame type gives 0.
-                    newangle *= -1.0f;
+                    sign *= -1.0f;
                     
 
                     for (l = 0; l < data.settings.nchannels && !bDifferent; l++)
@@ -1099,7 +1099,7 @@ namespace LiAr
                             bDifferent = true;
                         }
                         db = 0;
-                        box.GetSourceAngleDeg(l, box.sourceangles[l], -newangle, ref db);
+                        box.GetSourceAngleDeg(l, box.sourceangles[l], -sign, ref db);
                         // The device angle is compared with the degrees rounded to a whole one, as
                         // CmdWriteSourceAngle sends them.
                         if (data.source_angle[l] != System.Convert.ToSByte(db))
