@@ -394,7 +394,7 @@ namespace LiAr
             
             int tx_length = 10;
             byte[] bytes = new byte[tx_length];
-            bytes[0] = 0x55;
+            bytes[0] = COD_START;
             bytes[1] = 0x08;    // (LEN(4) + LEN(4)<<4)
             bytes[2] = 0x01;    // broadcast packet
             bytes[3] = 0x01;    // command 1
@@ -405,7 +405,7 @@ namespace LiAr
             // 8 + 1 + 1 + 0 = 10 = 0x0a. The checksum here covers bytes 1..4, because the length
             // is 8.
             bytes[8] = 0x0a;    // bytes[1]+bytes[2]+...-85    
-            bytes[9] = 0xaa;    // Stop mark
+            bytes[9] = COD_STOP;    // Stop mark
 
             // send stuff
             sport.Write(bytes, 0, tx_length);
@@ -435,7 +435,7 @@ namespace LiAr
 
             int tx_length = 9;
             byte[] bytes = new byte[tx_length];
-            bytes[0] = 0x55;
+            bytes[0] = COD_START;
             bytes[1] = 0x07;    // (LEN(4) + LEN(4)<<4)
             bytes[2] = 0x00;    // broadcast packet
             bytes[3] = 0x02;    // command 2
@@ -444,7 +444,7 @@ namespace LiAr
             bytes[6] = 0x00;    // checksam3
             // 7 + 0 + 2 = 9. For a 9-byte frame the checksum covers bytes 1..3.
             bytes[7] = 0x09;    // checksum4
-            bytes[8] = 0xaa;    // Stop mark
+            bytes[8] = COD_STOP;    // Stop mark
 
             // send stuff
             sport.Write(bytes, 0, tx_length);
@@ -494,7 +494,7 @@ namespace LiAr
             byte[] bytes = new byte[tx_length];
 
             // Header (hbyte, length, address, command and length extension of 4 bits)
-            bytes[0] = 0x55;
+            bytes[0] = COD_START;
             bytes[1] = (byte)((tx_length - 2) & 0xFF);
             bytes[2] = (byte)address;
             bytes[3] = (byte)( 0x09 | byte3 );
@@ -595,7 +595,7 @@ namespace LiAr
             bytes[start + 3] = value_d;
 
             // STOP mark
-            bytes[start + 4] = 0xaa;
+            bytes[start + 4] = COD_STOP;
 
             // send stuff
             sport.Write(bytes, 0, tx_length);
@@ -631,7 +631,7 @@ namespace LiAr
             byte[] bytes = new byte[tx_length];
 
             // Header (hbyte, length, address, command and length extension of 4 bits)
-            bytes[0] = 0x55;
+            bytes[0] = COD_START;
             bytes[1] = (byte)((tx_length - 2) & 0xFF);
             bytes[2] = (byte)address;
             bytes[3] = (byte)(0x03 | byte3);
@@ -674,7 +674,7 @@ namespace LiAr
             bytes[start + 3] = value_d;
 
             // STOP mark
-            bytes[start + 4] = 0xaa;
+            bytes[start + 4] = COD_STOP;
 
             // send stuff
             sport.Write(bytes, 0, tx_length);
@@ -715,7 +715,7 @@ namespace LiAr
             byte[] bytes = new byte[tx_length];
 
             // Header (hbyte, length, address, command and length extension of 4 bits)
-            bytes[0] = 0x55;
+            bytes[0] = COD_START;
             bytes[1] = (byte)(tx_length - 2);
             bytes[2] = (byte)address;
             bytes[3] = (byte)(0x07 | byte3);
@@ -766,7 +766,7 @@ namespace LiAr
                        
 
             // STOP mark
-            bytes[start + 5] = 0xaa;
+            bytes[start + 5] = COD_STOP;
 
             // send stuff
             sport.Write(bytes, 0, tx_length);
@@ -803,7 +803,7 @@ namespace LiAr
             byte[] bytes = new byte[tx_length];
 
             // Header (hbyte, length, address, command and length extension of 4 bits)
-            bytes[0] = 0x55;
+            bytes[0] = COD_START;
             bytes[1] = (byte)((tx_length - 2) & 0xFF);
             bytes[2] = (byte)address;
             bytes[3] = (byte)(0x08 | byte3);
@@ -883,7 +883,7 @@ namespace LiAr
             bytes[start + 4] = value_d;
 
             // STOP mark
-            bytes[start + 5] = 0xaa;
+            bytes[start + 5] = COD_STOP;
 
             // send stuff
             sport.Write(bytes, 0, tx_length);
@@ -937,7 +937,7 @@ namespace LiAr
             // A single-byte checksum works here because 7 + address + 4 stays below 256 for
             // addresses up to 244. The three higher checksum bytes stay 0.
             chksm = (byte)(7 + address + 0x04);
-            bytes[pos + 0] = 0x55;
+            bytes[pos + 0] = COD_START;
             bytes[pos + 1] = 0x07;
             bytes[pos + 2] = address;
             bytes[pos + 3] = 0x04;
@@ -945,7 +945,7 @@ namespace LiAr
             bytes[pos + 5] = 0x00;
             bytes[pos + 6] = 0x00;
             bytes[pos + 7] = chksm;
-            bytes[pos + 8] = 0xaa;
+            bytes[pos + 8] = COD_STOP;
 
             // send stuff
             sport.Write(bytes, 0, tx_length);
@@ -1169,7 +1169,7 @@ namespace LiAr
             int tx_length = 9;
             byte[] bytes = new byte[tx_length];
             byte chksm = (byte)(7 + address + 0x05);
-            bytes[0] = 0x55;
+            bytes[0] = COD_START;
             bytes[1] = 0x07;
             bytes[2] = address;
             bytes[3] = 0x05;
@@ -1177,7 +1177,7 @@ namespace LiAr
             bytes[5] = 0x00;
             bytes[6] = 0x00;
             bytes[7] = chksm;
-            bytes[8] = 0xaa;
+            bytes[8] = COD_STOP;
 
             // send stuff
             sport.Write(bytes, 0, tx_length);
@@ -1204,7 +1204,7 @@ namespace LiAr
             int tx_length = 9;
             byte[] bytes = new byte[tx_length];
             byte chksm = (byte)(7 + address + 0x06);
-            bytes[0] = 0x55;
+            bytes[0] = COD_START;
             bytes[1] = 0x07;
             bytes[2] = address;
             bytes[3] = 0x06;
@@ -1212,7 +1212,7 @@ namespace LiAr
             bytes[5] = 0x00;
             bytes[6] = 0x00;
             bytes[7] = chksm;
-            bytes[8] = 0xaa;
+            bytes[8] = COD_STOP;
 
             // send stuff
             sport.Write(bytes, 0, tx_length);
@@ -1239,7 +1239,7 @@ namespace LiAr
 
             int tx_length = 10;
             byte[] bytes = new byte[tx_length];
-            bytes[0] = 0x55;
+            bytes[0] = COD_START;
             bytes[1] = 0x08;    // (LEN(4) + LEN(4)<<4)
             bytes[2] = 0x01;    // broadcast packet
             bytes[3] = 0x0f;    // command 15
@@ -1249,7 +1249,7 @@ namespace LiAr
             bytes[7] = 0x00;    // checksum4
             // 8 + 1 + 15 + 0 = 24 = 0x18.
             bytes[8] = 0x18;    // bytes[1]+bytes[2]+...-85    
-            bytes[9] = 0xaa;    // Stop mark
+            bytes[9] = COD_STOP;    // Stop mark
 
             // send stuff
             sport.Write(bytes, 0, tx_length);
