@@ -358,7 +358,7 @@ namespace LiAr
                             uint value1 = (uint)in_buffer[nbytes - 3] << 24;
                             uint value2 = (uint)in_buffer[nbytes - 2] << 16;
                             uint value3 = (uint)in_buffer[nbytes - 1] << 8;
-                            uint value4 = (uint)in_buffer[nbytes];
+                            uint value4 = in_buffer[nbytes];
                             // If the checksum does not match, the frame is dropped like one with a
                             // bad stop mark.
                             int chksum_c = (int)(value1 + value2 + value3 + value4);
@@ -539,7 +539,7 @@ namespace LiAr
                     bytes[start + (m * 5 + n) * 3] = value1;
                     bytes[start + (m * 5 + n) * 3 + 1] = value2;
                     bytes[start + (m * 5 + n) * 3 + 2] = value3;
-                    chksm = chksm + (uint)value3 + (uint)value2 + (uint)value1;
+                    chksm = chksm + value3 + value2 + value1;
                 }
                 // Change position for some coefficients                
                 byte tmp1 = bytes[start + (m * 5 + 2) * 3];
@@ -653,7 +653,7 @@ namespace LiAr
                 bytes[start + n * 3] = value1;
                 bytes[start + n * 3 + 1] = value2;
                 bytes[start + n * 3 + 2] = value3;
-                chksm = chksm + (uint)value3 + (uint)value2 + (uint)value1;
+                chksm = chksm + value3 + value2 + value1;
             }
             start += dsp_settings[address - 1].nchannels * 3;
 
@@ -974,10 +974,10 @@ namespace LiAr
                 for(n = 0; n < data.settings.nchannels; n++) {
                     // Delays come back little-endian in 3 bytes, which mirrors how CmdWriteFilter
                     // sends them.
-                    byte b1 = (byte)message[pos + n*3];
+                    byte b1 = message[pos + n*3];
                     uint b2 = (uint)message[pos + n*3 + 1] << 8;
                     uint b3 = (uint)message[pos + n *3 + 2] << 16;
-                    data.settings.delay[n] = (uint)(b3 + b2 + b1);
+                    data.settings.delay[n] = b3 + b2 + b1;
                 }
 
                 // Get index
@@ -995,11 +995,11 @@ namespace LiAr
                 data.source_gain = new byte[data.settings.nchannels];
 
                 // Get master gain
-                data.total_gain = (byte)message[pos + 0];
+                data.total_gain = message[pos + 0];
                 for (n = 0; n < data.settings.nchannels; n++)
-                    data.source_gain[n] = (byte)message[pos + n + 1];
+                    data.source_gain[n] = message[pos + n + 1];
 
-                data.network_preset = (byte)message[pos + data.settings.nchannels + 1];
+                data.network_preset = message[pos + data.settings.nchannels + 1];
 
                 data.eq_params = new byte[25];
 
@@ -1019,7 +1019,7 @@ namespace LiAr
                 pos += 25;
                 for (n = 0; n < data.settings.nchannels; n++)
                 {
-                    byte temp_angle = (byte)message[pos + n];
+                    byte temp_angle = message[pos + n];
                     sbyte auxValue;
                     if (temp_angle < 0)
                     {
@@ -1036,7 +1036,7 @@ namespace LiAr
                 sbyte aux;
 
                 //Angle Dispersion
-                byte dati = (byte)message[pos + 0];
+                byte dati = message[pos + 0];
                 if (dati < 0)
                 {
                     dati -= 1;
@@ -1047,7 +1047,7 @@ namespace LiAr
                     aux = (sbyte)dati;
                 data.angle_DP = Convert.ToSingle(aux);
                 //Beamwidth
-                dati = (byte)message[pos + 1];
+                dati = message[pos + 1];
                 if (dati < 0)
                 {
                     dati -= 1;
