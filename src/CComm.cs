@@ -242,12 +242,10 @@ namespace LiAr
                             if (i != -1)
                                 in_buffer.Add((byte)i);
 
-                            int res = CheckNewMessage();                        
-                            if (res == 1)
+                            if (CheckNewMessage() == 1)
                             {
                                 // Handle dispatcher of different methods                            
-                                COMMRTN rtn = (COMMRTN)message[3];
-                                switch (rtn)
+                                switch ((COMMRTN)message[3])
                                 {
                                     case COMMRTN.OPCODE_RCV_ACK:
                                         flag_rcv_ack.Set();
