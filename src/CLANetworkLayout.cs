@@ -106,8 +106,7 @@ namespace LiAr
                     // init box dsp settings if needed
                     if (target_box.m_boxtype.splaytypes.Contains((int)CLASystemBoxType.SPL_TYPE.ALT_DATA_IIR))
                     {
-                        DSPSettings dsps = new DSPSettings(howmany_addr, target_box.m_boxtype.sources.Count);
-                        Program.ComObj.dsp_settings.Add(dsps);
+                        Program.ComObj.dsp_settings.Add(new DSPSettings(howmany_addr, target_box.m_boxtype.sources.Count));
                     }
                     else
                         Program.ComObj.dsp_settings.Add(null);
