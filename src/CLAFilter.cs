@@ -86,8 +86,7 @@ namespace LiAr
       filter = new List<CLAFilter>();
       for (int i = 0; i < 5; i++)
       {
-        CLAFilter f = new CLAFilter(i);
-        filter.Add(f);
+        filter.Add(new CLAFilter(i));
       }
 
       // Bands use types 0 to 4 in order, with rising frequency indexes 0, 14, 34, 54 and 60. Gain
