@@ -209,9 +209,8 @@ namespace LiAr
 
                 // SelectedValue holds the ID_gain column, not the shown gain text.
                 int sec_gain = Convert.ToInt32(((ComboBox)sender).SelectedValue);
-                int def_gain = box.gain;
                 // Reselecting the stored gain sends nothing to the DSP.
-                if (sec_gain != def_gain)
+                if (sec_gain != box.gain)
                 {
                     Program.project.SelectGain(sec_gain, snddvc_id, ref sys);
                     // Mirrors the choice into the matching control on the system panel so both
