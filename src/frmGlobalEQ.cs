@@ -178,10 +178,10 @@ namespace LiAr
                 chkEnable4.Checked = geq.filter[3].enable;
                 chkEnable5.Checked = geq.filter[4].enable;
                 //load filter
-                int idxtype;
+                int typevalue;
                 for (int ii = 0; ii < Program.mainform.frmProperties.items_type.GetLength(0); ii++)
                 {
-                    idxtype = Program.mainform.frmProperties.items_type[ii];
+                    typevalue = Program.mainform.frmProperties.items_type[ii];
                     // idx_type is a position in items_type, and the combos were filled in the same
                     // order, so it can be used directly as SelectedIndex. If a stored index is
                     // outside the list, no match occurs and the combo keeps its previous
@@ -189,27 +189,27 @@ namespace LiAr
                     if (geq.filter[0].idx_type == ii)
                     {
                         cmbFilter1.SelectedIndex = ii;
-                        EnabledFilterControl(0, idxtype);
+                        EnabledFilterControl(0, typevalue);
                     }
                     if (geq.filter[1].idx_type == ii)
                     {
                         cmbFilter2.SelectedIndex = ii;
-                        EnabledFilterControl(1, idxtype);
+                        EnabledFilterControl(1, typevalue);
                     }
                     if (geq.filter[2].idx_type == ii)
                     {
                         cmbFilter3.SelectedIndex = ii;
-                        EnabledFilterControl(2, idxtype);
+                        EnabledFilterControl(2, typevalue);
                     }
                     if (geq.filter[3].idx_type == ii)
                     {
                         cmbFilter4.SelectedIndex = ii;
-                        EnabledFilterControl(3, idxtype);
+                        EnabledFilterControl(3, typevalue);
                     }
                     if (geq.filter[4].idx_type == ii)
                     {
                         cmbFilter5.SelectedIndex = ii;
-                        EnabledFilterControl(4, idxtype);
+                        EnabledFilterControl(4, typevalue);
                     }
                 }
                 //load freq
