@@ -3399,27 +3399,27 @@ namespace LiAr
 
                     system.preset_indexsel = (datread.network_preset);
 
-                    float geo_on;
+                    float sign;
                     // Angle sign used to compare device angles with the model: +1 for flown, -1
                     // for stacked, 0 for other frame types.
                     if (system.frame.m_frame.type == FRAMETYPE.FRAMETYPE_FLOWN)//elevable
-                        geo_on = 1f;
+                        sign = 1f;
                     else if (system.frame.m_frame.type == FRAMETYPE.FRAMETYPE_STACKED)//stacked
-                        geo_on = -1f;
+                        sign = -1f;
                     else
-                        geo_on = 0f;
+                        sign = 0f;
 
-                    int nbots = 0;
+                    int nsrc = 0;
                     // Only as many sources as the box has gain slots, angle slots and device
                     // channels, whichever is smallest.
                     if (box.sourcegains.Length < box.sourceangles.Length)
-                        nbots = box.sourcegains.Length;
+                        nsrc = box.sourcegains.Length;
                     else
-                        nbots = box.sourceangles.Length;
-                    if (nbots > datread.settings.nchannels)
-                        nbots = datread.settings.nchannels;
+                        nsrc = box.sourceangles.Length;
+                    if (nsrc > datread.settings.nchannels)
+                        nsrc = datread.settings.nchannels;
                     //trovo i selezionati
-                    for (int i = 0; i < nbots; i++)
+                    for (int i = 0; i < nsrc; i++)
                     {
                         int j = 0;
                         for (j = 0; j < box.m_boxtype.sources[i].gains.Count; j++)
@@ -3438,7 +3438,7 @@ namespace LiAr
                         for (j = 0; j < box.m_boxtype.sources[i].angles.Count; j++)
                         {
                             float angle = 0;
-                            box.GetSourceAngleDeg(i, j + 1, geo_on, ref angle);
+                            box.GetSourceAngleDeg(i, j + 1, sign, ref angle);
                             if (angle == datread.source_angle[i])
                             {
                                 box.sourceangles[i] = j + 1;
