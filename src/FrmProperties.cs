@@ -1989,17 +1989,17 @@ namespace LiAr
                     index_sel.Clear();
                     ibox = 0;
                     isrc = 0;
-                    bool bmeip = false;
+                    bool bSources = false;
                     foreach (CLASystemBox box in sys.boxes)
                     {
                         if (box.m_boxtype.splaytypes.Contains((int)BOX_SPLAYTYPE.SOURCES))
-                            bmeip = true;
+                            bSources = true;
                         else
-                            bmeip = false;
+                            bSources = false;
                         isrc = 0;
                         foreach (CLASource src in box.m_boxtype.sources)
                         {
-                            if (bmeip && (src.sourcetype == sourcetype_list[isrctype]))
+                            if (bSources && (src.sourcetype == sourcetype_list[isrctype]))
                             {
                                 int[] item = new int[2];
                                 item[0] = ibox;
@@ -2125,7 +2125,7 @@ namespace LiAr
                     index_sel1L.Clear();
                     int ibox = 0;
                     int count = 0;
-                    bool bmeip = false;
+                    bool bMatch = false;
                     bool bSources = false;
 
                     foreach (CLASystemBox box in Program.GetCurrentSystem().boxes)
@@ -2134,17 +2134,17 @@ namespace LiAr
                             bSources = true;
                         else
                             bSources = false;
-                        bmeip = false;
+                        bMatch = false;
                         foreach (CLASource src in box.m_boxtype.sources)
                         {
                             if (bSources && (src.sourcetype == sourcetype_list[isrctype]))
                             {
-                                bmeip = true;
+                                bMatch = true;
                                 index_sel2L.Add(count);
                             }
                             count++;
                         }
-                        if (bSources && bmeip)
+                        if (bSources && bMatch)
                             index_sel1L.Add(ibox);
                         ibox++;
                     }
@@ -2355,24 +2355,24 @@ namespace LiAr
                         int ibox = 0;
                         int count = 0;
                         bool bSources = false;
-                        bool bmeip = false;
+                        bool bMatch = false;
                         foreach (CLASystemBox box in Program.GetCurrentSystem().boxes)
                         {
                             if (box.m_boxtype.splaytypes.Contains((int)BOX_SPLAYTYPE.SOURCES) || box.m_boxtype.splaytypes.Contains((int)BOX_SPLAYTYPE.CABINETS))
                                 bSources = true;
                             else
                                 bSources = false;
-                            bmeip = false;
+                            bMatch = false;
                             foreach (CLASource src in box.m_boxtype.sources)
                             {
                                 if (bSources && (src.sourcetype == sourcetype_list[isrctype]))
                                 {
-                                    bmeip = true;
+                                    bMatch = true;
                                     index_sel2L.Add(count);
                                 }
                                 count++;
                             }
-                            if (bSources && bmeip)
+                            if (bSources && bMatch)
                                 index_sel1L.Add(ibox);
                             ibox++;
                         }
