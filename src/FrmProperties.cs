@@ -1415,7 +1415,7 @@ namespace LiAr
                     int index_box = 0;
 
                     List<float> fAngleDPs = new List<float>();
-                    List<float> fBeamwidhts = new List<float>();
+                    List<float> fBeamwidths = new List<float>();
                     List<int> index_sel1L = new List<int>();
                     List<int> index_sel2L = new List<int>();
 
@@ -1569,7 +1569,7 @@ namespace LiAr
                         }
 
                         // A source type with no matching sources is skipped; it only gets zero
-                        // fAngleDPs and fBeamwidhts entries, so both lists keep one entry per type.
+                        // fAngleDPs and fBeamwidths entries, so both lists keep one entry per type.
                         if (index_box > 0)
                         {
                             // N selected elements have N-1 gaps between them, so x_arr is one
@@ -1679,8 +1679,8 @@ namespace LiAr
                                 else
                                     sign = 1;
                                 // One entry per pass of the outer loop, so fAngleDPs[isrctype]
-                                // and fBeamwidhts[isrctype] belong to source type isrctype.
-                                fBeamwidhts.Add(0);
+                                // and fBeamwidths[isrctype] belong to source type isrctype.
+                                fBeamwidths.Add(0);
                                 fAngleDPs.Add(0);
                                 // Walks from the last element back to the first. Each choice is
                                 // limited against the previous choice by the model's splay limit,
@@ -1774,7 +1774,7 @@ namespace LiAr
                                         {
                                             // For cabinets, the beamwidth is the sum of the chosen
                                             // inter-box angles, excluding the top box's own angle.
-                                            fBeamwidhts[isrctype] += angle2send;
+                                            fBeamwidths[isrctype] += angle2send;
                                         }
                                     }
                                     else
@@ -1784,9 +1784,9 @@ namespace LiAr
                                         // backwards, so the last is assigned before the first is
                                         // subtracted.
                                         if (ibox == (index_box - 1))
-                                            fBeamwidhts[isrctype] = angle2send;
+                                            fBeamwidths[isrctype] = angle2send;
                                         if (ibox == 0)
-                                            fBeamwidhts[isrctype] -= angle2send;
+                                            fBeamwidths[isrctype] -= angle2send;
                                     }
 
                                     if (type == AUTOSPLAY.CABINETS)
@@ -1909,7 +1909,7 @@ namespace LiAr
                         }
                         else
                         {
-                            fBeamwidhts.Add(0);
+                            fBeamwidths.Add(0);
                             fAngleDPs.Add(0);
                         }
                     } // for(  isrctype=0; isrctype<nsrctype_max; isrctype++  )
@@ -1924,7 +1924,7 @@ namespace LiAr
                     _Provider.NumberDecimalDigits = 1;
                     // Every source type has an entry, a skipped one a zero, so index 0 exists.
                     float tmpangle = fAngleDPs[0];
-                    float tmpbw = fBeamwidhts[0];
+                    float tmpbw = fBeamwidths[0];
                     // Takes the first source type whose pointing angle is non-zero. When several
                     // are, the loop keeps going and the last one wins.
                     if (tmpangle == 0)
@@ -1934,7 +1934,7 @@ namespace LiAr
                             if (fAngleDPs[i] != 0)
                             {
                                 tmpangle = fAngleDPs[i];
-                                tmpbw = fBeamwidhts[i];
+                                tmpbw = fBeamwidths[i];
                             }
                         }
                     }
@@ -2412,7 +2412,7 @@ namespace LiAr
                             float m1_2 = (float)(Math.Tan((-dA) / 180 * Math.PI));
                             float q1_2 = p4.Y - m1_2 * p4.X;
 
-                            bool bintersetion;
+                            bool bintersection;
                             foreach (CLAAudienceArea area in Program.project.areas)
                             {
                                 List<CLAPoint2D> vpnts = area.GetVerticalDrawings(Program.GetCurrentSystem().position, Program.GetCurrentSystem().rotation);
@@ -2436,8 +2436,8 @@ namespace LiAr
                                     p1.Y = vpnts[0].y;
                                 }
 
-                                bintersetion = FindIntersectionPoint(m1_1, q1_1, spnt, p0, p1, ref pout);
-                                if (bintersetion)
+                                bintersection = FindIntersectionPoint(m1_1, q1_1, spnt, p0, p1, ref pout);
+                                if (bintersection)
                                 {
                                     float dist = (float)(Math.Sqrt(Math.Pow((double)(spnt.X - pout.X), 2) + Math.Pow((double)(spnt.Y - pout.Y), 2)));
                                     // The distance starts at -1, meaning not found yet. The
@@ -2457,8 +2457,8 @@ namespace LiAr
                                         }
                                     }
                                 }
-                                bintersetion = FindIntersectionPoint(m1_2, q1_2, p4, p0, p1, ref pout);
-                                if (bintersetion)
+                                bintersection = FindIntersectionPoint(m1_2, q1_2, p4, p0, p1, ref pout);
+                                if (bintersection)
                                 {
                                     float dist = (float)(Math.Sqrt(Math.Pow((double)(p4.X - pout.X), 2) + Math.Pow((double)(p4.Y - pout.Y), 2)));
                                     if (m1 < 0)
