@@ -2383,8 +2383,8 @@ namespace LiAr
 
                         if (index_box > 0)
                         {
-                            float m1 = -1;
-                            float q1 = -1;
+                            float mindist2 = -1;
+                            float mindist1 = -1;
                             int sign = -1;
                             PointF spnt = new PointF(0, 0);
                             PointF p0 = new PointF(0, 0);
@@ -2441,18 +2441,17 @@ namespace LiAr
                                 {
                                     float dist = (float)(Math.Sqrt(Math.Pow((double)(spnt.X - pout.X), 2) + Math.Pow((double)(spnt.Y - pout.Y), 2)));
                                     // The distance starts at -1, meaning not found yet. The
-                                    // nearest crossing wins. m1 and q1 are reused here as
-                                    // distances, not as slope and intercept.
-                                    if (q1 < 0)
+                                    // nearest crossing wins.
+                                    if (mindist1 < 0)
                                     {
-                                        q1 = dist;
+                                        mindist1 = dist;
                                         p2 = pout;
                                     }
                                     else
                                     {
-                                        if (dist < q1)
+                                        if (dist < mindist1)
                                         {
-                                            q1 = dist;
+                                            mindist1 = dist;
                                             p2 = pout;
                                         }
                                     }
@@ -2461,16 +2460,16 @@ namespace LiAr
                                 if (bintersection)
                                 {
                                     float dist = (float)(Math.Sqrt(Math.Pow((double)(p4.X - pout.X), 2) + Math.Pow((double)(p4.Y - pout.Y), 2)));
-                                    if (m1 < 0)
+                                    if (mindist2 < 0)
                                     {
-                                        m1 = dist;
+                                        mindist2 = dist;
                                         p3 = pout;
                                     }
                                     else
                                     {
-                                        if (dist < m1)
+                                        if (dist < mindist2)
                                         {
-                                            m1 = dist;
+                                            mindist2 = dist;
                                             p3 = pout;
                                         }
                                     }
@@ -2479,7 +2478,7 @@ namespace LiAr
 
 
                             // Without both crossings there is no target span to fit to.
-                            if (m1 < 0 || q1 < 0)
+                            if (mindist2 < 0 || mindist1 < 0)
                             {
                                 System.Windows.Forms.MessageBox.Show(this, "One or more sources do not cross any audience area.\n\rModify angle and/or beamwidth parameters.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 return;
