@@ -2830,7 +2830,7 @@ namespace LiAr
                 List<CLASource> select_src = new List<CLASource>();
                 int isrc = 0;
                 int ibox = 0;
-                int aa = 0;
+                int count = 0;
                 foreach (CLASystemBox box in sys.boxes)
                 {
                     isrc = 0;
@@ -2841,12 +2841,12 @@ namespace LiAr
                             int[] item = new int[3];
                             item[0] = ibox;
                             item[1] = isrc;
-                            item[2] = aa;
+                            item[2] = count;
                             select_src.Add(src);
                             index_sel.Add(item);
                         }
                         isrc++;
-                        aa++;
+                        count++;
                     }
                     ibox++;
                 }
@@ -2856,7 +2856,7 @@ namespace LiAr
                 // source number works below.
                 if (sys.delay_src.Count == 0)
                 {
-                    for (int i = 0; i < aa; i++)
+                    for (int i = 0; i < count; i++)
                         sys.delay_src.Add(0);
                 }
 
@@ -2867,7 +2867,7 @@ namespace LiAr
                     float[] xs_new = new float[index_sel_box];
                     float[] ys_new = new float[index_sel_box];
                     float[] r_0 = new float[index_sel_box - 1];
-                    float[] x_0 = new float[index_sel_box];
+                    float[] angle_0 = new float[index_sel_box];
                     float xs_first;
                     float ys_first;
                     float x1;
@@ -2895,10 +2895,10 @@ namespace LiAr
                         x2 = ((CLAPoint2D)sources[index_sel[ii + 1][2]][1]).x;
                         y2 = ((CLAPoint2D)sources[index_sel[ii + 1][2]][1]).y;
                         r_0[ii] = (float)(Math.Sqrt(Math.Pow((double)(x1 - x2), 2) + Math.Pow((double)(y1 - y2), 2)) / 2);
-                        x_0[ii] = sign * (float)sources[index_sel[ii][2]][3];
+                        angle_0[ii] = sign * (float)sources[index_sel[ii][2]][3];
                     }
-                    x_0[index_sel_box - 1] = sign * (float)sources[index_sel[index_sel_box - 1][2]][3];
-                    GetPositionFromAngle(xs_first, ys_first, index_sel_box, r_0, x_0, sys.theta[0][0] / 180.0 * Math.PI, xs_new, ys_new);
+                    angle_0[index_sel_box - 1] = sign * (float)sources[index_sel[index_sel_box - 1][2]][3];
+                    GetPositionFromAngle(xs_first, ys_first, index_sel_box, r_0, angle_0, sys.theta[0][0] / 180.0 * Math.PI, xs_new, ys_new);
 
                     float[] x_t = new float[index_sel_box];
                     float mindelay = 0;
