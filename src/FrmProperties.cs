@@ -1629,8 +1629,7 @@ namespace LiAr
                                         List<float> list_angles = new List<float>();
                                         foreach (float fangle in Program.GetCurrentSystem().boxes[index_sel1L[ibox]].m_connector.angles)
                                         {
-                                            float fangle2 = (float)fangle;
-                                            list_angles.Add(fangle2);
+                                            list_angles.Add(fangle);
                                         }
                                         SourceInfo item = new SourceInfo();
                                         item.index_box = ibox;
@@ -1652,8 +1651,7 @@ namespace LiAr
                                                 List<float> list_angles = new List<float>();
                                                 foreach (float fangle in src.angles)
                                                 {
-                                                    float fangle2 = (float)fangle;
-                                                    list_angles.Add(fangle2);
+                                                    list_angles.Add(fangle);
                                                 }
                                                 SourceInfo item = new SourceInfo();
                                                 item.index_box = index_sel1L[ibox];
@@ -2200,8 +2198,7 @@ namespace LiAr
                                     List<float> list_angles = new List<float>();
                                     foreach (float fangle in src.angles)
                                     {
-                                        float fangle2 = (float)fangle;
-                                        list_angles.Add(fangle2);
+                                        list_angles.Add(fangle);
                                     }
                                     SourceInfo item = new SourceInfo();
                                     item.index_box = index_sel1L[ibox2];
@@ -2516,8 +2513,7 @@ namespace LiAr
                                         List<float> list_angles = new List<float>();
                                         foreach (float fangle in src.angles)
                                         {
-                                            float fangle2 = (float)fangle;
-                                            list_angles.Add(fangle2);
+                                            list_angles.Add(fangle);
                                         }
                                         SourceInfo item = new SourceInfo();
                                         item.index_box = index_sel1L[ibox2];
