@@ -414,9 +414,9 @@ namespace LiAr
                         // In Manual mode the displayed values are snapped to the 0.5 degree grid,
                         // matching what VerifyValue and cmbSplayType_SelectedIndexChanged store.
                         // For example, -7.3 / 0.5 = -14.6, which rounds to -15 and gives -7.5.
-                        float angle_new = (float)(editDigitalPoint_approx * Math.Round((float)currsys.angleDP / editDigitalPoint_approx));
+                        float angle_new = (float)(editDigitalPoint_approx * Math.Round(currsys.angleDP / editDigitalPoint_approx));
                         this.txtAngle.Text = (aMul * angle_new).ToString("N1");
-                        float beamwidth_new = (float)(editDigitalPoint_approx * Math.Round((float)currsys.beamwidthDP / editDigitalPoint_approx));
+                        float beamwidth_new = (float)(editDigitalPoint_approx * Math.Round(currsys.beamwidthDP / editDigitalPoint_approx));
                         this.txtBeamwidth.Text = beamwidth_new.ToString("N1");
 
                     }
@@ -919,7 +919,7 @@ namespace LiAr
                                     value = (float)(editDigitalPoint_approx * Math.Round(((aMul * value) / editDigitalPoint_approx)));
                                     if (sys != null)
                                     {
-                                        sys.angleDP = (float)value;
+                                        sys.angleDP = value;
                                     }
                                 }
 
@@ -932,7 +932,7 @@ namespace LiAr
                                 {
                                     value = (float)(editDigitalPoint_approx * Math.Round((value / editDigitalPoint_approx)));
 
-                                    sys.beamwidthDP = (float)value;
+                                    sys.beamwidthDP = value;
 
                                     Program.project.changed = true;
                                 }
@@ -1170,11 +1170,11 @@ namespace LiAr
                     // the displayed angle back to the stored sign.
                     sys.angleDP = (aMul * Convert.ToSingle(this.txtAngle.Text, _Provider));
 
-                    sys.angleDP = (float)(editDigitalPoint_approx * Math.Round((float)sys.angleDP / editDigitalPoint_approx));
+                    sys.angleDP = (float)(editDigitalPoint_approx * Math.Round(sys.angleDP / editDigitalPoint_approx));
                     this.txtAngle.Text = (((aMul * sys.angleDP))).ToString("N", _Provider);
 
                     sys.beamwidthDP = Convert.ToSingle(this.txtBeamwidth.Text, _Provider);
-                    sys.beamwidthDP = (float)(editDigitalPoint_approx * Math.Round((float)sys.beamwidthDP / editDigitalPoint_approx));
+                    sys.beamwidthDP = (float)(editDigitalPoint_approx * Math.Round(sys.beamwidthDP / editDigitalPoint_approx));
                     this.txtBeamwidth.Text = ((sys.beamwidthDP)).ToString("N", _Provider);
 
 
@@ -1428,10 +1428,10 @@ namespace LiAr
                         List<CLAPoint2D> vpnts = area.GetVerticalDrawings(Program.GetCurrentSystem().position, Program.GetCurrentSystem().rotation);
                         if (vpnts != null)
                         {
-                            x11 = (float)Math.Min(vpnts[0].x, vpnts[1].x);
-                            y11 = (float)Math.Min(vpnts[0].y, vpnts[1].y) + area.elevation;
-                            x12 = (float)Math.Max(vpnts[0].x, vpnts[1].x);
-                            y12 = (float)Math.Max(vpnts[0].y, vpnts[1].y) + area.elevation;
+                            x11 = Math.Min(vpnts[0].x, vpnts[1].x);
+                            y11 = Math.Min(vpnts[0].y, vpnts[1].y) + area.elevation;
+                            x12 = Math.Max(vpnts[0].x, vpnts[1].x);
+                            y12 = Math.Max(vpnts[0].y, vpnts[1].y) + area.elevation;
 
                             if (first)
                             {
@@ -1593,7 +1593,7 @@ namespace LiAr
                                         // For cabinets, the half-distance to the next pivot is
                                         // used as the radius. A pivot 0.6 m right and 0.8 m down
                                         // gives sqrt(0.36 + 0.64) / 2 = 0.5.
-                                        x_arr[ii] = (float)(Math.Sqrt(Math.Pow((double)pivotbox.m_boxtype.nextpivot.x, 2) + Math.Pow((double)pivotbox.m_boxtype.nextpivot.y, 2)) / 2);
+                                        x_arr[ii] = (float)(Math.Sqrt(Math.Pow(pivotbox.m_boxtype.nextpivot.x, 2) + Math.Pow(pivotbox.m_boxtype.nextpivot.y, 2)) / 2);
                                     }
                                 }
                                 else if ((type == AUTOSPLAY.DIGITAL) || (type == AUTOSPLAY.SOURCES))
@@ -1606,7 +1606,7 @@ namespace LiAr
                                         y2 = ((CLAPoint2D)sources[index_sel2L[ii + 1]][1]).y;
                                         // For sources, the half-distance between neighbouring
                                         // selected sources is used. Sources 0.4 m apart give 0.2.
-                                        x_arr[ii] = (float)(Math.Sqrt(Math.Pow((double)(x1 - x2), 2) + Math.Pow((double)(y1 - y2), 2)) / 2);
+                                        x_arr[ii] = (float)(Math.Sqrt(Math.Pow(x1 - x2, 2) + Math.Pow(y1 - y2, 2)) / 2);
                                     }
                                 }
 
@@ -1729,10 +1729,10 @@ namespace LiAr
                                         // used.
                                         foreach (float angle_db in sourcesINFO[ibox].list_angles)
                                         {
-                                            float angle_dbtmp = (float)angle_db;
+                                            float angle_dbtmp = angle_db;
                                             if (angle_new < 0)
                                             {
-                                                angle_new = (float)Math.Abs(angle_dbtmp - angle_real);
+                                                angle_new = Math.Abs(angle_dbtmp - angle_real);
                                                 angle2send = angle_dbtmp;
                                                 index_angle_new = count;
                                             }
@@ -1742,7 +1742,7 @@ namespace LiAr
                                                 {
                                                     if (angle_new >= Math.Abs(angle_dbtmp - angle_real) && Math.Abs(angle_dbtmp - angle_last2send) <= Program.project.model.GetSplayLimit())
                                                     {
-                                                        angle_new = (float)Math.Abs(angle_dbtmp - angle_real);
+                                                        angle_new = Math.Abs(angle_dbtmp - angle_real);
                                                         angle2send = angle_dbtmp;
                                                         index_angle_new = count;
                                                     }
@@ -1751,7 +1751,7 @@ namespace LiAr
                                                 {
                                                     if (angle_new >= Math.Abs(angle_dbtmp - angle_real))
                                                     {
-                                                        angle_new = (float)Math.Abs(angle_dbtmp - angle_real);
+                                                        angle_new = Math.Abs(angle_dbtmp - angle_real);
                                                         angle2send = angle_dbtmp;
                                                         index_angle_new = count;
                                                     }
@@ -2172,7 +2172,7 @@ namespace LiAr
                             float y_12 = ((CLAPoint2D)sources[index_sel2L[ii]][1]).y;
                             float x_2 = ((CLAPoint2D)sources[index_sel2L[ii + 1]][1]).x;
                             float y_2 = ((CLAPoint2D)sources[index_sel2L[ii + 1]][1]).y;
-                            x_arr[ii] = (float)(Math.Sqrt(Math.Pow((double)(x_12 - x_2), 2) + Math.Pow((double)(y_12 - y_2), 2)) / 2);
+                            x_arr[ii] = (float)(Math.Sqrt(Math.Pow(x_12 - x_2, 2) + Math.Pow(y_12 - y_2, 2)) / 2);
                         }
 
                         float dB;
@@ -2231,10 +2231,10 @@ namespace LiAr
                             index_angle_new = 0;
                             foreach (float angle_db in sourcesINFO[ibox2].list_angles)
                             {
-                                float angle_dbtmp = (float)angle_db;
+                                float angle_dbtmp = angle_db;
                                 if (angle_new < 0)
                                 {
-                                    angle_new = (float)Math.Abs(angle_dbtmp - angle_real);
+                                    angle_new = Math.Abs(angle_dbtmp - angle_real);
                                     angle2send = angle_dbtmp;
                                     index_angle_new = count2;
                                 }
@@ -2244,7 +2244,7 @@ namespace LiAr
                                     {
                                         if (angle_new >= Math.Abs(angle_dbtmp - angle_real) && Math.Abs(angle_dbtmp - angle_last2send) <= Program.project.model.GetSplayLimit())
                                         {
-                                            angle_new = (float)Math.Abs(angle_dbtmp - angle_real);
+                                            angle_new = Math.Abs(angle_dbtmp - angle_real);
                                             angle2send = angle_dbtmp;
                                             index_angle_new = count2;
                                         }
@@ -2253,7 +2253,7 @@ namespace LiAr
                                     {
                                         if (angle_new >= Math.Abs(angle_dbtmp - angle_real))
                                         {
-                                            angle_new = (float)Math.Abs(angle_dbtmp - angle_real);
+                                            angle_new = Math.Abs(angle_dbtmp - angle_real);
                                             angle2send = angle_dbtmp;
                                             index_angle_new = count2;
                                         }
@@ -2436,7 +2436,7 @@ namespace LiAr
                                 bintersection = FindIntersectionPoint(m1_1, q1_1, spnt, p0, p1, ref pout);
                                 if (bintersection)
                                 {
-                                    float dist = (float)(Math.Sqrt(Math.Pow((double)(spnt.X - pout.X), 2) + Math.Pow((double)(spnt.Y - pout.Y), 2)));
+                                    float dist = (float)(Math.Sqrt(Math.Pow(spnt.X - pout.X, 2) + Math.Pow(spnt.Y - pout.Y, 2)));
                                     // The distance starts at -1, meaning not found yet. The
                                     // nearest crossing wins.
                                     if (mindist1 < 0)
@@ -2456,7 +2456,7 @@ namespace LiAr
                                 bintersection = FindIntersectionPoint(m1_2, q1_2, p4, p0, p1, ref pout);
                                 if (bintersection)
                                 {
-                                    float dist = (float)(Math.Sqrt(Math.Pow((double)(p4.X - pout.X), 2) + Math.Pow((double)(p4.Y - pout.Y), 2)));
+                                    float dist = (float)(Math.Sqrt(Math.Pow(p4.X - pout.X, 2) + Math.Pow(p4.Y - pout.Y, 2)));
                                     if (mindist2 < 0)
                                     {
                                         mindist2 = dist;
@@ -2489,7 +2489,7 @@ namespace LiAr
                                 float y_12 = ((CLAPoint2D)sources[index_sel2L[ii]][1]).y;
                                 float x_2 = ((CLAPoint2D)sources[index_sel2L[ii + 1]][1]).x;
                                 float y_2 = ((CLAPoint2D)sources[index_sel2L[ii + 1]][1]).y;
-                                x_arr[ii] = (float)(Math.Sqrt(Math.Pow((double)(x_12 - x_2), 2) + Math.Pow((double)(y_12 - y_2), 2)) / 2);
+                                x_arr[ii] = (float)(Math.Sqrt(Math.Pow(x_12 - x_2, 2) + Math.Pow(y_12 - y_2, 2)) / 2);
                             }
 
 
@@ -2548,10 +2548,10 @@ namespace LiAr
                                 index_angle_new = 0;
                                 foreach (float angle_db in sourcesINFO[ibox2].list_angles)
                                 {
-                                    float angle_dbtmp = (float)angle_db;
+                                    float angle_dbtmp = angle_db;
                                     if (angle_new < 0)
                                     {
-                                        angle_new = (float)Math.Abs(angle_dbtmp - angle_real);
+                                        angle_new = Math.Abs(angle_dbtmp - angle_real);
                                         angle2send = angle_dbtmp;
                                         index_angle_new = count2;
                                     }
@@ -2561,7 +2561,7 @@ namespace LiAr
                                         {
                                             if (angle_new >= Math.Abs(angle_dbtmp - angle_real) && Math.Abs(angle_dbtmp - angle_last2send) <= Program.project.model.GetSplayLimit())
                                             {
-                                                angle_new = (float)Math.Abs(angle_dbtmp - angle_real);
+                                                angle_new = Math.Abs(angle_dbtmp - angle_real);
                                                 angle2send = angle_dbtmp;
                                                 index_angle_new = count2;
                                             }
@@ -2570,7 +2570,7 @@ namespace LiAr
                                         {
                                             if (angle_new >= Math.Abs(angle_dbtmp - angle_real))
                                             {
-                                                angle_new = (float)Math.Abs(angle_dbtmp - angle_real);
+                                                angle_new = Math.Abs(angle_dbtmp - angle_real);
                                                 angle2send = angle_dbtmp;
                                                 index_angle_new = count2;
                                             }
@@ -2756,9 +2756,9 @@ namespace LiAr
                 // The next element must be tangent-like from the hinge: asin(r/phi) is the angle
                 // between the line to the target and the element itself. The sign of the direction
                 // angle decides which side it is corrected on.
-                float phi = (float)Math.Sqrt(Math.Pow((double)(xout[i] - x[N - i - 2]), 2) + Math.Pow((double)(yout[i] - y[N - i - 2]), 2));
+                float phi = (float)Math.Sqrt(Math.Pow(xout[i] - x[N - i - 2], 2) + Math.Pow(yout[i] - y[N - i - 2], 2));
                 s_theta = (float)Math.Asin(r[i] / phi);
-                a_theta = (float)Math.Atan((double)((yout[i] - y[N - i - 2]) / (xout[i] - x[N - i - 2])));
+                a_theta = (float)Math.Atan((yout[i] - y[N - i - 2]) / (xout[i] - x[N - i - 2]));
                 if (a_theta > 0)
                     theta[i + 1] = (float)Math.Round((a_theta - s_theta) * 180 / Math.PI);
                 else
@@ -2890,7 +2890,7 @@ namespace LiAr
                         y1 = ((CLAPoint2D)sources[index_sel[ii][2]][1]).y;
                         x2 = ((CLAPoint2D)sources[index_sel[ii + 1][2]][1]).x;
                         y2 = ((CLAPoint2D)sources[index_sel[ii + 1][2]][1]).y;
-                        r_0[ii] = (float)(Math.Sqrt(Math.Pow((double)(x1 - x2), 2) + Math.Pow((double)(y1 - y2), 2)) / 2);
+                        r_0[ii] = (float)(Math.Sqrt(Math.Pow(x1 - x2, 2) + Math.Pow(y1 - y2, 2)) / 2);
                         angle_0[ii] = sign * (float)sources[index_sel[ii][2]][3];
                     }
                     angle_0[index_sel_box - 1] = sign * (float)sources[index_sel[index_sel_box - 1][2]][3];
@@ -3250,12 +3250,12 @@ namespace LiAr
                         index = system.boxes[i].sourceangles[0];
                         // sourceangles holds 1-based indexes into each source's angle list, hence
                         // the -1.
-                        dangle1 = (double)system.boxes[i].m_boxtype.sources[0].angles[index - 1];
+                        dangle1 = system.boxes[i].m_boxtype.sources[0].angles[index - 1];
                     }
                     for (int j = 1; j < count2; j++)
                     {
                         index = system.boxes[i].sourceangles[j];
-                        dangle2 = (double)system.boxes[i].m_boxtype.sources[j].angles[index - 1];
+                        dangle2 = system.boxes[i].m_boxtype.sources[j].angles[index - 1];
                         if (Math.Abs(dangle1 - dangle2) > Program.project.model.GetSplayLimit())
                         {
                             bSplayLimit = true;
@@ -3389,8 +3389,8 @@ namespace LiAr
                 foreach (DSPDataRead dat in lREAD)
                 {
                     datread = dat;
-                    CLASystem system = Program.GetSystemFromAddress((int)datread.address);
-                    CLASystemBox box = Program.GetBoxFromAddress((int)datread.address);
+                    CLASystem system = Program.GetSystemFromAddress(datread.address);
+                    CLASystemBox box = Program.GetBoxFromAddress(datread.address);
 
                     system.preset_indexsel = (datread.network_preset);
 
@@ -3446,7 +3446,7 @@ namespace LiAr
                         // with fraction index 4 give 96.5 samples, which at 48000 Hz is about 2.01
                         // ms. Write sends the box delay plus the source's delay, so the box delay
                         // is taken off.
-                        float dly = (float)datread.settings.delay[i] + datread.settings.index_filter[i] * 0.125f;
+                        float dly = datread.settings.delay[i] + datread.settings.index_filter[i] * 0.125f;
                         float boxdelay = 0;
                         box.GetBoxDelay(ref boxdelay);
                         dly = dly / Program.mainform.FS;
