@@ -74,7 +74,7 @@ namespace LiAr
             this.lblPosition = new System.Windows.Forms.Label();
             this.lblSystemMessage = new System.Windows.Forms.Label();
             this.tabPag_General_Network = new System.Windows.Forms.TabPage();
-            this.panNetworkSetup_conteiner = new System.Windows.Forms.Panel();
+            this.panNetworkSetup_container = new System.Windows.Forms.Panel();
             this.btnDSP_WriteArray = new System.Windows.Forms.Button();
             this.btnDSP_ReadArray = new System.Windows.Forms.Button();
             this.panNetworkSetup = new System.Windows.Forms.Panel();
@@ -104,7 +104,7 @@ namespace LiAr
             this.tabPag_General_SystemSetup.SuspendLayout();
             this.panLineArraySetup.SuspendLayout();
             this.tabPag_General_Network.SuspendLayout();
-            this.panNetworkSetup_conteiner.SuspendLayout();
+            this.panNetworkSetup_container.SuspendLayout();
             this.tabPag_General_MechanicalSetup.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -767,7 +767,7 @@ namespace LiAr
             // tabPag_General_Network
             // 
             this.tabPag_General_Network.BackColor = System.Drawing.Color.White;
-            this.tabPag_General_Network.Controls.Add(this.panNetworkSetup_conteiner);
+            this.tabPag_General_Network.Controls.Add(this.panNetworkSetup_container);
             this.tabPag_General_Network.Controls.Add(this.btnDSP_Download);
             this.tabPag_General_Network.Controls.Add(this.lblNetworkMessage);
             this.tabPag_General_Network.Controls.Add(this.lblAddress);
@@ -789,20 +789,20 @@ namespace LiAr
             this.tabPag_General_Network.TabIndex = 4;
             this.tabPag_General_Network.Text = "Network";
             // 
-            // panNetworkSetup_conteiner
+            // panNetworkSetup_container
             // 
-            this.panNetworkSetup_conteiner.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.panNetworkSetup_container.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.panNetworkSetup_conteiner.AutoScroll = true;
-            this.panNetworkSetup_conteiner.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.panNetworkSetup_conteiner.Controls.Add(this.btnDSP_WriteArray);
-            this.panNetworkSetup_conteiner.Controls.Add(this.btnDSP_ReadArray);
-            this.panNetworkSetup_conteiner.Controls.Add(this.panNetworkSetup);
-            this.panNetworkSetup_conteiner.Location = new System.Drawing.Point(2, 247);
-            this.panNetworkSetup_conteiner.Name = "panNetworkSetup_conteiner";
-            this.panNetworkSetup_conteiner.Size = new System.Drawing.Size(327, 311);
-            this.panNetworkSetup_conteiner.TabIndex = 64;
+            this.panNetworkSetup_container.AutoScroll = true;
+            this.panNetworkSetup_container.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.panNetworkSetup_container.Controls.Add(this.btnDSP_WriteArray);
+            this.panNetworkSetup_container.Controls.Add(this.btnDSP_ReadArray);
+            this.panNetworkSetup_container.Controls.Add(this.panNetworkSetup);
+            this.panNetworkSetup_container.Location = new System.Drawing.Point(2, 247);
+            this.panNetworkSetup_container.Name = "panNetworkSetup_container";
+            this.panNetworkSetup_container.Size = new System.Drawing.Size(327, 311);
+            this.panNetworkSetup_container.TabIndex = 64;
             // 
             // btnDSP_WriteArray
             // 
@@ -1067,7 +1067,7 @@ namespace LiAr
             this.panLineArraySetup.PerformLayout();
             this.tabPag_General_Network.ResumeLayout(false);
             this.tabPag_General_Network.PerformLayout();
-            this.panNetworkSetup_conteiner.ResumeLayout(false);
+            this.panNetworkSetup_container.ResumeLayout(false);
             this.tabPag_General_MechanicalSetup.ResumeLayout(false);
             this.tabPag_General_MechanicalSetup.PerformLayout();
             this.ResumeLayout(false);
@@ -1153,7 +1153,7 @@ namespace LiAr
         private System.Windows.Forms.Label lblMechanicalMessage;
         private System.Windows.Forms.ComboBox cmbPreset;
         private System.Windows.Forms.Button btnDSP_Download;
-        private System.Windows.Forms.Panel panNetworkSetup_conteiner;
+        private System.Windows.Forms.Panel panNetworkSetup_container;
         private System.Windows.Forms.Button btnDSP_WriteArray;
         private System.Windows.Forms.Button btnDSP_ReadArray;
     }
