@@ -35,24 +35,24 @@ namespace LiAr
 
             string name;
             int i = 1;
-            bool tonext;
+            bool nameTaken;
             // Tries audience1, audience2, ... in order and rescans the whole list after each
             // clash, so the result is the lowest free number. With no areas it is always
             // audience1.
             do
             {
                 name = "audience" + i.ToString();
-                tonext = false;
+                nameTaken = false;
                 foreach (CLAAudienceArea _aa in Program.project.areas)
                 {
                     if (name.Equals(_aa.name))
                     {
-                        tonext = true;
+                        nameTaken = true;
                         i++;
                         break;
                     }
                 }
-            } while (tonext);
+            } while (nameTaken);
 
             // Must run before AddAudience, which reads btnColor.BackColor as the initial colour.
             InitializeComponent();
@@ -146,8 +146,8 @@ namespace LiAr
             // commits the value. Handled keeps the Return key from reaching the TextBox.
             if (e.KeyChar == (Char)Keys.Return)
             {
-                bool tonext;
-                tonext = this.SelectNextControl((Control)sender, true, true, true, true);
+                bool moved;
+                moved = this.SelectNextControl((Control)sender, true, true, true, true);
                 e.Handled = true;
             }
         }
