@@ -158,7 +158,7 @@ namespace LiAr
             this.Name = "UCSystemElement";
             // Each source takes a row of 24 pixels (21 for the combo plus a gap of 3), and 5 is
             // added for the leading. Two sources give a height of 53.
-            this.Size = new System.Drawing.Size(UCTRL_DIMX, 24 * refobj.sourceangles.Length + 5); // default size before adjusting for elements
+            this.Size = new System.Drawing.Size(UCTRL_DIMX, (CTRLS_DIMY + SPACE_BETWEEN_CTRL) * refobj.sourceangles.Length + CTRLS_LEADING); // default size before adjusting for elements
 
             this.Controls.Add(btnRemove);
             this.Controls.Add(cmbElementAngle);
@@ -280,7 +280,7 @@ namespace LiAr
             }
 
             // adjust line height by number of sources
-            Size = new System.Drawing.Size(UCTRL_DIMX, (24 * refobj.sourceangles.Length+5)); // SOURCES * 24 + 5
+            Size = new System.Drawing.Size(UCTRL_DIMX, ((CTRLS_DIMY + SPACE_BETWEEN_CTRL) * refobj.sourceangles.Length + CTRLS_LEADING)); // SOURCES * 24 + 5
             this.BackColor = refobj.m_boxtype.rgb;
 
             Program.mainform.frmProperties.system.DrawLayout();
@@ -339,7 +339,7 @@ namespace LiAr
                     cmbSourceGainN[cmbSourceGainN.Count - 1].FormattingEnabled = true;
                     cmbSourceGainN[cmbSourceGainN.Count - 1].Location = new System.Drawing.Point(CMB_SOURCEGAIN_POSX, (CTRLS_DIMY + SPACE_BETWEEN_CTRL) * index + CTRLS_POSY);
                     cmbSourceGainN[cmbSourceGainN.Count - 1].Name = "cmbSourceGain" + i.ToString();
-                    cmbSourceGainN[cmbSourceGainN.Count - 1].Size = new System.Drawing.Size(40, 21);
+                    cmbSourceGainN[cmbSourceGainN.Count - 1].Size = new System.Drawing.Size(CMB_SOURCEGAIN_DIMX, CTRLS_DIMY);
                     cmbSourceGainN[cmbSourceGainN.Count - 1].TabIndex = refobj.m_boxtype.sources.Count + i + 1;
                     cmbSourceGainN[cmbSourceGainN.Count - 1].DataSource = Program.project.GetSourceGains(refobj.name, i);
                     cmbSourceGainN[cmbSourceGainN.Count - 1].ValueMember = "ID_sourcegain";
