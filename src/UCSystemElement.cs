@@ -561,9 +561,7 @@ namespace LiAr
         /// </summary>
         private float GetSourceAngleValue(int index)
         {
-            string allvals = cmbSourceAngleN[index].SelectedValue.ToString();
-            float value = Convert.ToSingle(allvals);
-            return value;
+            return Convert.ToSingle(cmbSourceAngleN[index].SelectedValue.ToString());
         }
 
         private void cmbGain_SelectedIndexChanged(object sender, EventArgs e)
