@@ -516,7 +516,6 @@ namespace LiAr
                 FRAMETYPE frame_type;
                 int i_type;
                 CLAPreset preset;
-                string eachgain;                 
                 CLABoxType boxtype;
                 CLASource source;                  
                 System.Data.DataRow bt_row, src_row;  
@@ -558,9 +557,8 @@ namespace LiAr
                     substrings = strval1.Split(splitter, StringSplitOptions.RemoveEmptyEntries);
                     foreach (var substr in substrings)
                     {
-                        eachgain = substr;
                         //inserisce le gains nel preset
-                        preset.gains.Add(Convert.ToSingle(eachgain, nfinfo));
+                        preset.gains.Add(Convert.ToSingle(substr, nfinfo));
                     }
                     //aggiunge il preset al modello
                     model.AddPreset(preset);
@@ -581,8 +579,7 @@ namespace LiAr
                     substrings = strval1.Split(splitter, StringSplitOptions.RemoveEmptyEntries);
                     foreach (var substr in substrings)
                     {
-                        eachgain = substr;
-                        boxtype.gains.Add(Convert.ToSingle(eachgain, nfinfo));
+                        boxtype.gains.Add(Convert.ToSingle(substr, nfinfo));
                     }
                     //carica le delays del boxtype
                     strval2 = row["delays"].ToString();
@@ -590,8 +587,7 @@ namespace LiAr
                     substrings = strval2.Split(splitter, StringSplitOptions.RemoveEmptyEntries);
                     foreach (var substr in substrings)
                     {
-                        eachgain = substr;
-                        boxtype.delays.Add(Convert.ToSingle(eachgain, nfinfo));
+                        boxtype.delays.Add(Convert.ToSingle(substr, nfinfo));
                     }
                     //carica i tipi di splay del boxtype
                     strval4 = row["splaytypes"].ToString();
@@ -599,8 +595,7 @@ namespace LiAr
                     substrings = strval4.Split(splitter, StringSplitOptions.RemoveEmptyEntries);
                     foreach (var substr in substrings)
                     {
-                        eachgain = substr;
-                        boxtype.splaytypes.Add(Convert.ToInt32(eachgain, nfinfo));
+                        boxtype.splaytypes.Add(Convert.ToInt32(substr, nfinfo));
                     }
                     //carica tutte le sorgenti relative al boxtype corrente
                     foreach (System.Data.DataRow src in dtsModel.Tables["source"].Rows)
@@ -629,16 +624,14 @@ namespace LiAr
                             substrings = strval3.Split(splitter, StringSplitOptions.RemoveEmptyEntries);
                             foreach (var substr in substrings)
                             {
-                                eachgain = substr;
-                                source.angles.Add(Convert.ToSingle(eachgain, nfinfo));
+                                source.angles.Add(Convert.ToSingle(substr, nfinfo));
                             }
                             //carica le gains della sorgente
                             Array.Clear(substrings, 0, substrings.Length);
                             substrings = strval1.Split(splitter, StringSplitOptions.RemoveEmptyEntries);
                             foreach (var substr in substrings)
                             {
-                                eachgain = substr;
-                                source.gains.Add(Convert.ToSingle(eachgain, nfinfo));
+                                source.gains.Add(Convert.ToSingle(substr, nfinfo));
                             }
                             // sourcetype is converted with the current culture, unlike the other
                             // numbers; it is expected to be a plain integer.
@@ -776,8 +769,7 @@ namespace LiAr
                     substrings = strval2.Split(splitter, StringSplitOptions.RemoveEmptyEntries);
                     foreach (var substr in substrings)
                     {
-                        eachgain = substr;
-                        connector.angles.Add(Convert.ToSingle(eachgain, nfinfo));
+                        connector.angles.Add(Convert.ToSingle(substr, nfinfo));
                     }
                     //aggiunge il connettore al modello
                     model.AddConnector(connector);
