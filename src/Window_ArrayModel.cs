@@ -514,14 +514,14 @@ namespace LiAr
                 int i_boxtype_liminf, i_boxtype_limsup;
                 CLAFrame frame;
                 FRAMETYPE frame_type;
-                int i_type;
+                int i_bands;
                 CLAPreset preset;
                 CLABoxType boxtype;
                 CLASource source;                  
                 System.Data.DataRow bt_row, src_row;  
                 CLAConnector connector;
                 CLASourceDef sourcedef;
-                int numbands, numdivs;
+                int idiv, numdivs;
                 CLASPLdata spldata;
                 
                 foreach (System.Data.DataRow preset_row in dtsModel.Tables["preset"].Rows)
@@ -781,9 +781,9 @@ namespace LiAr
                     //carica i dettagli dela sourcedef
                     str_name = row["name"].ToString();
                     val5 = Convert.ToSingle(row["resolution"], nfinfo);
-                    i_type = Convert.ToInt32(row["nbands"]);
+                    i_bands = Convert.ToInt32(row["nbands"]);
                     spdef_id = row["sourcedef_Id"];
-                    sourcedef = new CLASourceDef(str_name, i_type, val5);
+                    sourcedef = new CLASourceDef(str_name, i_bands, val5);
                     // bands rows are linked to their sourcedef and spldata rows to their bands row
                     // through the generated _Id columns that DataSet creates for nested XML
                     // elements; each level is a full scan of the child table.
@@ -824,27 +824,27 @@ namespace LiAr
                                     // array size, so more values than divisions throws
                                     // IndexOutOfRange, while fewer leaves the remaining entries at
                                     // zero.
-                                    for (numbands = 0; numbands < substrings.Length; numbands++)
+                                    for (idiv = 0; idiv < substrings.Length; idiv++)
                                     {
-                                        spldata.levels_V[numbands] = Convert.ToSingle(substrings[numbands], nfinfo);
+                                        spldata.levels_V[idiv] = Convert.ToSingle(substrings[idiv], nfinfo);
                                     }
                                     Array.Clear(substrings, 0, substrings.Length);
                                     substrings = strval3.Split(splitter, StringSplitOptions.RemoveEmptyEntries);
-                                    for (numbands = 0; numbands < substrings.Length; numbands++)
+                                    for (idiv = 0; idiv < substrings.Length; idiv++)
                                     {
-                                        spldata.phases_V[numbands] = Convert.ToSingle(substrings[numbands], nfinfo);
+                                        spldata.phases_V[idiv] = Convert.ToSingle(substrings[idiv], nfinfo);
                                     }
                                     Array.Clear(substrings, 0, substrings.Length);
                                     substrings = strval4.Split(splitter, StringSplitOptions.RemoveEmptyEntries);
-                                    for (numbands = 0; numbands < substrings.Length; numbands++)
+                                    for (idiv = 0; idiv < substrings.Length; idiv++)
                                     {
-                                        spldata.levels_H[numbands] = Convert.ToSingle(substrings[numbands], nfinfo);
+                                        spldata.levels_H[idiv] = Convert.ToSingle(substrings[idiv], nfinfo);
                                     }
                                     Array.Clear(substrings, 0, substrings.Length);
                                     substrings = strval5.Split(splitter, StringSplitOptions.RemoveEmptyEntries);
-                                    for (numbands = 0; numbands < substrings.Length; numbands++)
+                                    for (idiv = 0; idiv < substrings.Length; idiv++)
                                     {
-                                        spldata.phases_H[numbands] = Convert.ToSingle(substrings[numbands], nfinfo);
+                                        spldata.phases_H[idiv] = Convert.ToSingle(substrings[idiv], nfinfo);
                                     }
                                     sourcedef.spldata.Add(spldata);
                                 }
