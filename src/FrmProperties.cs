@@ -3046,8 +3046,7 @@ namespace LiAr
             else
                 status = false;
             
-            EventHandler evhand = new EventHandler(chkMuteAll_CheckedChanged);
-            this.chkMuteAll.CheckedChanged -= evhand;
+            this.chkMuteAll.CheckedChanged -= new EventHandler(chkMuteAll_CheckedChanged);
             if (status)
                 this.chkMuteAll.Checked = true;
             else
