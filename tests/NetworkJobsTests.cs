@@ -169,7 +169,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J28_ConnectRefusesNoPortAndAPortThatDoesNotOpenAndDisconnects()
+        public void ConnectRefusesNoPortAndAPortThatDoesNotOpenAndDisconnects()
         {
             Run(s =>
             {
@@ -200,7 +200,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J29_IdentifyAddressesTheBoxesAndCheckOpensTheArrayButtonsWhenAllAreFound()
+        public void IdentifyAddressesTheBoxesAndCheckOpensTheArrayButtonsWhenAllAreFound()
         {
             Run(s =>
             {
@@ -228,7 +228,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J30_MuteFromARowAndMuteAllReachTheBoxesAndTheSimulation()
+        public void MuteFromARowAndMuteAllReachTheBoxesAndTheSimulation()
         {
             Run(s =>
             {
@@ -259,7 +259,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J31_ARowsGainGoesToItsBox()
+        public void ARowsGainGoesToItsBox()
         {
             Run(s =>
             {
@@ -290,7 +290,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J32_WriteAndWriteArraySendEachBoxItsSettings()
+        public void WriteAndWriteArraySendEachBoxItsSettings()
         {
             Run(s =>
             {
@@ -306,7 +306,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J33_CheckAndReadArrayFindTheBoxesAsWritten()
+        public void CheckAndReadArrayFindTheBoxesAsWritten()
         {
             Run(s =>
             {
@@ -329,7 +329,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J34_DownloadBringsTheBoxesSettingsBackIntoTheProject()
+        public void DownloadBringsTheBoxesSettingsBackIntoTheProject()
         {
             Run(s =>
             {
@@ -366,7 +366,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J35_ResetReturnsTheBoxesToTheirDefaults()
+        public void ResetReturnsTheBoxesToTheirDefaults()
         {
             Run(s =>
             {

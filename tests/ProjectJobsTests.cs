@@ -101,7 +101,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J1_NewProjectRefusesBadLimitsThenOpensItsViews()
+        public void NewProjectRefusesBadLimitsThenOpensItsViews()
         {
             string folder = NewFolder();
             List<string> refused = null;
@@ -151,7 +151,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J2_LoadRebuildsTheSavedProjectAndRefusesAMissingModel()
+        public void LoadRebuildsTheSavedProjectAndRefusesAMissingModel()
         {
             string folder = NewFolder(), saved = Path.Combine(folder, "hall.prj"), other = Path.Combine(folder, "other.prj"), old = Path.Combine(folder, "old.prj");
             List<string> missing = null;
@@ -194,7 +194,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J3_SaveAsWritesTheChosenFileAndSaveWritesItAgain()
+        public void SaveAsWritesTheChosenFileAndSaveWritesItAgain()
         {
             string file = Path.Combine(NewFolder(), "first.prj");
             Gui.RunProgram(main =>
@@ -213,7 +213,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J4_CloseOffersToSaveAndExitEndsTheProgram()
+        public void CloseOffersToSaveAndExitEndsTheProgram()
         {
             List<string> close = null, exit = null;
             List<string> left = Gui.RunProgram(main =>
@@ -234,7 +234,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J5_ImportCopiesTheModelAndAsksBeforeOverwriting()
+        public void ImportCopiesTheModelAndAsksBeforeOverwriting()
         {
             string model = Path.Combine(NewFolder(), "Imported.mdl");
             File.Copy(Path.Combine("Models", "SampleArray.mdl"), model);
@@ -249,7 +249,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J6_ViewItemsShowAndHidePanesAndResetLayoutRestoresThem()
+        public void ViewItemsShowAndHidePanesAndResetLayoutRestoresThem()
         {
             Gui.RunProgram(main =>
             {
@@ -280,7 +280,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J7_MapImageLoadsIntoThePlanViewAndIsRemoved()
+        public void MapImageLoadsIntoThePlanViewAndIsRemoved()
         {
             string picture = Path.Combine(NewFolder(), "map.png");
             using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(20, 10)) bitmap.Save(picture);
@@ -295,7 +295,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J8_MapResolutionSetsTheGridStepAndItsTick()
+        public void MapResolutionSetsTheGridStepAndItsTick()
         {
             Gui.RunProgram(main =>
             {
@@ -311,7 +311,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J9_OptionsSetTheViewRangesAndTheListeningPlanes()
+        public void OptionsSetTheViewRangesAndTheListeningPlanes()
         {
             Gui.RunProgram(main =>
             {
@@ -332,7 +332,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J10_ChosenPortShowsInTheNetworkTab()
+        public void ChosenPortShowsInTheNetworkTab()
         {
             Gui.RunProgram(main =>
             {
@@ -349,7 +349,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J11_ProjectTabFieldsAndClimateTakeEffectWithoutASystem()
+        public void ProjectTabFieldsAndClimateTakeEffectWithoutASystem()
         {
             List<string> bad = null;
             Gui.RunProgram(main =>

@@ -70,7 +70,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J21_AudienceAreasAreAddedEditedRefusedOutsideTheLimitsAndRemoved()
+        public void AudienceAreasAreAddedEditedRefusedOutsideTheLimitsAndRemoved()
         {
             Gui.RunProgram(main =>
             {
@@ -105,7 +105,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J22_TheQuestionMarkOpensTheLegend()
+        public void TheQuestionMarkOpensTheLegend()
         {
             Gui.RunProgram(main =>
             {
@@ -118,7 +118,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J23_DraggingAMarkerPutsItOnTheListenersLineAndRedrawsTheFrequencyResponse()
+        public void DraggingAMarkerPutsItOnTheListenersLineAndRedrawsTheFrequencyResponse()
         {
             Gui.RunProgram(main =>
             {
@@ -153,7 +153,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J24_RunOnThePlanViewMapsTheAudienceAreaWithProgress()
+        public void RunOnThePlanViewMapsTheAudienceAreaWithProgress()
         {
             Gui.RunProgram(main =>
             {
@@ -174,7 +174,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J25_RunOnASectionalViewMapsItAndFillsTheAudienceSplAndTheFrequencyResponse()
+        public void RunOnASectionalViewMapsItAndFillsTheAudienceSplAndTheFrequencyResponse()
         {
             Gui.RunProgram(main =>
             {
@@ -195,7 +195,7 @@ namespace LiAr.Tests
         }
 
         [Fact]
-        public void J26_TheAreaComboPicksTheAudienceCurveAndHoveringReadsPositionAndSpl()
+        public void TheAreaComboPicksTheAudienceCurveAndHoveringReadsPositionAndSpl()
         {
             Gui.RunProgram(main =>
             {
