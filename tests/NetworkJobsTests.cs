@@ -175,7 +175,7 @@ namespace LiAr.Tests
             {
                 FrmProperties p = s.Props;
                 // Without a port it asks for one; a port that does not open is refused with a
-                // message (it used to end the program); the chosen port connects.
+                // message; the chosen port connects.
                 string chosen = Program.CurrComPort;
                 Assert.Equal(s.Port, chosen);
                 Program.CurrComPort = "";
@@ -235,7 +235,7 @@ namespace LiAr.Tests
                 FrmProperties p = s.Props;
                 List<CLASystemBox> boxes = Program.GetCurrentSystem().boxes;
 
-                // Offline, Mute ALL mutes the project's boxes and sends nothing (it used to throw).
+                // Offline, Mute ALL mutes the project's boxes and sends nothing.
                 p.SelectTab("Network");
                 CheckBox muteAll = Gui.Field<CheckBox>(p, "chkMuteAll");
                 Assert.Empty(s.Sent(() => muteAll.Checked = true));
