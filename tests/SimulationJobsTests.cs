@@ -127,7 +127,7 @@ namespace LiAr.Tests
                 Run(main, section);
                 CLAMark mark = Program.project.systems[0].marks[0];
                 // The marker is shown on the area's line at ear height (1.7 m above the floor at x = 0).
-                CElement marker = Gui.Field<System.Collections.Generic.List<CElement>>(section, "elements").First(el => el.Group == 5000);
+                CElement marker = Gui.Field<System.Collections.Generic.List<CElement>>(section, "elements").First(el => el.Group == (int)GROUP_ID.MARKS_GROUP_ID);
                 CLAPoint2D tip = section.ScreenToReal(marker.GetControlPoint(0));
                 Assert.Equal(0, tip.x, 1);
                 float above = tip.y + 0.5f;   // inside the marker's body
@@ -143,7 +143,7 @@ namespace LiAr.Tests
                 // On an area rising 4 m over its 50 m, the marker is let go where the mouse moves
                 // on after the drag: it lies on the line there.
                 Type(Area(main, 0), "txt_Z1", "4");
-                marker = Gui.Field<System.Collections.Generic.List<CElement>>(section, "elements").First(el => el.Group == 5000);
+                marker = Gui.Field<System.Collections.Generic.List<CElement>>(section, "elements").First(el => el.Group == (int)GROUP_ID.MARKS_GROUP_ID);
                 tip = section.ScreenToReal(marker.GetControlPoint(0));
                 Hover(main, section, tip.x, tip.y + 0.5f, MouseButtons.Left);
                 Hover(main, section, 30, tip.y + 0.5f, MouseButtons.Left);
