@@ -3181,7 +3181,7 @@ namespace LiAr
                 // addresses start after the boxes of the earlier systems. If only this system was
                 // found, addresses start at 1.
                 if(Program.ComObj.bAllBoxes)
-                    tmpnum = Program.GetOffesetAddresForCurrentSystem();
+                    tmpnum = Program.GetOffsetAddressForCurrentSystem();
                 else
                     tmpnum = 0;
             }
@@ -3282,7 +3282,7 @@ namespace LiAr
             {
                 ntot = Program.GetCurrentSystemBoxCount();
                 if (Program.ComObj.bAllBoxes)
-                    tmpnum = Program.GetOffesetAddresForCurrentSystem();
+                    tmpnum = Program.GetOffsetAddressForCurrentSystem();
                 else
                     tmpnum = 0;
             }

@@ -61,9 +61,9 @@ namespace LiAr
         /// addresses in use ahead of it. If the current system is not in the list, the result
         /// equals the total box count.
         /// </summary>
-        public static int GetOffesetAddresForCurrentSystem()
+        public static int GetOffsetAddressForCurrentSystem()
         {
-            int offsetaddres = 0;
+            int offsetaddress = 0;
             if (project != null)
             {
                 if (project.systems != null)
@@ -75,11 +75,11 @@ namespace LiAr
                             break;
                         }
 
-                        offsetaddres += sys.boxes.Count;
+                        offsetaddress += sys.boxes.Count;
                     }
                 }
             }
-            return offsetaddres;
+            return offsetaddress;
         }
 
         public static int GetCurrentSystemBoxCount()

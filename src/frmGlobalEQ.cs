@@ -597,7 +597,7 @@ namespace LiAr
             // Boxes of the current system are addressed from startoffset + 1 to startoffset + box
             // count, inclusive. For example, an offset of 4 with 3 boxes writes to 5, 6 and 7.
             // With a box count of 0 the loop does not run.
-            int startoffset = Program.GetOffesetAddresForCurrentSystem();
+            int startoffset = Program.GetOffsetAddressForCurrentSystem();
             int first_write_index = startoffset + 1;
             int last_write_index = startoffset + Program.GetCurrentSystemBoxCount();
 
@@ -621,7 +621,7 @@ namespace LiAr
             if (!Program.ComObj.network_checked) return;
             if (!chkEqOnOff.Checked) return;
 
-            int startoffset = Program.GetOffesetAddresForCurrentSystem();
+            int startoffset = Program.GetOffsetAddressForCurrentSystem();
             int first_write_index = startoffset + 1;
             int last_write_index = startoffset + Program.GetCurrentSystemBoxCount();
 
