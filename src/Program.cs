@@ -173,8 +173,7 @@ namespace LiAr
 
             // The main window only starts when the processing module initialises; otherwise the
             // program ends after the message.
-            MODULE_STATUS mod_status = PROCESSING.Init();
-            if (mod_status != MODULE_STATUS.STATUS_OK)
+            if (PROCESSING.Init() != MODULE_STATUS.STATUS_OK)
             {
                 MessageBox.Show("Processing.dll\nError", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);             
             }
@@ -215,9 +214,9 @@ namespace LiAr
                 }
 
                 MAP_RESOLUTION_DISTANCE = new float[3];                
-                MAP_RESOLUTION_DISTANCE[0] = (float)0.5;
-                MAP_RESOLUTION_DISTANCE[1] = (float)0.2;
-                MAP_RESOLUTION_DISTANCE[2] = (float)1 / 10;
+                MAP_RESOLUTION_DISTANCE[(int)MAP_RESOLUTION.LOW] = (float)0.5;
+                MAP_RESOLUTION_DISTANCE[(int)MAP_RESOLUTION.MIDDLE] = (float)0.2;
+                MAP_RESOLUTION_DISTANCE[(int)MAP_RESOLUTION.HIGH] = (float)1 / 10;
 
 
                 models = new List<CLAModel>();
@@ -225,7 +224,7 @@ namespace LiAr
                 {
                     // Progress is shown as a percentage after each file: with 4 files the steps
                     // are 25, 50, 75 and 100.
-                    FrmSplash.SetProgress(Convert.ToInt32(((float)(i+1) / (float)fi.Length * 100)));
+                    FrmSplash.SetProgress(Convert.ToInt32(((float)(i+1) / fi.Length * 100)));
                     FrmSplash.SetMsgOutput("Loading model " + fi[i].Name + "...");
                     // Load a model                
                     LoadModel(fi[i]);
