@@ -1511,25 +1511,25 @@ namespace LiAr
             {
                 _return = new List<object[]>();
 
-                float flagsource, flysta, flango, fldeltax, fldeltaz;
-                CLAPoint2D poigsref;
-                CLAPoint2D circlecenter_firstbox, circlecenter_currentbox, spherecenter, nextpivot;
+                float flagsource, sys_angle, total_weight, fldeltax, fldeltaz;
+                CLAPoint2D center_of_mass;
+                CLAPoint2D srcpoint, pinpoint, pivot, nextpivot;
 
-                float gaiqui, boxango, xboxtemp, yboxtemp, xpiv, ypiv, xsur, ysur, angbox, angsou, boxgain, boxdelay;
+                float sumangle, boxangle, xrot, yrot, xpiv, ypiv, xsur, ysur, sourceangle, sourcegain, boxgain, boxdelay;
 
                 int kk;
 
                 // geometria do sistema
                 if (system.frame.valid)
                 {
-                    poigsref = new CLAPoint2D();
-                    flango = 0;
-                    flysta = 0;
-                    circlecenter_currentbox = new CLAPoint2D();
-                    circlecenter_currentbox.x = system.frame.GetPinpoint().x;
-                    circlecenter_currentbox.y = system.frame.GetPinpoint().y;
+                    center_of_mass = new CLAPoint2D();
+                    total_weight = 0;
+                    sys_angle = 0;
+                    pinpoint = new CLAPoint2D();
+                    pinpoint.x = system.frame.GetPinpoint().x;
+                    pinpoint.y = system.frame.GetPinpoint().y;
 
-                    system.GetCenterOfMass(circlecenter_currentbox, ref poigsref, ref flango, ref flysta);
+                    system.GetCenterOfMass(pinpoint, ref center_of_mass, ref total_weight, ref sys_angle);
                     float x_, y_;
 
                     // Pi is written as a float literal here, so rotation results differ very
@@ -1571,70 +1571,69 @@ namespace LiAr
 
                 if (system.boxes != null)
                 {
-                    gaiqui = 0;
-                    spherecenter = new CLAPoint2D();
+                    sumangle = 0;
+                    pivot = new CLAPoint2D();
                     int kk_cnt = 0;
                     foreach (CLASystemBox _box in system.boxes)
                     {
                         // Calcola l'angolo della cassa
-                        boxango = 0;
-                        _box.GetBoxAngle(ref boxango);
-                        // gaiqui accumulates the splay of every box so far. Each box is therefore
+                        boxangle = 0;
+                        _box.GetBoxAngle(ref boxangle);
+                        // sumangle accumulates the splay of every box so far. Each box is therefore
                         // rotated by the sum of its own angle and all the angles above it, not by
                         // its own angle alone.
-                        gaiqui += boxango;
+                        sumangle += boxangle;
 
-                        circlecenter_firstbox = new CLAPoint2D();
+                        srcpoint = new CLAPoint2D();
                         kk = 0;
                         foreach (CLASource sources in _box.m_boxtype.sources)
                         {
-                            circlecenter_firstbox.x = sources.position.x + nextpivot.x;
-                            circlecenter_firstbox.y = flagsource * sources.position.y + nextpivot.y;
+                            srcpoint.x = sources.position.x + nextpivot.x;
+                            srcpoint.y = flagsource * sources.position.y + nextpivot.y;
 
                             // rotazione della sorgente secondo l'angolo accumulato delle casse
-                            xboxtemp = yboxtemp = 0;
+                            xrot = yrot = 0;
                             // First the source is rotated around the current pivot by the
                             // accumulated box angle. Then the whole array is rotated around the
                             // frame pinpoint by the frame tilt, and translated to the system
                             // position.
-                            circlecenter_firstbox.GetRotatedPoint(flagsource * gaiqui, nextpivot, ref xboxtemp, ref yboxtemp);
-                            circlecenter_firstbox.x = xboxtemp;
-                            circlecenter_firstbox.y = yboxtemp;
+                            srcpoint.GetRotatedPoint(flagsource * sumangle, nextpivot, ref xrot, ref yrot);
+                            srcpoint.x = xrot;
+                            srcpoint.y = yrot;
 
                             // rotazione attorno al pinpoint del frame e traslazione nella posizione del sistema
                             xsur = ysur = 0;
-                            circlecenter_firstbox.GetRotatedPoint(flagsource * flysta, circlecenter_currentbox, ref xsur, ref ysur);
-                            circlecenter_firstbox.x = xsur + fldeltax;
-                            circlecenter_firstbox.y = ysur + fldeltaz;
+                            srcpoint.GetRotatedPoint(flagsource * sys_angle, pinpoint, ref xsur, ref ysur);
+                            srcpoint.x = xsur + fldeltax;
+                            srcpoint.y = ysur + fldeltaz;
 
                             // ottiene l'orientamento delle sorgenti rispetto alla stessa referenza del resto.
-                            angbox = 0;
-                            _box.GetSourceAngle(kk, _box.sourceangles[kk], -flagsource, ref angbox);
+                            sourceangle = 0;
+                            _box.GetSourceAngle(kk, _box.sourceangles[kk], -flagsource, ref sourceangle);
                             // The accumulated angles are in degrees and are converted to radians
                             // here. This makes the source aim match the same reference as the
                             // rotated position.
-                            angbox = angbox - (flagsource * gaiqui + flagsource * flysta) / 180 * 3.1415926F;
+                            sourceangle = sourceangle - (flagsource * sumangle + flagsource * sys_angle) / 180 * 3.1415926F;
                             // ottieni il guadagno della sorgente
-                            angsou = 0;
-                            // Although angsou is named like an angle, it receives the source gain.
+                            sourcegain = 0;
                             // Downstream code uses element 4 of the entry as a gain.
-                            _box.GetSourceGain(kk, _box.sourcegains[kk], ref angsou);
+                            _box.GetSourceGain(kk, _box.sourcegains[kk], ref sourcegain);
                             // ottieni il guadagno della scatola e il retardo
                             boxgain = boxdelay = 0;
                             _box.GetBoxGain(ref boxgain);
                             _box.GetBoxDelay(ref boxdelay);
 
                             // aggiungi la sorgente
-                            _return.Add(new object[] { sources.name, new CLAPoint2D(circlecenter_firstbox.x, circlecenter_firstbox.y), boxgain, angbox, angsou, boxdelay, kk_cnt });
+                            _return.Add(new object[] { sources.name, new CLAPoint2D(srcpoint.x, srcpoint.y), boxgain, sourceangle, sourcegain, boxdelay, kk_cnt });
                             kk++;
                         }
                         // The next box hangs from this box type's nextpivot offset. It is rotated
                         // by the same accumulated angle so the chain stays rigid.
-                        spherecenter.x = nextpivot.x + _box.m_boxtype.nextpivot.x;
-                        spherecenter.y = nextpivot.y + flagsource * _box.m_boxtype.nextpivot.y;
+                        pivot.x = nextpivot.x + _box.m_boxtype.nextpivot.x;
+                        pivot.y = nextpivot.y + flagsource * _box.m_boxtype.nextpivot.y;
 
                         xpiv = ypiv = 0;
-                        spherecenter.GetRotatedPoint(flagsource * gaiqui, nextpivot, ref xpiv, ref ypiv);
+                        pivot.GetRotatedPoint(flagsource * sumangle, nextpivot, ref xpiv, ref ypiv);
 
                         nextpivot.x = xpiv;
                         nextpivot.y = ypiv;
