@@ -1656,9 +1656,9 @@ namespace LiAr
             float[] PressureRealTmp, PressureRealTmp2;
             float resolution;
             float[] PressureImaginaryTmp, PressureImaginaryTmp2;
-            int numfilt;
-            float[] paramp, sendag;
-            float parafil;
+            int nangles;
+            float[] splmax, src_freqs;
+            float angle_step;
             int nx_, ny_;
             float deltax, deltay;
             float[] vx, vy;
@@ -1676,9 +1676,9 @@ namespace LiAr
             float XMIN = 0, YMIN = 0;
             float XMAX = 0, YMAX = 0;
             int nret, fontes_total;
-            List<object[]> y;
+            List<object[]> sources;
             FilterInfo[] filtro;
-            float[] sendfl, dampfl, freq;
+            float[] eq_mod, eq_phase, freq;
 
             foreach (FrmSectionalView frm in frmSectionalView)
             {
@@ -1721,8 +1721,8 @@ namespace LiAr
             PressureArgument = new float[nx_ * ny_];
 
             freq = new float[1];
-            sendfl = new float[1];
-            dampfl = new float[1];
+            eq_mod = new float[1];
+            eq_phase = new float[1];
 
             filtro = new FilterInfo[5];
 
@@ -1769,11 +1769,11 @@ namespace LiAr
             fontes_total = 0;
             for (int j = 0; j < systems.Count; j++)
             {
-                y = GetSystemSources(systems[j]);
+                sources = GetSystemSources(systems[j]);
 
                 // The progress bar maximum counts every source of every system, even when only the
                 // reference system is simulated. In that case the bar does not reach the end.
-                fontes_total += ((banda_fin - banda_ini) + 1) * y.Count;
+                fontes_total += ((banda_fin - banda_ini) + 1) * sources.Count;
             }
 
             //*** PROGRESS BAR CONFIGURATION ***
@@ -1808,7 +1808,7 @@ namespace LiAr
 
                 for (int j = 0; j < Count_of_referenced_system; j++)
                 {
-                    y = GetSystemSources(systems[j]);
+                    sources = GetSystemSources(systems[j]);
 
                     if (systems[j].frame.m_frame.type == FRAMETYPE.FRAMETYPE_FLOWN) flagsource = 1.0f;
                     else if (systems[j].frame.m_frame.type == FRAMETYPE.FRAMETYPE_STACKED) flagsource = -1.0f;
@@ -1836,7 +1836,7 @@ namespace LiAr
                     // locale. Changing a label here changes the simulated frequency.
                     string[] ss3 = ss2.Split('H');
                     freq[0] = (float)Convert.ToDouble(ss3[0], CultureInfo.InvariantCulture);
-                    PROCESSING.getFreqRespBin(filtro, freq, 1, sendfl, dampfl);
+                    PROCESSING.getFreqRespBin(filtro, freq, 1, eq_mod, eq_phase);
 
                     // ***
                     // FILTRO CUSTOM
@@ -1871,7 +1871,7 @@ namespace LiAr
                     }
 
                     int num = 0;
-                    foreach (object[] objs in y) // para cada fonte
+                    foreach (object[] objs in sources) // para cada fonte
                     {
                         bool mute_state = false;
                         // Element 6 is the box index. An index past the box list counts as
@@ -1881,17 +1881,17 @@ namespace LiAr
 
                         if (!mute_state)
                         {
-                            sendag = null;
-                            paramp = null;
+                            src_freqs = null;
+                            splmax = null;
                             PressureImaginaryTmp2 = null;
                             PressureRealTmp2 = null;
                             PressureImaginaryTmp = null;
                             PressureRealTmp = null;
-                            numfilt = 0;
-                            parafil = 0;
+                            nangles = 0;
+                            angle_step = 0;
 
                             //Gestione filtri
-                            Program.project.GetSourceDefsMatrices((String)objs[0], ref PressureRealTmp, ref PressureImaginaryTmp, ref PressureRealTmp2, ref PressureImaginaryTmp2, ref numfilt, TopTSP_Cmb_Level.SelectedIndex, ref paramp, ref sendag, ref parafil);
+                            Program.project.GetSourceDefsMatrices((String)objs[0], ref PressureRealTmp, ref PressureImaginaryTmp, ref PressureRealTmp2, ref PressureImaginaryTmp2, ref nangles, TopTSP_Cmb_Level.SelectedIndex, ref splmax, ref src_freqs, ref angle_step);
 
                             float fldelay;
                             fldelay = (float)objs[5];
@@ -1907,15 +1907,15 @@ namespace LiAr
                             // entry of the source's real and imaginary tables.
                             for (int k = 0; k < PressureRealTmp.Length; k++)
                             {
-                                PressureRealTmp[k] -= sendfl[0];
-                                PressureImaginaryTmp[k] += dampfl[0];
+                                PressureRealTmp[k] -= eq_mod[0];
+                                PressureImaginaryTmp[k] += eq_phase[0];
                             }
 
                             try
                             {
                                 nret = PROCESSING.SourceMap(flagsource, ((CLAPoint2D)objs[1]).x, ((CLAPoint2D)objs[1]).y, vx, vy, nx_,
-                                    ny_, resolution, GetCSOUND(), paramp, gain, (float)objs[3], fldelay, PressureRealTmp,
-                                    PressureImaginaryTmp, sendag.Length, numfilt, sendag, parafil, PresMQ, PhaseMQ, bandMSK, AirLoss);
+                                    ny_, resolution, GetCSOUND(), splmax, gain, (float)objs[3], fldelay, PressureRealTmp,
+                                    PressureImaginaryTmp, src_freqs.Length, nangles, src_freqs, angle_step, PresMQ, PhaseMQ, bandMSK, AirLoss);
                                 // A nonzero return or an exception is reported but the loop
                                 // continues. PresMQ and PhaseMQ may then still hold the previous
                                 // source's values, which get summed again.
@@ -1981,15 +1981,15 @@ namespace LiAr
         public void PlanDataProcessing()
         {
             int i, j, j_1, j_2;
-            float flagsource, parafil, angulo_rot, resol;
-            int numfilt;
+            float flagsource, angle_step, angulo_rot, resol;
+            int nangles;
             int[] _nroF, _nroC;
             float[] Step_X_, Step_Z_;
             float magnitude, phase;
             int[] bandMSK;
             float[] pres_re, pres_im;
-            List<object[]> y;
-            float[] PresAtt, PressureRealTmp, PressureImaginaryTmp, PressureRealTmp2, PressureImaginaryTmp2, paramp, sendag, AirLoss;
+            List<object[]> sources;
+            float[] PresAtt, PressureRealTmp, PressureImaginaryTmp, PressureRealTmp2, PressureImaginaryTmp2, splmax, src_freqs, AirLoss;
             bool flag_items = false;
 
             if (Program.project != null)
@@ -2009,12 +2009,12 @@ namespace LiAr
                 CLAPoint3D[,] x_tela_char;
                 List<float[,]> B, D, spl_total, B_sys, D_sys;
                 float tgt_x, tgt_y, tgt_z, src_x, src_y, src_z, src_wx, src_wy, angle_rel, azimuth, gain_dir, phase_dir;
-                int ziao6, nret;
+                int iangle, nret;
                 FilterInfo[] filtro;
-                float[] sendfl, dampfl;
+                float[] eq_mod, eq_phase;
                 float[] freq = new float[1];
-                sendfl = new float[1];
-                dampfl = new float[1];
+                eq_mod = new float[1];
+                eq_phase = new float[1];
                 filtro = new FilterInfo[5];
                 x_tela = new List<CLAPoint3D[,]>();
                 spl_total = new List<float[,]>();
@@ -2175,7 +2175,7 @@ namespace LiAr
                             D_sys.Add(new float[x_tela[j].GetLength(0), x_tela[j].GetLength(1)]);
                         }
 
-                        y = GetSystemSources(system);
+                        sources = GetSystemSources(system);
 
                         // GEOMETRIA DEL SISTEMA
                         angulo_rot = system.rotation * 3.1415926F / 180;
@@ -2199,7 +2199,7 @@ namespace LiAr
 
                         string[] ss3 = ss2.Split('H');
                         freq[0] = (float)Convert.ToDouble(ss3[0], CultureInfo.InvariantCulture);
-                        PROCESSING.getFreqRespBin(filtro, freq, 1, sendfl, dampfl);
+                        PROCESSING.getFreqRespBin(filtro, freq, 1, eq_mod, eq_phase);
 
                         // ***
                         // FILTRO CUSTOM
@@ -2232,7 +2232,7 @@ namespace LiAr
 
                         int num = 0;
 
-                        foreach (object[] objs in y) // per ogni fonte
+                        foreach (object[] objs in sources) // per ogni fonte
                         {
                             bool mute_state = false;
                             if ((int)objs[6] < system.boxes.Count)
@@ -2240,17 +2240,17 @@ namespace LiAr
 
                             if (!mute_state)
                             {
-                                sendag = null;
-                                paramp = null;
+                                src_freqs = null;
+                                splmax = null;
                                 PressureImaginaryTmp2 = null;
                                 PressureRealTmp2 = null;
                                 PressureImaginaryTmp = null;
                                 PressureRealTmp = null;
-                                numfilt = 0;
-                                parafil = 0;
+                                nangles = 0;
+                                angle_step = 0;
 
                                 //*** GESTIONE FILTRI SORGENTI ***
-                                Program.project.GetSourceDefsMatrices((String)objs[0], ref PressureRealTmp, ref PressureImaginaryTmp, ref PressureRealTmp2, ref PressureImaginaryTmp2, ref numfilt, TopTSP_Cmb_Level.SelectedIndex, ref paramp, ref sendag, ref parafil);
+                                Program.project.GetSourceDefsMatrices((String)objs[0], ref PressureRealTmp, ref PressureImaginaryTmp, ref PressureRealTmp2, ref PressureImaginaryTmp2, ref nangles, TopTSP_Cmb_Level.SelectedIndex, ref splmax, ref src_freqs, ref angle_step);
 
                                 float fldelay = (float)objs[5];
                                 if (system.delay_src != null)
@@ -2265,19 +2265,19 @@ namespace LiAr
 
                                 for (i = 0; i < PressureRealTmp.Length; i++)
                                 {
-                                    PressureRealTmp[i] -= sendfl[0];
-                                    PressureImaginaryTmp[i] += dampfl[0];
+                                    PressureRealTmp[i] -= eq_mod[0];
+                                    PressureImaginaryTmp[i] += eq_phase[0];
                                     // The secondary (directivity) tables are also shifted by the
                                     // global EQ, unlike in the sectional run.
-                                    PressureRealTmp2[i] -= sendfl[0];
-                                    PressureImaginaryTmp2[i] += dampfl[0];
+                                    PressureRealTmp2[i] -= eq_mod[0];
+                                    PressureImaginaryTmp2[i] += eq_phase[0];
                                 }
 
-                                for (int arg = 0; arg < Program.project.areas.Count; arg++)
+                                for (int ia = 0; ia < Program.project.areas.Count; ia++)
                                 {
-                                    for (int i_ = 0; i_ < x_tela[arg].GetLength(0); i_++)
+                                    for (int i_ = 0; i_ < x_tela[ia].GetLength(0); i_++)
                                     {
-                                        for (int k_ = 0; k_ < x_tela[arg].GetLength(1); k_++)
+                                        for (int k_ = 0; k_ < x_tela[ia].GetLength(1); k_++)
                                         {
                                             tgt_y = 0;
                                             angle_rel = 0;
@@ -2291,22 +2291,22 @@ namespace LiAr
                                                 // target and source are then rotated into that
                                                 // azimuth frame, so the 2D solver sees them in one
                                                 // vertical plane.
-                                                azimuth = (float)Math.Atan2(x_tela[arg][i_, k_].y - src_wy, x_tela[arg][i_, k_].x - src_wx);
+                                                azimuth = (float)Math.Atan2(x_tela[ia][i_, k_].y - src_wy, x_tela[ia][i_, k_].x - src_wx);
                                                 if (azimuth < 0) azimuth += 2 * (float)Math.PI;
                                                 if (azimuth >= 2 * (float)Math.PI) azimuth -= 2 * (float)Math.PI;
                                                 angle_rel = azimuth - angulo_rot;
 
-                                                tgt_x = x_tela[arg][i_, k_].x * (float)Math.Cos(azimuth) + x_tela[arg][i_, k_].y * (float)Math.Sin(azimuth);
-                                                tgt_y = -x_tela[arg][i_, k_].x * (float)Math.Sin(azimuth) + x_tela[arg][i_, k_].y * (float)Math.Cos(azimuth);
-                                                tgt_z = x_tela[arg][i_, k_].z;
+                                                tgt_x = x_tela[ia][i_, k_].x * (float)Math.Cos(azimuth) + x_tela[ia][i_, k_].y * (float)Math.Sin(azimuth);
+                                                tgt_y = -x_tela[ia][i_, k_].x * (float)Math.Sin(azimuth) + x_tela[ia][i_, k_].y * (float)Math.Cos(azimuth);
+                                                tgt_z = x_tela[ia][i_, k_].z;
 
                                                 src_x = src_wx * (float)Math.Cos(azimuth) + src_wy * (float)Math.Sin(azimuth);
                                                 src_y = -src_wx * (float)Math.Sin(azimuth) + src_wy * (float)Math.Cos(azimuth);
 
                                                 // The solver works in the vertical plane only (x and
                                                 // z). src_y and tgt_y are computed but not passed.
-                                                nret = PROCESSING.SourceOnePoint(flagsource, src_x, src_z, tgt_x, tgt_z, resol, GetCSOUND(), paramp, gain, (float)objs[3], fldelay,
-                                                    PressureRealTmp, PressureImaginaryTmp, sendag.Length, numfilt, sendag, parafil, pres_re, pres_im, ii_, AirLoss);
+                                                nret = PROCESSING.SourceOnePoint(flagsource, src_x, src_z, tgt_x, tgt_z, resol, GetCSOUND(), splmax, gain, (float)objs[3], fldelay,
+                                                    PressureRealTmp, PressureImaginaryTmp, src_freqs.Length, nangles, src_freqs, angle_step, pres_re, pres_im, ii_, AirLoss);
                                                 if (nret != 0) MessageBox.Show("error " + nret.ToString());
                                             }
                                             catch (Exception Ex)
@@ -2321,22 +2321,22 @@ namespace LiAr
                                             // index into the directivity table. For example, with
                                             // a 10° step in radians, 25° gives index 2 with weight
                                             // 0.5 between entries 2 and 3.
-                                            angle_rel /= parafil;
+                                            angle_rel /= angle_step;
 
-                                            ziao6 = (int)Math.Floor(angle_rel);
+                                            iangle = (int)Math.Floor(angle_rel);
                                             // The last index is not interpolated, because there is
                                             // no neighbour to wrap around to.
-                                            if (ziao6 < numfilt - 1)
+                                            if (iangle < nangles - 1)
                                             {
-                                                phase_dir = PressureImaginaryTmp2[ii_ * numfilt + ziao6 + 1] * (angle_rel - ziao6) +
-                                                    PressureImaginaryTmp2[ii_ * numfilt + ziao6] * (1 - angle_rel + ziao6);
-                                                gain_dir = PressureRealTmp2[ii_ * numfilt + ziao6 + 1] * (angle_rel - ziao6) +
-                                                    PressureRealTmp2[ii_ * numfilt + ziao6] * (1 - angle_rel + ziao6);
+                                                phase_dir = PressureImaginaryTmp2[ii_ * nangles + iangle + 1] * (angle_rel - iangle) +
+                                                    PressureImaginaryTmp2[ii_ * nangles + iangle] * (1 - angle_rel + iangle);
+                                                gain_dir = PressureRealTmp2[ii_ * nangles + iangle + 1] * (angle_rel - iangle) +
+                                                    PressureRealTmp2[ii_ * nangles + iangle] * (1 - angle_rel + iangle);
                                             }
                                             else
                                             {
-                                                phase_dir = PressureImaginaryTmp2[ii_ * numfilt + ziao6];
-                                                gain_dir = PressureRealTmp2[ii_ * numfilt + ziao6];
+                                                phase_dir = PressureImaginaryTmp2[ii_ * nangles + iangle];
+                                                gain_dir = PressureRealTmp2[ii_ * nangles + iangle];
                                             }
 
                                             // The directivity gain is stored in dB and converted
@@ -2352,8 +2352,8 @@ namespace LiAr
                                             pres_re[0] = magnitude * (float)Math.Cos(phase);
                                             pres_im[0] = magnitude * (float)Math.Sin(phase);
 
-                                            B_sys[arg][i_, k_] += pres_re[0];
-                                            D_sys[arg][i_, k_] += pres_im[0];
+                                            B_sys[ia][i_, k_] += pres_re[0];
+                                            D_sys[ia][i_, k_] += pres_im[0];
                                         }
                                     }
                                 }
@@ -2368,28 +2368,28 @@ namespace LiAr
                         // somma incoerente sopra la frequenza di split, coerente sotto
                         if (ii_ >= Program.project.index_split_freq)
                         {
-                            for (int arg = 0; arg < Program.project.areas.Count; arg++)
+                            for (int ia = 0; ia < Program.project.areas.Count; ia++)
                             {
-                                for (int i_ = 0; i_ < x_tela[arg].GetLength(0); i_++)
+                                for (int i_ = 0; i_ < x_tela[ia].GetLength(0); i_++)
                                 {
-                                    for (int k_ = 0; k_ < x_tela[arg].GetLength(1); k_++)
+                                    for (int k_ = 0; k_ < x_tela[ia].GetLength(1); k_++)
                                     {
-                                        B[arg][i_, k_] += (float)Math.Sqrt(B_sys[arg][i_, k_] * B_sys[arg][i_, k_] + D_sys[arg][i_, k_] * D_sys[arg][i_, k_]);
-                                        D[arg][i_, k_] += 0;
+                                        B[ia][i_, k_] += (float)Math.Sqrt(B_sys[ia][i_, k_] * B_sys[ia][i_, k_] + D_sys[ia][i_, k_] * D_sys[ia][i_, k_]);
+                                        D[ia][i_, k_] += 0;
                                     }
                                 }
                             }
                         }
                         else
                         {
-                            for (int arg = 0; arg < Program.project.areas.Count; arg++)
+                            for (int ia = 0; ia < Program.project.areas.Count; ia++)
                             {
-                                for (int i_ = 0; i_ < x_tela[arg].GetLength(0); i_++)
+                                for (int i_ = 0; i_ < x_tela[ia].GetLength(0); i_++)
                                 {
-                                    for (int k_ = 0; k_ < x_tela[arg].GetLength(1); k_++)
+                                    for (int k_ = 0; k_ < x_tela[ia].GetLength(1); k_++)
                                     {
-                                        B[arg][i_, k_] += B_sys[arg][i_, k_];
-                                        D[arg][i_, k_] += D_sys[arg][i_, k_];
+                                        B[ia][i_, k_] += B_sys[ia][i_, k_];
+                                        D[ia][i_, k_] += D_sys[ia][i_, k_];
                                     }
                                 }
                             }
@@ -2397,15 +2397,15 @@ namespace LiAr
                     }
 
                     // somma su tutte le frequenze
-                    for (int arg = 0; arg < Program.project.areas.Count; arg++)
+                    for (int ia = 0; ia < Program.project.areas.Count; ia++)
                     {
-                        for (int i_ = 0; i_ < x_tela[arg].GetLength(0); i_++)
+                        for (int i_ = 0; i_ < x_tela[ia].GetLength(0); i_++)
                         {
-                            for (int k_ = 0; k_ < x_tela[arg].GetLength(1); k_++)
+                            for (int k_ = 0; k_ < x_tela[ia].GetLength(1); k_++)
                             {
                                 // Bands are always combined by magnitude, whatever the split,
                                 // matching the sectional simulation.
-                                spl_total[arg][i_, k_] += (float)Math.Sqrt(B[arg][i_, k_] * B[arg][i_, k_] + D[arg][i_, k_] * D[arg][i_, k_]);
+                                spl_total[ia][i_, k_] += (float)Math.Sqrt(B[ia][i_, k_] * B[ia][i_, k_] + D[ia][i_, k_] * D[ia][i_, k_]);
                             }
                         }
                     }
@@ -2415,15 +2415,15 @@ namespace LiAr
                 if (flag_items)
                 {
                     float c_min = 1e-6F;
-                    for (int arg = 0; arg < Program.project.areas.Count; arg++)
+                    for (int ia = 0; ia < Program.project.areas.Count; ia++)
                     {
-                        for (int i_ = 0; i_ < x_tela[arg].GetLength(0); i_++)
+                        for (int i_ = 0; i_ < x_tela[ia].GetLength(0); i_++)
                         {
-                            for (int k_ = 0; k_ < x_tela[arg].GetLength(1); k_++)
+                            for (int k_ = 0; k_ < x_tela[ia].GetLength(1); k_++)
                             {
                                 // The same c_min floor and 20 µPa reference are used as in the
                                 // sectional view, so the two maps share one dB scale.
-                                spl_total[arg][i_, k_] = 20 * (float)Math.Log10((c_min + spl_total[arg][i_, k_] / PREF));
+                                spl_total[ia][i_, k_] = 20 * (float)Math.Log10((c_min + spl_total[ia][i_, k_] / PREF));
                             }
                         }
                     }
