@@ -2626,40 +2626,40 @@ namespace LiAr
                 data = _frmsec.GetpData();
                 if (data.Length > 0 && _frmsec.FlagArea())
                 {
-                    float[] arg0, arg1, sendfl, dampfl, arg4, arg5;
-                    float[,] arg;
-                    int al;
-                    double al2;
-                    int[] xei;
-                    float[] deltaeix;
+                    float[] marks_x, marks_y, pres_re, pres_im, sum_re, sum_im;
+                    float[,] spl;
+                    int ngroups;
+                    double auxiliar;
+                    int[] bandMSK;
+                    float[] AirLoss;
                     float resol;
                     float flagsource;
 
                     // Exactly three marker points are assumed. More than three marks would
-                    // overflow arg0 and arg1, and the colour lookup below reads marks[0] to
+                    // overflow marks_x and marks_y, and the colour lookup below reads marks[0] to
                     // marks[2].
                     int num_points = 3;
-                    arg0 = new float[num_points];
-                    arg1 = new float[num_points];
+                    marks_x = new float[num_points];
+                    marks_y = new float[num_points];
                     for (int i = 0; i < Program.GetCurrentSystem().marks.Count; i++)
                     {
-                        arg0[i] = Program.GetCurrentSystem().marks[i].Position2D.x;
-                        arg1[i] = Program.GetCurrentSystem().marks[i].Position2D.y;
+                        marks_x[i] = Program.GetCurrentSystem().marks[i].Position2D.x;
+                        marks_y[i] = Program.GetCurrentSystem().marks[i].Position2D.y;
                     }
 
                     // The bands are grouped in threes, so each output point is the magnitude sum
                     // over three one-third-octave bands. For example, 29 bands give 10 points, and
                     // the last point has only two bands.
-                    al = (int)Math.Ceiling((double)(CLAModel.SPECTRAL_BANDS / 3f));
+                    ngroups = (int)Math.Ceiling((double)(CLAModel.SPECTRAL_BANDS / 3f));
                     // The extra column is filled with a copy of the last value after the loop. The
                     // plot gets a final step from this value.
-                    arg = new float[3, al + 1];
-                    xei = new int[CLAModel.SPECTRAL_BANDS];
-                    deltaeix = new float[CLAModel.SPECTRAL_BANDS];
-                    sendfl = new float[3];
-                    dampfl = new float[3];
-                    arg4 = new float[3];
-                    arg5 = new float[3];
+                    spl = new float[3, ngroups + 1];
+                    bandMSK = new int[CLAModel.SPECTRAL_BANDS];
+                    AirLoss = new float[CLAModel.SPECTRAL_BANDS];
+                    pres_re = new float[3];
+                    pres_im = new float[3];
+                    sum_re = new float[3];
+                    sum_im = new float[3];
                     resol = map_resolution / 2;
 
                     float[] vetor = new float[CLAModel.SPECTRAL_BANDS];
@@ -2667,31 +2667,31 @@ namespace LiAr
                     // perdite d'aria per ciascuna banda
                     for (int i = 0; i < CLAModel.SPECTRAL_BANDS; i++)
                     {
-                        al2 = 0;
-                        PROCESSING.IsoAirLoss(1, Program.project.temperature, Program.project.pressure * 100, Program.project.humidity, CLAModel.SPECTRAL_FREQS[i], ref al2);
-                        deltaeix[i] = (float)al2;
+                        auxiliar = 0;
+                        PROCESSING.IsoAirLoss(1, Program.project.temperature, Program.project.pressure * 100, Program.project.humidity, CLAModel.SPECTRAL_FREQS[i], ref auxiliar);
+                        AirLoss[i] = (float)auxiliar;
                     }
 
-                    for (int i = 0; i < CLAModel.SPECTRAL_BANDS; i++) xei[i] = 0;
+                    for (int i = 0; i < CLAModel.SPECTRAL_BANDS; i++) bandMSK[i] = 0;
 
-                    for (int i = 0; i < al; i++)
+                    for (int i = 0; i < ngroups; i++)
                     {
-                        arg[0, i] = 0;
-                        arg[1, i] = 0;
-                        arg[2, i] = 0;
+                        spl[0, i] = 0;
+                        spl[1, i] = 0;
+                        spl[2, i] = 0;
                         for (int j = 0; j < 3; j++)
                         {
                             if (i * 3 + j < CLAModel.SPECTRAL_BANDS)
                             {
-                                if (i * 3 + j > 0) xei[i * 3 + j - 1] = 0;
-                                xei[i * 3 + j] = 1;
+                                if (i * 3 + j > 0) bandMSK[i * 3 + j - 1] = 0;
+                                bandMSK[i * 3 + j] = 1;
 
-                                arg4[0] = 0;
-                                arg5[0] = 0;
-                                arg4[1] = 0;
-                                arg5[1] = 0;
-                                arg4[2] = 0;
-                                arg5[2] = 0;
+                                sum_re[0] = 0;
+                                sum_im[0] = 0;
+                                sum_re[1] = 0;
+                                sum_im[1] = 0;
+                                sum_re[2] = 0;
+                                sum_im[2] = 0;
 
                                 for (int k = 0; k < _frmsec.systems.Count; k++)
                                 {
@@ -2739,21 +2739,21 @@ namespace LiAr
 
                                         if (!mute_state)
                                         {
-                                            float[] sendag, paramp, PressureImaginaryTmp, PressureRealTmp, PressureImaginaryTmp2, PressureRealTmp2;
-                                            int numfilt;
-                                            float parafil;
+                                            float[] src_freqs, splmax, PressureImaginaryTmp, PressureRealTmp, PressureImaginaryTmp2, PressureRealTmp2;
+                                            int nangles;
+                                            float angle_step;
 
-                                            sendag = null;
-                                            paramp = null;
+                                            src_freqs = null;
+                                            splmax = null;
                                             PressureImaginaryTmp2 = null;
                                             PressureRealTmp2 = null;
                                             PressureImaginaryTmp = null;
                                             PressureRealTmp = null;
-                                            numfilt = 0;
-                                            parafil = 0;
+                                            nangles = 0;
+                                            angle_step = 0;
 
                                             //Gestione filtri
-                                            Program.project.GetSourceDefsMatrices((String)objs[0], ref PressureRealTmp, ref PressureImaginaryTmp, ref PressureRealTmp2, ref PressureImaginaryTmp2, ref numfilt, TopTSP_Cmb_Level.SelectedIndex, ref paramp, ref sendag, ref parafil);
+                                            Program.project.GetSourceDefsMatrices((String)objs[0], ref PressureRealTmp, ref PressureImaginaryTmp, ref PressureRealTmp2, ref PressureImaginaryTmp2, ref nangles, TopTSP_Cmb_Level.SelectedIndex, ref splmax, ref src_freqs, ref angle_step);
 
                                             float fldelay;
                                             fldelay = (float)objs[5];
@@ -2770,8 +2770,8 @@ namespace LiAr
                                             try
                                             {
                                                 int nret = PROCESSING.SourcePoints(flagsource, ((CLAPoint2D)objs[1]).x, ((CLAPoint2D)objs[1]).y,
-                                                    arg0, arg1, num_points, resol, GetCSOUND(), paramp, gain, (float)objs[3], fldelay, PressureRealTmp, PressureImaginaryTmp,
-                                                    sendag.Length, numfilt, sendag, parafil, sendfl, dampfl, xei, deltaeix);
+                                                    marks_x, marks_y, num_points, resol, GetCSOUND(), splmax, gain, (float)objs[3], fldelay, PressureRealTmp, PressureImaginaryTmp,
+                                                    src_freqs.Length, nangles, src_freqs, angle_step, pres_re, pres_im, bandMSK, AirLoss);
 
                                                 if (nret != 0) MessageBox.Show("error " + nret.ToString());
                                             }
@@ -2780,12 +2780,12 @@ namespace LiAr
                                                 MessageBox.Show(this, Ex.Message + "\n\n" + Ex.Data, Ex.Source, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                             }
 
-                                            arg4[0] += sendfl[0];
-                                            arg5[0] += dampfl[0];
-                                            arg4[1] += sendfl[1];
-                                            arg5[1] += dampfl[1];
-                                            arg4[2] += sendfl[2];
-                                            arg5[2] += dampfl[2];
+                                            sum_re[0] += pres_re[0];
+                                            sum_im[0] += pres_im[0];
+                                            sum_re[1] += pres_re[1];
+                                            sum_im[1] += pres_im[1];
+                                            sum_re[2] += pres_re[2];
+                                            sum_im[2] += pres_im[2];
 
                                             flag_audio = true;
                                         }
@@ -2795,9 +2795,9 @@ namespace LiAr
 
                                 // Within each group of three bands, each band adds to the point by
                                 // its magnitude.
-                                arg[0, i] += (float)Math.Sqrt(arg4[0] * arg4[0] + arg5[0] * arg5[0]);
-                                arg[1, i] += (float)Math.Sqrt(arg4[1] * arg4[1] + arg5[1] * arg5[1]);
-                                arg[2, i] += (float)Math.Sqrt(arg4[2] * arg4[2] + arg5[2] * arg5[2]);
+                                spl[0, i] += (float)Math.Sqrt(sum_re[0] * sum_re[0] + sum_im[0] * sum_im[0]);
+                                spl[1, i] += (float)Math.Sqrt(sum_re[1] * sum_re[1] + sum_im[1] * sum_im[1]);
+                                spl[2, i] += (float)Math.Sqrt(sum_re[2] * sum_re[2] + sum_im[2] * sum_im[2]);
                             }
                         }
                     }
@@ -2805,35 +2805,35 @@ namespace LiAr
                     if (flag_audio)
                     {
                         float min_spl = 0, max_spl = 0;
-                        for (int i = 0; i < al; i++)
+                        for (int i = 0; i < ngroups; i++)
                         {
                             // There is no c_min floor here, so a zero sum gives -Infinity, which
                             // then feeds the axis range.
-                            arg[0, i] = 20 * (float)Math.Log10((arg[0, i] / PREF));
-                            arg[1, i] = 20 * (float)Math.Log10((arg[1, i] / PREF));
-                            arg[2, i] = 20 * (float)Math.Log10((arg[2, i] / PREF));
+                            spl[0, i] = 20 * (float)Math.Log10((spl[0, i] / PREF));
+                            spl[1, i] = 20 * (float)Math.Log10((spl[1, i] / PREF));
+                            spl[2, i] = 20 * (float)Math.Log10((spl[2, i] / PREF));
 
                             if (i == 0)
                             {
-                                min_spl = arg[0, i];
-                                max_spl = arg[0, i];
+                                min_spl = spl[0, i];
+                                max_spl = spl[0, i];
                             }
                             else
                             {
-                                if (arg[0, i] < min_spl) min_spl = arg[0, i];
-                                if (arg[0, i] > max_spl) max_spl = arg[0, i];
+                                if (spl[0, i] < min_spl) min_spl = spl[0, i];
+                                if (spl[0, i] > max_spl) max_spl = spl[0, i];
                             }
-                            if (arg[1, i] < min_spl) min_spl = arg[1, i];
-                            if (arg[1, i] > max_spl) max_spl = arg[1, i];
-                            if (arg[2, i] < min_spl) min_spl = arg[2, i];
-                            if (arg[2, i] > max_spl) max_spl = arg[2, i];
+                            if (spl[1, i] < min_spl) min_spl = spl[1, i];
+                            if (spl[1, i] > max_spl) max_spl = spl[1, i];
+                            if (spl[2, i] < min_spl) min_spl = spl[2, i];
+                            if (spl[2, i] > max_spl) max_spl = spl[2, i];
                         }
-                        arg[0, al] = arg[0, al - 1];
-                        arg[1, al] = arg[1, al - 1];
-                        arg[2, al] = arg[2, al - 1];
+                        spl[0, ngroups] = spl[0, ngroups - 1];
+                        spl[1, ngroups] = spl[1, ngroups - 1];
+                        spl[2, ngroups] = spl[2, ngroups - 1];
 
-                        frmFreqResp.InitControl(0, al - 1, min_spl - 1, max_spl + 1, al, Program.settings.__dBCAPT__);
-                        frmFreqResp.PlotData(arg, new Color[]{Program.GetCurrentSystem().marks[0].color, Program.GetCurrentSystem().marks[1].color,
+                        frmFreqResp.InitControl(0, ngroups - 1, min_spl - 1, max_spl + 1, ngroups, Program.settings.__dBCAPT__);
+                        frmFreqResp.PlotData(spl, new Color[]{Program.GetCurrentSystem().marks[0].color, Program.GetCurrentSystem().marks[1].color,
                         Program.GetCurrentSystem().marks[2].color});
                     }
                 }
