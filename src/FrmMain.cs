@@ -2872,22 +2872,22 @@ namespace LiAr
                     {
                         for (j = 0; j < Program.ComObj.dsp_settings[pch].nchannels; j++)
                         {
-                            float flcva;
-                            flcva = 0;
-                            flcva = (float)aux[num][5];
+                            float fldelay;
+                            fldelay = 0;
+                            fldelay = (float)aux[num][5];
                             if (rsystem.delay_src != null)
                             {
-                                if (num < rsystem.delay_src.Count) flcva += rsystem.delay_src[num];
+                                if (num < rsystem.delay_src.Count) fldelay += rsystem.delay_src[num];
                             }
                             // The delay in seconds is converted to samples at FS. For example, 1.5
                             // ms at 48 kHz gives 72 samples. DelayCalc splits this into an integer
                             // delay and a filter index.
-                            flcva = flcva * FS;
+                            fldelay = fldelay * FS;
 
                             int delay1 = 0;
                             int delay2 = 0;
 
-                            Program.ComObj.DelayCalc(flcva, ref delay1, ref delay2);
+                            Program.ComObj.DelayCalc(fldelay, ref delay1, ref delay2);
 
                             Program.ComObj.dsp_settings[pch].delay[j] = (uint)delay1;
                             Program.ComObj.dsp_settings[pch].index_filter[j] = delay2;
@@ -2944,7 +2944,7 @@ namespace LiAr
 
         private void TopTSP_Btn_Remove_Click(object sender, EventArgs e)
         {
-            int contor = 0, Diretivo = 0;
+            int contor = 0, removed_index = 0;
             CLASystem __system = Program.GetCurrentSystem();
 
             if (__system != null)
@@ -2953,9 +2953,9 @@ namespace LiAr
                 {
                     if (frm.GetReferenceSystem() == __system)
                     {
-                        // Diretivo records the position of the removed view. Views after it are
+                        // removed_index records the position of the removed view. Views after it are
                         // renumbered from 1 in the same pass.
-                        Diretivo = contor;
+                        removed_index = contor;
                         frm.Hide();
                         frm.Close();
                         frm.Dispose();
@@ -2970,7 +2970,7 @@ namespace LiAr
                 }
                 // The removal happens after the loop, because the list cannot change while it is
                 // being enumerated. If no view matches, index 0 is removed.
-                frmSectionalView.RemoveAt(Diretivo);
+                frmSectionalView.RemoveAt(removed_index);
 
                 Program.ComObj.network_checked = false;
 
