@@ -2481,7 +2481,7 @@ namespace LiAr
                     {
                         if (String.Compare(TopTSP_Cmb_Area.Text, _area.name) == 0)
                         {
-                            float _XMIN_, _XMAX_, _area0, _area1, _area2, _area3, _spllevel, slope;
+                            float _XMIN_, _XMAX_, _area0, _area1, d_z_up, max_spl, min_spl, slope;
                             float YMIN = 0, YMAX = 0, XMIN = 0, XMAX = 0;
                             int indpxmin = 0, indpxmax = 0, idxmin = 0;
 
@@ -2569,22 +2569,22 @@ namespace LiAr
                                     if (idxmin < ny)
                                     {
                                         i_y = (indpxmin + i_) * ny + (ny - idxmin - 1) - 1;
-                                        if (i_y < data.Length) _area2 = data[i_y];
+                                        if (i_y < data.Length) d_z_up = data[i_y];
                                         else return;
                                     }
-                                    else _area2 = d_z;
+                                    else d_z_up = d_z;
 
                                     // The level is interpolated linearly between the two grid rows
                                     // that bracket the audience height.
-                                    spl_[i_] = (cord_zw - (XMIN + deltay * idxmin)) / deltay * (_area2 - d_z) + d_z;
+                                    spl_[i_] = (cord_zw - (XMIN + deltay * idxmin)) / deltay * (d_z_up - d_z) + d_z;
                                 }
                                 // *** FINE DEL DATO SIMULATO DELLA PRESIONE SONORA ***
 
-                                _spllevel = _area3 = spl_[0];
+                                min_spl = max_spl = spl_[0];
                                 for (int i_ = 1; i_ < Np; i_++)
                                 {
-                                    if (spl_[i_] < _spllevel) _spllevel = spl_[i_];
-                                    if (spl_[i_] > _area3) _area3 = spl_[i_];
+                                    if (spl_[i_] < min_spl) min_spl = spl_[i_];
+                                    if (spl_[i_] > max_spl) max_spl = spl_[i_];
                                 }
 
                                 _XMIN_ = YMIN + deltax * indpxmin;
@@ -2592,7 +2592,7 @@ namespace LiAr
 
                                 // The y range is padded by 1 dB on each side so the extreme values
                                 // do not sit on the plot border.
-                                frmSPLAudience.InitControl(_XMIN_, _XMAX_, _spllevel - 1, _area3 + 1, Program.settings.__XCAPT__, Program.settings.__YCAPT__);
+                                frmSPLAudience.InitControl(_XMIN_, _XMAX_, min_spl - 1, max_spl + 1, Program.settings.__XCAPT__, Program.settings.__YCAPT__);
                                 frmSPLAudience.PlotData(spl_, _XMIN_, _XMAX_, _area.color);
                                 break;
                             }
