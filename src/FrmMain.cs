@@ -1338,7 +1338,7 @@ namespace LiAr
 
                 // The placeholder project is replaced at once by the deserialized one, so only the
                 // second assignment lasts.
-                Program.project = new CLAProject(String.Empty, DateTime.MinValue, (CLAModel)null, 0, 0, 0, 0, 0, 0);
+                Program.project = new CLAProject(String.Empty, DateTime.MinValue, null, 0, 0, 0, 0, 0, 0);
                 Program.project = FileSerializer<CLAProject>.DeSerialize(file_name);
 
                 // This must run before LoadProjectData and before the GUI is built, because the
@@ -2035,8 +2035,8 @@ namespace LiAr
                     // The point count is rounded up. For example, Lx = 10 at 0.5 m gives 20 points
                     // and a step of 10/19. A side shorter than one resolution step gives a single
                     // point and a division by zero.
-                    _nroF[j] = (int)Math.Ceiling((double)(Program.project.areas[j].Lx / map_resolution));
-                    _nroC[j] = (int)Math.Ceiling((double)(Program.project.areas[j].Ly / map_resolution));
+                    _nroF[j] = (int)Math.Ceiling(Program.project.areas[j].Lx / map_resolution);
+                    _nroC[j] = (int)Math.Ceiling(Program.project.areas[j].Ly / map_resolution);
 
                     Step_X_[j] = Program.project.areas[j].Lx / (_nroF[j] - 1);
                     Step_Z_[j] = Program.project.areas[j].Ly / (_nroC[j] - 1);
@@ -2650,7 +2650,7 @@ namespace LiAr
                     // The bands are grouped in threes, so each output point is the magnitude sum
                     // over three one-third-octave bands. For example, 29 bands give 10 points, and
                     // the last point has only two bands.
-                    ngroups = (int)Math.Ceiling((double)(CLAModel.SPECTRAL_BANDS / 3f));
+                    ngroups = (int)Math.Ceiling(CLAModel.SPECTRAL_BANDS / 3f);
                     // The extra column is filled with a copy of the last value after the loop. The
                     // plot gets a final step from this value.
                     spl = new float[3, ngroups + 1];
