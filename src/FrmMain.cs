@@ -826,8 +826,7 @@ namespace LiAr
                     CLASystem _system = Program.project.systems[i];
 
                     // View numbers are 1-based and follow the order of the systems list.
-                    FrmSectionalView frmSection = new FrmSectionalView(ref _system, i + 1);
-                    frmSectionalView.Add(frmSection);
+                    frmSectionalView.Add(new FrmSectionalView(ref _system, i + 1));
                 }
             }
 
@@ -1178,9 +1177,7 @@ namespace LiAr
                 try
                 {
                     frmNewProject = new FrmNewProject();
-                    DialogResult drslt = frmNewProject.ShowDialog(this);
-
-                    if (drslt == DialogResult.OK)
+                    if (frmNewProject.ShowDialog(this) == DialogResult.OK)
                     {
                         AdjustLayout(APPLICATION_STATUS.PROJECT_LOADED);
                     }
@@ -1205,17 +1202,17 @@ namespace LiAr
                 case "itm_Main_Settings_MapResolution_Low":
                     itm_Main_Settings_MapResolution_Medium.Checked = false;
                     itm_Main_Settings_MapResolution_High.Checked = false;
-                    map_resolution = Program.MAP_RESOLUTION_DISTANCE[0];
+                    map_resolution = Program.MAP_RESOLUTION_DISTANCE[(int)MAP_RESOLUTION.LOW];
                     break;
                 case "itm_Main_Settings_MapResolution_Medium":
                     itm_Main_Settings_MapResolution_Low.Checked = false;
                     itm_Main_Settings_MapResolution_High.Checked = false;
-                    map_resolution = Program.MAP_RESOLUTION_DISTANCE[1];
+                    map_resolution = Program.MAP_RESOLUTION_DISTANCE[(int)MAP_RESOLUTION.MIDDLE];
                     break;
                 case "itm_Main_Settings_MapResolution_High":
                     itm_Main_Settings_MapResolution_Low.Checked = false;
                     itm_Main_Settings_MapResolution_Medium.Checked = false;
-                    map_resolution = Program.MAP_RESOLUTION_DISTANCE[2];
+                    map_resolution = Program.MAP_RESOLUTION_DISTANCE[(int)MAP_RESOLUTION.HIGH];
                     break;
             }
         }
