@@ -38,8 +38,8 @@ namespace LiAr
             outputString = "Initializing...";
             progressValue = 0;
 
-            Version __v = new Version(System.Windows.Forms.Application.ProductVersion);
-            lblVer.Text = "v. " + __v.Major + "." + __v.Minor;
+            Version version = new Version(System.Windows.Forms.Application.ProductVersion);
+            lblVer.Text = "v. " + version.Major + "." + version.Minor;
 
             splashTimer.Start();
         }
