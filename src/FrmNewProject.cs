@@ -147,18 +147,18 @@ namespace LiAr
             string tempname;
 
             uint count = 1;
-            bool finded = true;
+            bool found = true;
 
             string ret = string.Empty;
 
-            while (finded)
+            while (found)
             {
                 ret = "project" + (count).ToString();
                 tempname = Path.Combine(path, ret + ".prj");
                 if (File.Exists(tempname))
                     count++;
                 else
-                    finded = false;
+                    found = false;
             }
 
             return ret;
@@ -170,7 +170,7 @@ namespace LiAr
             { 
                 TextBox target = sender as TextBox;
                 this.VerifyValue(sender);
-                bool n = this.SelectNextControl(target, true, true, true, true);
+                this.SelectNextControl(target, true, true, true, true);
 
                 // set the keypresshandled to true, this will cause the event to be ignored.
                 e.Handled = true;

@@ -127,7 +127,7 @@ namespace LiAr
             {
                 TextBox target = sender as TextBox;
                 this.VerifyValue(sender);
-                bool n = this.SelectNextControl(target, true, true, true, true);
+                this.SelectNextControl(target, true, true, true, true);
 
                 // set the keypresshandled to true, this will cause the event to be ignored.
                 e.Handled = true;
