@@ -154,7 +154,7 @@ namespace LiAr{
                 rcDrawArea.Bottom + this.target.Font.SizeInPoints * 2);
             
             int bot = rcDrawArea.Bottom;
-            int covbot = rcDrawArea.Bottom + W_YTICK;
+            int tickbot = rcDrawArea.Bottom + W_YTICK;
 
             double len_x = rcDrawArea.Right - rcDrawArea.Left;
             // A zero range gives an infinite or NaN offset, and Convert.ToInt32 then throws, so
@@ -164,20 +164,20 @@ namespace LiAr{
                 // Maps a value linearly onto pixels. For example, width 400, range -10..10 and
                 // tick 5 give Left + 400/20*15 = Left + 300.
                 int x = rcDrawArea.Left + Convert.ToInt32(Math.Round(len_x / len_val * (this.xcapt[i] - this.xmin)));
-                g.DrawLine(p1, x, bot, x, covbot);
+                g.DrawLine(p1, x, bot, x, tickbot);
                 size = g.MeasureString(this.xcapt[i].ToString(), this.target.Font);
-                g.DrawString(this.xcapt[i].ToString(), this.target.Font, b1, x - size.Width / 2, covbot + this.target.Font.SizeInPoints);
+                g.DrawString(this.xcapt[i].ToString(), this.target.Font, b1, x - size.Width / 2, tickbot + this.target.Font.SizeInPoints);
                 g.DrawLine(p2, x, rcDrawArea.Top, x, rcDrawArea.Bottom);
             }
             double len_y = rcDrawArea.Bottom - rcDrawArea.Top;
             len_val = this.ymax - this.ymin;
             int startx = rcDrawArea.Left - W_XTICK;
-            int covstartx = rcDrawArea.Left;
+            int endx = rcDrawArea.Left;
             for (int i = 0; i < this.ycapt.Length; i++) {
                 // Screen y grows downward, so the offset is subtracted from Bottom to put ymin at
                 // the bottom.
                 int y = rcDrawArea.Bottom - Convert.ToInt32(Math.Round(len_y / len_val * (this.ycapt[i] - this.ymin)));
-                g.DrawLine(p1, startx, y, covstartx, y);
+                g.DrawLine(p1, startx, y, endx, y);
                 size = g.MeasureString(this.ycapt[i].ToString(), this.target.Font);
                 g.DrawString(this.ycapt[i].ToString(), this.target.Font, b1, startx - this.target.Font.SizeInPoints - size.Width, y - size.Height / 2);
                 g.DrawLine(p2, rcDrawArea.Left, y, rcDrawArea.Right, y);
@@ -211,17 +211,17 @@ namespace LiAr{
             // If max is not above min, the tick array is left unchanged and 0 is returned.
             if (this.xmax > this.xmin) {
                 int j, s, e;
-                // For a range of 20, floor(log10(20) - 1) = 0, so the base step is 1. September =
-                // 20 and August = ceil(20/4) = 5, giving a step of 5. Then s = -2 and e = 2, so
+                // For a range of 20, floor(log10(20) - 1) = 0, so the base step is 1. count =
+                // 20 and factor = ceil(20/4) = 5, giving a step of 5. Then s = -2 and e = 2, so
                 // the ticks are -10 to 10 in steps of 5.
-                double December = Math.Floor(Math.Log10(this.xmax - this.xmin) - 1);
-                double Octorber = Math.Pow(10, December);
-                double September = Math.Floor((this.xmax - this.xmin) / Octorber);
+                double exponent = Math.Floor(Math.Log10(this.xmax - this.xmin) - 1);
+                double step = Math.Pow(10, exponent);
+                double count = Math.Floor((this.xmax - this.xmin) / step);
                 // nx must be at least 2, otherwise this divides by zero.
-                double August = Math.Ceiling(September / (nx - 1));
-                Octorber = Octorber * August;
-                s = Convert.ToInt32(Math.Ceiling(this.xmin / Octorber));
-                e = Convert.ToInt32(Math.Floor(this.xmax / Octorber));
+                double factor = Math.Ceiling(count / (nx - 1));
+                step = step * factor;
+                s = Convert.ToInt32(Math.Ceiling(this.xmin / step));
+                e = Convert.ToInt32(Math.Floor(this.xmax / step));
                 // nx is only a target. Rounding the step up can yield fewer ticks, and only
                 // multiples of the step inside the range are kept.
                 this.nxdivdes = e - s + 1;
@@ -229,7 +229,7 @@ namespace LiAr{
                     Array.Resize<double>(ref this.xcapt, this.nxdivdes);
                 }
                 for (j = 0; j < this.nxdivdes; j++) {
-                    this.xcapt[j] = (j + s) * Octorber;
+                    this.xcapt[j] = (j + s) * step;
                 }
                 return this.nxdivdes;
             }
@@ -244,19 +244,19 @@ namespace LiAr{
             // Same algorithm as SetXMetrics, applied to the y range.
             if (this.ymax > this.ymin) {
                 int j, s, e;
-                double December = Math.Floor(Math.Log10(this.ymax - this.ymin) - 1);
-                double Octorber = Math.Pow(10, December);
-                double September = Math.Floor((this.ymax - this.ymin) / Octorber);
-                double August = Math.Ceiling(September / (ny - 1));
-                Octorber = Octorber * August;
-                s = Convert.ToInt32(Math.Ceiling(this.ymin / Octorber));
-                e = Convert.ToInt32(Math.Floor(this.ymax / Octorber));
+                double exponent = Math.Floor(Math.Log10(this.ymax - this.ymin) - 1);
+                double step = Math.Pow(10, exponent);
+                double count = Math.Floor((this.ymax - this.ymin) / step);
+                double factor = Math.Ceiling(count / (ny - 1));
+                step = step * factor;
+                s = Convert.ToInt32(Math.Ceiling(this.ymin / step));
+                e = Convert.ToInt32(Math.Floor(this.ymax / step));
                 this.nydivdes = e - s + 1;
                 if (this.ycapt.Length != this.nydivdes) {
                     Array.Resize<double>(ref this.ycapt, this.nydivdes);
                 }
                 for (j = 0; j < this.nydivdes; j++) {
-                    this.ycapt[j] = (j + s) * Octorber;
+                    this.ycapt[j] = (j + s) * step;
                 }
                 return this.nydivdes;
             }
