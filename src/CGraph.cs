@@ -219,7 +219,7 @@ namespace LiAr
             brYellow.Dispose();
         }
         //	スケールの描画
-        public void ScaleWhitCaption(Graphics g, string[] captX)
+        public void ScaleWithCaption(Graphics g, string[] captX)
         {
             Rectangle rect = new Rectangle();
             Color cGray = Color.LightGray;
@@ -365,7 +365,7 @@ namespace LiAr
             // The tick count returned can differ from nx, because it depends on how many step
             // multiples fit the range.
             nxdivdes = IMAX - IMIN + 1;
-            // Scale and ScaleWhitCaption loop over xcapt.Length, so the array must always match
+            // Scale and ScaleWithCaption loop over xcapt.Length, so the array must always match
             // the tick count.
             if (xcapt.Length != nxdivdes) Array.Resize(ref xcapt, nxdivdes);
             for (I = 0; I < nxdivdes; I++)

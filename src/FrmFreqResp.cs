@@ -164,7 +164,7 @@ namespace LiAr
                 if (plotcolor.Length > 0 ) 
                 {
                     lblSystemMessage.Visible = false;
-                    graph.ScaleWhitCaption(e.Graphics, captX);
+                    graph.ScaleWithCaption(e.Graphics, captX);
                     graph.Plot(e.Graphics, fdata, plotcolor);
                 }
                 else 
