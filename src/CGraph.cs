@@ -153,7 +153,7 @@ namespace LiAr
             Color cGray = Color.LightGray;
             Pen pBlack = new Pen(Color.Black);
             Pen pGray = new Pen(cGray);
-            Brush brYellow = new SolidBrush(Color.Black);
+            Brush brBlack = new SolidBrush(Color.Black);
 
             SizeF size = new SizeF();
             size = g.MeasureString(um, target.Font);
@@ -167,7 +167,7 @@ namespace LiAr
             rect.Height = this.size.Height - M_TOP - W_XSCALE - M_BOTTOM + 1;
             // The unit caption is placed by rough font-size arithmetic, left of the frame and two
             // font sizes below it.
-            g.DrawString(um, target.Font, brYellow, rect.Left - target.Font.SizeInPoints * um.Length, rect.Bottom + target.Font.SizeInPoints * 2);
+            g.DrawString(um, target.Font, brBlack, rect.Left - target.Font.SizeInPoints * um.Length, rect.Bottom + target.Font.SizeInPoints * 2);
 
             //	横軸
 
@@ -187,7 +187,7 @@ namespace LiAr
                 x = rect.Left + Convert.ToInt32(Math.Round(w1 / dx * (xcapt[i] - xmin)));
                 g.DrawLine(pBlack, x, y1, x, y2);
                 size = g.MeasureString(xcapt[i].ToString(), target.Font);
-                g.DrawString(xcapt[i].ToString(), target.Font, brYellow, x - size.Width / 2, y2 + target.Font.SizeInPoints);
+                g.DrawString(xcapt[i].ToString(), target.Font, brBlack, x - size.Width / 2, y2 + target.Font.SizeInPoints);
 
                 //	座標軸の描画
                 g.DrawLine(pGray, x, rect.Top, x, rect.Bottom);
@@ -208,7 +208,7 @@ namespace LiAr
                 y = rect.Bottom - Convert.ToInt32(Math.Round(h1 / dy * (ycapt[i] - ymin)));
                 g.DrawLine(pBlack, x1, y, x2, y);
                 size = g.MeasureString(ycapt[i].ToString(), target.Font);
-                g.DrawString(ycapt[i].ToString(), target.Font, brYellow, x1 - target.Font.SizeInPoints - size.Width, y - size.Height / 2);
+                g.DrawString(ycapt[i].ToString(), target.Font, brBlack, x1 - target.Font.SizeInPoints - size.Width, y - size.Height / 2);
 
                 //	座標軸の描画
                 g.DrawLine(pGray, rect.Left, y, rect.Right, y);
@@ -216,7 +216,7 @@ namespace LiAr
             g.DrawRectangle(pBlack, rect);
             pGray.Dispose();
             pBlack.Dispose();
-            brYellow.Dispose();
+            brBlack.Dispose();
         }
         //	スケールの描画
         public void ScaleWithCaption(Graphics g, string[] captX)
@@ -225,7 +225,7 @@ namespace LiAr
             Color cGray = Color.LightGray;
             Pen pBlack = new Pen(Color.Black);
             Pen pGray = new Pen(cGray);
-            Brush brYellow = new SolidBrush(Color.Black);
+            Brush brBlack = new SolidBrush(Color.Black);
 
             SizeF size = new SizeF();
             size = g.MeasureString(um, target.Font);
@@ -234,7 +234,7 @@ namespace LiAr
             rect.Y = position.Y + M_TOP - 1;
             rect.Width = this.size.Width - M_LEFT - W_YSCALE - M_RIGHT + 1;
             rect.Height = this.size.Height - M_TOP - W_XSCALE - M_BOTTOM + 1;
-            g.DrawString(um, target.Font, brYellow, rect.Left - target.Font.SizeInPoints * um.Length, rect.Bottom + target.Font.SizeInPoints * 2);
+            g.DrawString(um, target.Font, brBlack, rect.Left - target.Font.SizeInPoints * um.Length, rect.Bottom + target.Font.SizeInPoints * 2);
 
             //	横軸
 
@@ -255,7 +255,7 @@ namespace LiAr
                 x = rect.Left + Convert.ToInt32(Math.Round(w1 / dx * (xcapt[i] - xmin)));
                 g.DrawLine(pBlack, x, y1, x, y2);
                 size = g.MeasureString(captX[i], target.Font);
-                g.DrawString(captX[i], target.Font, brYellow, x - size.Width / 2, y2 + target.Font.SizeInPoints);
+                g.DrawString(captX[i], target.Font, brBlack, x - size.Width / 2, y2 + target.Font.SizeInPoints);
 
                 //	座標軸の描画
                 g.DrawLine(pGray, x, rect.Top, x, rect.Bottom);
@@ -276,7 +276,7 @@ namespace LiAr
                 y = rect.Bottom - Convert.ToInt32(Math.Round(h1 / dy * (ycapt[i] - ymin)));
                 g.DrawLine(pBlack, x1, y, x2, y);
                 size = g.MeasureString(ycapt[i].ToString(), target.Font);
-                g.DrawString(ycapt[i].ToString(), target.Font, brYellow, x1 - target.Font.SizeInPoints - size.Width, y - size.Height / 2);
+                g.DrawString(ycapt[i].ToString(), target.Font, brBlack, x1 - target.Font.SizeInPoints - size.Width, y - size.Height / 2);
 
                 //	座標軸の描画
                 g.DrawLine(pGray, rect.Left, y, rect.Right, y);
@@ -284,7 +284,7 @@ namespace LiAr
             g.DrawRectangle(pBlack, rect);
             pGray.Dispose();
             pBlack.Dispose();
-            brYellow.Dispose();
+            brBlack.Dispose();
         }
 
         //	プロットの描画
