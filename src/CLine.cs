@@ -14,8 +14,7 @@ namespace LiAr
 		//Polygon size
 		private const float FORE_SIZE = 3;
         /// <summary>
-        /// BACK_SIZE reports the band half-width, but the band is built with a literal 4, so the
-        /// two must be changed together.
+        /// Half-width of the band around the segment, in pixels.
         /// </summary>
         private const int BACK_SIZE = 4;
 		//Drawing properties
@@ -66,16 +65,16 @@ namespace LiAr
                     if(vertexes[0].X != vertexes[1].X)
                     {
                         vx_back[0].X = vertexes[0].X;
-                        vx_back[0].Y = vertexes[0].Y - 4;
+                        vx_back[0].Y = vertexes[0].Y - BACK_SIZE;
 
                         vx_back[1].X = vertexes[1].X;
-                        vx_back[1].Y = vertexes[1].Y - 4;
+                        vx_back[1].Y = vertexes[1].Y - BACK_SIZE;
 
                         vx_back[2].X = vertexes[1].X;
-                        vx_back[2].Y = vertexes[1].Y + 4;
+                        vx_back[2].Y = vertexes[1].Y + BACK_SIZE;
 
                         vx_back[3].X = vertexes[0].X;
-                        vx_back[3].Y = vertexes[0].Y + 4;
+                        vx_back[3].Y = vertexes[0].Y + BACK_SIZE;
 
                         // The fifth point repeats the first, which AddPolygon already closes.
                         vx_back[4].X = vx_back[0].X;
@@ -85,16 +84,16 @@ namespace LiAr
                     }
                     else
                     {
-                        vx_back[0].X = vertexes[0].X - 4;
+                        vx_back[0].X = vertexes[0].X - BACK_SIZE;
                         vx_back[0].Y = vertexes[0].Y;
 
-                        vx_back[1].X = vertexes[1].X - 4;
+                        vx_back[1].X = vertexes[1].X - BACK_SIZE;
                         vx_back[1].Y = vertexes[1].Y;
 
-                        vx_back[2].X = vertexes[1].X + 4;
+                        vx_back[2].X = vertexes[1].X + BACK_SIZE;
                         vx_back[2].Y = vertexes[1].Y;
 
-                        vx_back[3].X = vertexes[0].X + 4;
+                        vx_back[3].X = vertexes[0].X + BACK_SIZE;
                         vx_back[3].Y = vertexes[0].Y;
 
                         vx_back[4].X = vx_back[0].X;
@@ -153,16 +152,16 @@ namespace LiAr
                     if (vertexes[0].X != vertexes[1].X)
                     {
                         vx_back[0].X = vertexes[0].X;
-                        vx_back[0].Y = vertexes[0].Y - 4;
+                        vx_back[0].Y = vertexes[0].Y - BACK_SIZE;
 
                         vx_back[1].X = vertexes[1].X;
-                        vx_back[1].Y = vertexes[1].Y - 4;
+                        vx_back[1].Y = vertexes[1].Y - BACK_SIZE;
 
                         vx_back[2].X = vertexes[1].X;
-                        vx_back[2].Y = vertexes[1].Y + 4;
+                        vx_back[2].Y = vertexes[1].Y + BACK_SIZE;
 
                         vx_back[3].X = vertexes[0].X;
-                        vx_back[3].Y = vertexes[0].Y + 4;
+                        vx_back[3].Y = vertexes[0].Y + BACK_SIZE;
 
                         vx_back[4].X = vx_back[0].X;
                         vx_back[4].Y = vx_back[0].Y;
@@ -171,16 +170,16 @@ namespace LiAr
                     }
                     else
                     {
-                        vx_back[0].X = vertexes[0].X - 4;
+                        vx_back[0].X = vertexes[0].X - BACK_SIZE;
                         vx_back[0].Y = vertexes[0].Y;
 
-                        vx_back[1].X = vertexes[1].X - 4;
+                        vx_back[1].X = vertexes[1].X - BACK_SIZE;
                         vx_back[1].Y = vertexes[1].Y;
 
-                        vx_back[2].X = vertexes[1].X + 4;
+                        vx_back[2].X = vertexes[1].X + BACK_SIZE;
                         vx_back[2].Y = vertexes[1].Y;
 
-                        vx_back[3].X = vertexes[0].X + 4;
+                        vx_back[3].X = vertexes[0].X + BACK_SIZE;
                         vx_back[3].Y = vertexes[0].Y;
 
                         vx_back[4].X = vx_back[0].X;
@@ -372,16 +371,16 @@ namespace LiAr
             if (vertexes[0].X != vertexes[1].X)
             {
                 vx_back[0].X = vertexes[0].X;
-                vx_back[0].Y = vertexes[0].Y - 4;
+                vx_back[0].Y = vertexes[0].Y - BACK_SIZE;
 
                 vx_back[1].X = vertexes[1].X;
-                vx_back[1].Y = vertexes[1].Y - 4;
+                vx_back[1].Y = vertexes[1].Y - BACK_SIZE;
 
                 vx_back[2].X = vertexes[1].X;
-                vx_back[2].Y = vertexes[1].Y + 4;
+                vx_back[2].Y = vertexes[1].Y + BACK_SIZE;
 
                 vx_back[3].X = vertexes[0].X;
-                vx_back[3].Y = vertexes[0].Y + 4;
+                vx_back[3].Y = vertexes[0].Y + BACK_SIZE;
 
                 vx_back[4].X = vx_back[0].X;
                 vx_back[4].Y = vx_back[0].Y;
@@ -390,16 +389,16 @@ namespace LiAr
             }
             else
             {
-                vx_back[0].X = vertexes[0].X - 4;
+                vx_back[0].X = vertexes[0].X - BACK_SIZE;
                 vx_back[0].Y = vertexes[0].Y;
 
-                vx_back[1].X = vertexes[1].X - 4;
+                vx_back[1].X = vertexes[1].X - BACK_SIZE;
                 vx_back[1].Y = vertexes[1].Y;
 
-                vx_back[2].X = vertexes[1].X + 4;
+                vx_back[2].X = vertexes[1].X + BACK_SIZE;
                 vx_back[2].Y = vertexes[1].Y;
 
-                vx_back[3].X = vertexes[0].X + 4;
+                vx_back[3].X = vertexes[0].X + BACK_SIZE;
                 vx_back[3].Y = vertexes[0].Y;
 
                 vx_back[4].X = vx_back[0].X;
