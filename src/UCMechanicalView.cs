@@ -169,16 +169,16 @@ namespace LiAr
             if (Program.project != null)
             {
 
-                CLASystem SystoArr = Program.GetCurrentSystem();
-                if (SystoArr != null)
+                CLASystem sys = Program.GetCurrentSystem();
+                if (sys != null)
                 {
-                    if (SystoArr.frame.valid)
+                    if (sys.frame.valid)
                     {
                         CLAPoint2D ppt = new CLAPoint2D();
-                        ppt.x = SystoArr.frame.GetPinpoint().x;
-                        ppt.y = SystoArr.frame.GetPinpoint().y;
+                        ppt.x = sys.frame.GetPinpoint().x;
+                        ppt.y = sys.frame.GetPinpoint().y;
 
-                        float beta = SystoArr.rotation * (float)Math.PI / 180f;
+                        float beta = sys.rotation * (float)Math.PI / 180f;
                         float dial;
                         // When the tangent is exactly zero, the side view runs along X and the
                         // plain x position is used. A tangent that becomes infinite in float
@@ -186,13 +186,13 @@ namespace LiAr
                         // tangent and fall through to the general projection.
                         if (Math.Tan(beta) == 0)
                         {
-                            dial = SystoArr.position.x;
+                            dial = sys.position.x;
                         }
                         else
                         {
                             if (float.IsInfinity((float)(Math.Tan(beta))))
                             {
-                                dial = SystoArr.position.y;
+                                dial = sys.position.y;
                             }
                             else
                             {
@@ -200,15 +200,15 @@ namespace LiAr
                                 // the stage position is projected onto the rotated horizontal
                                 // axis. Example: at 60 degrees, x=2 and y=4 give 2*0.5 + 4*0.866 =
                                 // 4.46.
-                                dial = SystoArr.position.x * (float)(Math.Cos(beta)) + SystoArr.position.y * (float)(Math.Sin(beta));
+                                dial = sys.position.x * (float)(Math.Cos(beta)) + sys.position.y * (float)(Math.Sin(beta));
                             }
                         }
 
-                        float height = SystoArr.position.z;
+                        float height = sys.position.z;
                         float diffxp;
                         float diffyp;
-                        diffxp = -SystoArr.frame.GetPinpoint().x + dial;
-                        diffyp = -SystoArr.frame.GetPinpoint().y + height;
+                        diffxp = -sys.frame.GetPinpoint().x + dial;
+                        diffyp = -sys.frame.GetPinpoint().y + height;
 
 
 
@@ -216,10 +216,10 @@ namespace LiAr
 
                         float minx, maxx, miny, maxy;
 
-                        minx = ppt.x + SystoArr.position.x;
-                        maxx = ppt.x + SystoArr.position.x;
-                        miny = ppt.y + SystoArr.position.z;
-                        maxy = ppt.y + SystoArr.position.z;
+                        minx = ppt.x + sys.position.x;
+                        maxx = ppt.x + sys.position.x;
+                        miny = ppt.y + sys.position.z;
+                        maxy = ppt.y + sys.position.z;
 
                         minx = ppt.x + dial;
                         maxx = ppt.x + dial;
@@ -230,9 +230,9 @@ namespace LiAr
                         // A flown frame keeps its geometry as it is. A stacked frame mirrors the
                         // box Y offsets and the splay angles. Any other type sets sflag to 0,
                         // which flattens every box onto the pivot line and removes all rotation.
-                        if (SystoArr.frame.m_frame.type == FRAMETYPE.FRAMETYPE_FLOWN)
+                        if (sys.frame.m_frame.type == FRAMETYPE.FRAMETYPE_FLOWN)
                             sflag = 1f;
-                        else if (SystoArr.frame.m_frame.type == FRAMETYPE.FRAMETYPE_STACKED)
+                        else if (sys.frame.m_frame.type == FRAMETYPE.FRAMETYPE_STACKED)
                             sflag = -1f;
                         else sflag = 0f;
 
@@ -243,13 +243,13 @@ namespace LiAr
                         // The value returned in Ycm is used below as the angle that rotates the
                         // whole drawing about the frame pinpoint. tm receives the total weight
                         // shown later in the properties panel.
-                        SystoArr.GetCenterOfMass(SystoArr.frame.GetPinpoint(), ref Pc, ref tm, ref Ycm);
+                        sys.GetCenterOfMass(sys.frame.GetPinpoint(), ref Pc, ref tm, ref Ycm);
 
                         CLAPoint2D Pn = new CLAPoint2D();
                         CLAPoint2D Px = new CLAPoint2D();
 
 
-                        foreach (CLAPoint2D pt in SystoArr.frame.GetDrawings())
+                        foreach (CLAPoint2D pt in sys.frame.GetDrawings())
                         {
                             CLAPoint2D realp = pt;
                             Px.x = realp.x;
@@ -264,16 +264,16 @@ namespace LiAr
                             if (Px.y > maxy) maxy = Px.y;
                         }
                         CLAPoint2D Pnp = new CLAPoint2D();
-                        Pnp.x = SystoArr.frame.m_frame.nextpivot.x;
-                        Pnp.y = SystoArr.frame.m_frame.nextpivot.y;
-                        if (SystoArr.boxes != null)
+                        Pnp.x = sys.frame.m_frame.nextpivot.x;
+                        Pnp.y = sys.frame.m_frame.nextpivot.y;
+                        if (sys.boxes != null)
                         {
                             float totangle = 0f;
                             // Splay angles add up. Each box is placed at the current pivot and
                             // rotated by the sum of all angles so far. The whole array is then
                             // rotated about the pinpoint. The next pivot is the box's own
                             // next-pivot offset rotated by that same cumulative angle.
-                            foreach (CLASystemBox bx in SystoArr.boxes)
+                            foreach (CLASystemBox bx in sys.boxes)
                             {
                                 float boxangle = 0f;
                                 bx.GetBoxAngle(ref boxangle);
@@ -346,8 +346,8 @@ namespace LiAr
             {
                 blocks.Clear();
                 sel_item_index = -1;
-                CLASystem SystoArr = Program.GetCurrentSystem();
-                if (SystoArr != null)
+                CLASystem sys = Program.GetCurrentSystem();
+                if (sys != null)
                 {
                     // The bounds must be recomputed before the grid range is set, because the grid
                     // range is derived from sys_rect.
@@ -357,7 +357,7 @@ namespace LiAr
                     tm = 0;
                     Xcm = 0f;
                     Ycm = 0f;
-                    SystoArr.GetCenterOfMass(SystoArr.frame.GetPinpoint(), ref Pc, ref tm, ref Ycm);
+                    sys.GetCenterOfMass(sys.frame.GetPinpoint(), ref Pc, ref tm, ref Ycm);
 
 
                     float dxdy = grid.GetGridSize().Width / sys_rect.Width;
@@ -384,42 +384,42 @@ namespace LiAr
                     grid.SetXMetrics(DEFAULT_X_METRICS);
                     grid.SetYMetrics(DEFAULT_Y_METRICS);
 
-                    if (SystoArr.frame.valid)
+                    if (sys.frame.valid)
                     {
                         CLAPoint2D ppt = new CLAPoint2D();
-                        ppt.x = SystoArr.frame.GetPinpoint().x;
-                        ppt.y = SystoArr.frame.GetPinpoint().y;
+                        ppt.x = sys.frame.GetPinpoint().x;
+                        ppt.y = sys.frame.GetPinpoint().y;
 
-                        float beta = SystoArr.rotation * (float)Math.PI / 180f;
+                        float beta = sys.rotation * (float)Math.PI / 180f;
                         float dial;
                         if (Math.Tan(beta) == 0)
                         {
-                            dial = SystoArr.position.x;
+                            dial = sys.position.x;
                         }
                         else
                         {
                             if (float.IsInfinity((float)(Math.Tan(beta))))
                             {
-                                dial = SystoArr.position.y;
+                                dial = sys.position.y;
                             }
                             else
                             {
-                                dial = SystoArr.position.x * (float)(Math.Cos(beta)) + SystoArr.position.y * (float)(Math.Sin(beta));
+                                dial = sys.position.x * (float)(Math.Cos(beta)) + sys.position.y * (float)(Math.Sin(beta));
                             }
                         }
 
-                        float height = SystoArr.position.z;
+                        float height = sys.position.z;
                         float diffxp;
                         float diffyp;
-                        diffxp = -SystoArr.frame.GetPinpoint().x + dial;
-                        diffyp = -SystoArr.frame.GetPinpoint().y + height;
+                        diffxp = -sys.frame.GetPinpoint().x + dial;
+                        diffyp = -sys.frame.GetPinpoint().y + height;
 
 
 
                         float sflag;
-                        if (SystoArr.frame.m_frame.type == FRAMETYPE.FRAMETYPE_FLOWN)
+                        if (sys.frame.m_frame.type == FRAMETYPE.FRAMETYPE_FLOWN)
                             sflag = 1f;
-                        else if (SystoArr.frame.m_frame.type == FRAMETYPE.FRAMETYPE_STACKED)
+                        else if (sys.frame.m_frame.type == FRAMETYPE.FRAMETYPE_STACKED)
                             sflag = -1f;
                         else sflag = 0f;
 
@@ -444,7 +444,7 @@ namespace LiAr
                         blocks[0].Group = 500;
                         int ind = 1;
                         CLAPoint2D Pnp = new CLAPoint2D();
-                        foreach (CLAPoint2D pt in SystoArr.frame.m_frame.pinpoints)
+                        foreach (CLAPoint2D pt in sys.frame.m_frame.pinpoints)
                         {
                             CLAPoint2D realp = pt;
                             Px.x = realp.x;
@@ -457,7 +457,7 @@ namespace LiAr
                             blocks.Add(new CPoint(this, parr));
                             // The selected pinpoint index is compared with ind, which starts at 1.
                             // This means frame.pinpoint is treated as 1-based.
-                            if (SystoArr.frame.pinpoint == ind)
+                            if (sys.frame.pinpoint == ind)
                             {
                                 ((CPoint)blocks[ind]).BackgroundColor = Color.Yellow;
                                 ((CPoint)blocks[ind]).BorderColor = Color.Blue;
@@ -471,11 +471,11 @@ namespace LiAr
                             ind++;
                         }
 
-                        int n = SystoArr.frame.GetDrawings().Length;
+                        int n = sys.frame.GetDrawings().Length;
                         // One extra slot repeats the first vertex, so the outline is drawn closed.
                         Point[] a = new Point[n + 1];
                         int i = 0;
-                        foreach (CLAPoint2D pt in SystoArr.frame.GetDrawings())
+                        foreach (CLAPoint2D pt in sys.frame.GetDrawings())
                         {
                             CLAPoint2D realp = pt;
                             Px.x = realp.x;
@@ -490,17 +490,17 @@ namespace LiAr
                         a[i] = a[0];
                         // After the pinpoint loop, ind equals the index of this frame figure.
                         blocks.Add(new CFigure(this, a, string.Empty));
-                        ((CFigure)blocks[ind]).BackgroundColor = SystoArr.frame.m_frame.rgb;
+                        ((CFigure)blocks[ind]).BackgroundColor = sys.frame.m_frame.rgb;
                         ((CFigure)blocks[ind]).BorderColor = Color.Black;
                         blocks[ind].Group = 1000;
 
                         CLAPoint2D np = new CLAPoint2D();
-                        np.x = SystoArr.frame.m_frame.nextpivot.x;
-                        np.y = SystoArr.frame.m_frame.nextpivot.y;
-                        if (SystoArr.boxes != null)
+                        np.x = sys.frame.m_frame.nextpivot.x;
+                        np.y = sys.frame.m_frame.nextpivot.y;
+                        if (sys.boxes != null)
                         {
                             float totangle = 0f;
-                            foreach (CLASystemBox bx in SystoArr.boxes)
+                            foreach (CLASystemBox bx in sys.boxes)
                             {
                                 float boxangle = 0f;
                                 bx.GetBoxAngle(ref boxangle);
