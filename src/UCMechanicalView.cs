@@ -179,20 +179,20 @@ namespace LiAr
                         ppt.y = sys.frame.GetPinpoint().y;
 
                         float beta = sys.rotation * (float)Math.PI / 180f;
-                        float dial;
+                        float u;
                         // When the tangent is exactly zero, the side view runs along X and the
                         // plain x position is used. A tangent that becomes infinite in float
                         // selects y instead. Rotations near 90 degrees usually give a large finite
                         // tangent and fall through to the general projection.
                         if (Math.Tan(beta) == 0)
                         {
-                            dial = sys.position.x;
+                            u = sys.position.x;
                         }
                         else
                         {
                             if (float.IsInfinity((float)(Math.Tan(beta))))
                             {
-                                dial = sys.position.y;
+                                u = sys.position.y;
                             }
                             else
                             {
@@ -200,14 +200,14 @@ namespace LiAr
                                 // the stage position is projected onto the rotated horizontal
                                 // axis. Example: at 60 degrees, x=2 and y=4 give 2*0.5 + 4*0.866 =
                                 // 4.46.
-                                dial = sys.position.x * (float)(Math.Cos(beta)) + sys.position.y * (float)(Math.Sin(beta));
+                                u = sys.position.x * (float)(Math.Cos(beta)) + sys.position.y * (float)(Math.Sin(beta));
                             }
                         }
 
                         float height = sys.position.z;
                         float diffxp;
                         float diffyp;
-                        diffxp = -sys.frame.GetPinpoint().x + dial;
+                        diffxp = -sys.frame.GetPinpoint().x + u;
                         diffyp = -sys.frame.GetPinpoint().y + height;
 
 
@@ -221,8 +221,8 @@ namespace LiAr
                         miny = ppt.y + sys.position.z;
                         maxy = ppt.y + sys.position.z;
 
-                        minx = ppt.x + dial;
-                        maxx = ppt.x + dial;
+                        minx = ppt.x + u;
+                        maxx = ppt.x + u;
                         miny = ppt.y + height;
                         maxy = ppt.y + height;
 
@@ -236,14 +236,14 @@ namespace LiAr
                             sflag = -1f;
                         else sflag = 0f;
 
-                        float tm, Ycm, X, Y;
+                        float tm, sys_angle, X, Y;
                         CLAPoint2D Pc = new CLAPoint2D();
                         tm = 0;
-                        Ycm = 0f;
-                        // The value returned in Ycm is used below as the angle that rotates the
-                        // whole drawing about the frame pinpoint. tm receives the total weight
+                        sys_angle = 0f;
+                        // The value returned in sys_angle is used below as the angle that rotates
+                        // the whole drawing about the frame pinpoint. tm receives the total weight
                         // shown later in the properties panel.
-                        sys.GetCenterOfMass(sys.frame.GetPinpoint(), ref Pc, ref tm, ref Ycm);
+                        sys.GetCenterOfMass(sys.frame.GetPinpoint(), ref Pc, ref tm, ref sys_angle);
 
                         CLAPoint2D Pn = new CLAPoint2D();
                         CLAPoint2D Px = new CLAPoint2D();
@@ -255,7 +255,7 @@ namespace LiAr
                             Px.x = realp.x;
                             Px.y = realp.y;
                             X = Y = 0;
-                            Px.GetRotatedPoint(sflag * Ycm, ppt, ref X, ref Y);
+                            Px.GetRotatedPoint(sflag * sys_angle, ppt, ref X, ref Y);
                             Px.x = X + diffxp;
                             Px.y = Y + diffyp;
                             if (Px.x < minx) minx = Px.x;
@@ -289,7 +289,7 @@ namespace LiAr
                                     Px.x = X;
                                     Px.y = Y;
                                     X = Y = 0;
-                                    Px.GetRotatedPoint(sflag * Ycm, ppt, ref X, ref Y);
+                                    Px.GetRotatedPoint(sflag * sys_angle, ppt, ref X, ref Y);
                                     Px.x = X + diffxp;
                                     Px.y = Y + diffyp;
                                     if (Px.x < minx) minx = Px.x;
@@ -352,12 +352,12 @@ namespace LiAr
                     // The bounds must be recomputed before the grid range is set, because the grid
                     // range is derived from sys_rect.
                     GetLayoutBounds();
-                    float tm, Xcm, Ycm;
+                    float tm, Y, sys_angle;
                     CLAPoint2D Pc = new CLAPoint2D();
                     tm = 0;
-                    Xcm = 0f;
-                    Ycm = 0f;
-                    sys.GetCenterOfMass(sys.frame.GetPinpoint(), ref Pc, ref tm, ref Ycm);
+                    Y = 0f;
+                    sys_angle = 0f;
+                    sys.GetCenterOfMass(sys.frame.GetPinpoint(), ref Pc, ref tm, ref sys_angle);
 
 
                     float dxdy = grid.GetGridSize().Width / sys_rect.Width;
@@ -391,27 +391,27 @@ namespace LiAr
                         ppt.y = sys.frame.GetPinpoint().y;
 
                         float beta = sys.rotation * (float)Math.PI / 180f;
-                        float dial;
+                        float u;
                         if (Math.Tan(beta) == 0)
                         {
-                            dial = sys.position.x;
+                            u = sys.position.x;
                         }
                         else
                         {
                             if (float.IsInfinity((float)(Math.Tan(beta))))
                             {
-                                dial = sys.position.y;
+                                u = sys.position.y;
                             }
                             else
                             {
-                                dial = sys.position.x * (float)(Math.Cos(beta)) + sys.position.y * (float)(Math.Sin(beta));
+                                u = sys.position.x * (float)(Math.Cos(beta)) + sys.position.y * (float)(Math.Sin(beta));
                             }
                         }
 
                         float height = sys.position.z;
                         float diffxp;
                         float diffyp;
-                        diffxp = -sys.frame.GetPinpoint().x + dial;
+                        diffxp = -sys.frame.GetPinpoint().x + u;
                         diffyp = -sys.frame.GetPinpoint().y + height;
 
 
@@ -429,12 +429,12 @@ namespace LiAr
                         Point[] parr = new Point[1];
                         Px.x = Pc.x;
                         Px.y = Pc.y;
-                        tm = Xcm = 0f;
-                        // tm and Xcm are reused here only as the X and Y outputs of the rotation.
+                        tm = Y = 0f;
+                        // tm is reused here, with Y, only as the X and Y outputs of the rotation.
                         // The total weight has already been written out.
-                        Px.GetRotatedPoint(sflag * Ycm, ppt, ref tm, ref Xcm);
+                        Px.GetRotatedPoint(sflag * sys_angle, ppt, ref tm, ref Y);
                         Px.x = tm + diffxp;
-                        Px.y = Xcm + diffyp;
+                        Px.y = Y + diffyp;
                         parr[0] = RealToScreen(Px);
                         blocks.Add(new CPoint(this, parr));
                         ((CPoint)blocks[0]).BackgroundColor = Color.Green;
@@ -449,10 +449,10 @@ namespace LiAr
                             CLAPoint2D realp = pt;
                             Px.x = realp.x;
                             Px.y = realp.y;
-                            tm = Xcm = 0f;
-                            Px.GetRotatedPoint(sflag * Ycm, ppt, ref tm, ref Xcm);
+                            tm = Y = 0f;
+                            Px.GetRotatedPoint(sflag * sys_angle, ppt, ref tm, ref Y);
                             Px.x = tm + diffxp;
-                            Px.y = Xcm + diffyp;
+                            Px.y = Y + diffyp;
                             parr[0] = RealToScreen(Px);
                             blocks.Add(new CPoint(this, parr));
                             // The selected pinpoint index is compared with ind, which starts at 1.
@@ -480,10 +480,10 @@ namespace LiAr
                             CLAPoint2D realp = pt;
                             Px.x = realp.x;
                             Px.y = realp.y;
-                            tm = Xcm = 0f;
-                            Px.GetRotatedPoint(sflag * Ycm, ppt, ref tm, ref Xcm);
+                            tm = Y = 0f;
+                            Px.GetRotatedPoint(sflag * sys_angle, ppt, ref tm, ref Y);
                             Px.x = tm + diffxp;
-                            Px.y = Xcm + diffyp;
+                            Px.y = Y + diffyp;
                             a[i] = RealToScreen(Px);
                             i++;
                         }
@@ -514,14 +514,14 @@ namespace LiAr
                                     CLAPoint2D realp = pt;
                                     Px.x = realp.x + np.x;
                                     Px.y = sflag * realp.y + np.y;
-                                    tm = Xcm = 0f;
-                                    Px.GetRotatedPoint(sflag * totangle, np, ref tm, ref Xcm);
+                                    tm = Y = 0f;
+                                    Px.GetRotatedPoint(sflag * totangle, np, ref tm, ref Y);
                                     Px.x = tm;
-                                    Px.y = Xcm;
-                                    tm = Xcm = 0f;
-                                    Px.GetRotatedPoint(sflag * Ycm, ppt, ref tm, ref Xcm);
+                                    Px.y = Y;
+                                    tm = Y = 0f;
+                                    Px.GetRotatedPoint(sflag * sys_angle, ppt, ref tm, ref Y);
                                     Px.x = tm + diffxp;
-                                    Px.y = Xcm + diffyp;
+                                    Px.y = Y + diffyp;
                                     a[i] = RealToScreen(Px);
                                     i++;
                                 }
@@ -533,10 +533,10 @@ namespace LiAr
 
                                 Pnp.x = np.x + bx.m_boxtype.nextpivot.x;
                                 Pnp.y = np.y + sflag * bx.m_boxtype.nextpivot.y;
-                                tm = Xcm = 0f;
-                                Pnp.GetRotatedPoint(sflag * totangle, np, ref tm, ref Xcm);
+                                tm = Y = 0f;
+                                Pnp.GetRotatedPoint(sflag * totangle, np, ref tm, ref Y);
                                 np.x = tm;
-                                np.y = Xcm;
+                                np.y = Y;
                             }
                         }
                         else return -1;
