@@ -203,11 +203,11 @@ namespace LiAr
 						CLASystem system = comp;
 						CLAPoint3D Pmin = new CLAPoint3D((float)surface.XMin, (float)surface.YMin, Program.project.BL.z);
 						CLAPoint3D Pmax = new CLAPoint3D((float)surface.XMax, (float)surface.YMax, Program.project.TR.z);
-						CLAPoint2D[] Swapxy = new CLAPoint2D[2];
-						Swapxy = system.GetPlanViewBounds(Pmax, Pmin);
+						CLAPoint2D[] bounds = new CLAPoint2D[2];
+						bounds = system.GetPlanViewBounds(Pmax, Pmin);
 						Point[] P = new Point[2];
-						P[0] = RealToScreen(new CLAPoint2D(Swapxy[0].x, Swapxy[0].y));
-						P[1] = RealToScreen(new CLAPoint2D(Swapxy[1].x, Swapxy[1].y));
+						P[0] = RealToScreen(new CLAPoint2D(bounds[0].x, bounds[0].y));
+						P[1] = RealToScreen(new CLAPoint2D(bounds[1].x, bounds[1].y));
 						elements.Add(new CSourceLine(this, P));
 						((CSourceLine)elements[elements.Count - 1]).LineColor = Color.Black;
 						((CSourceLine)elements[elements.Count - 1]).LineWidth = 2.0f;
@@ -414,10 +414,10 @@ namespace LiAr
 							if (sys != null)
 							{
 								// Changes system pivot point
-								Point c11 = new Point();
-								c11 = elements[sel_item_index].GetControlPoint(0);
+								Point pivot = new Point();
+								pivot = elements[sel_item_index].GetControlPoint(0);
 								CLAPoint2D P = new CLAPoint2D();
-								P = this.ScreenToReal(c11);
+								P = this.ScreenToReal(pivot);
 								Y0[n].SetPosition(P.x, P.y);
 								Y0[n].SetRotation(sys.rotation);
 								//	Do not allow superposition between same rotations
