@@ -76,9 +76,9 @@ namespace LiAr
                 cb = (cbase[c + 1].B - cbase[c].B) / (float)n;
                 for (int i = 0; i < n; i++)
                 {
-                    r = cbase[c].R + Convert.ToInt16(Math.Round((double)(i*cr)));
-                    g = cbase[c].G + Convert.ToInt16(Math.Round((double)(i*cg)));
-                    b = cbase[c].B + Convert.ToInt16(Math.Round((double)(i*cb)));
+                    r = cbase[c].R + Convert.ToInt16(Math.Round(i*cr));
+                    g = cbase[c].G + Convert.ToInt16(Math.Round(i*cg));
+                    b = cbase[c].B + Convert.ToInt16(Math.Round(i*cb));
                     // Alpha must lie in 0..255 or FromArgb throws.
                     cmap[c*n+i] = Color.FromArgb(alpha, r, g, b);
                 }
