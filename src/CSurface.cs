@@ -482,14 +482,14 @@ namespace LiAr
                                 // walks round the cell without crossing itself. The y term is
                                 // subtracted from the bottom edge, so ymin sits at the bottom,
                                 // unlike the grid Plot methods where index 0 is the top row.
-                                xpoints[0].X = (int)Convert.ToInt16(Math.Round(pt.X + (coord[index][x, y].x - xmin) * xscale));
-                                xpoints[0].Y = (int)Convert.ToInt16(Math.Round(pt.Y + sz.Height - (coord[index][x, y].y - ymin) * yscale));
-                                xpoints[1].X = (int)Convert.ToInt16(Math.Round(pt.X + (coord[index][x, y + 1].x - xmin) * xscale));
-                                xpoints[1].Y = (int)Convert.ToInt16(Math.Round(pt.Y + sz.Height - (coord[index][x, y + 1].y - ymin) * yscale));
-                                xpoints[2].X = (int)Convert.ToInt16(Math.Round(pt.X + (coord[index][x + 1, y + 1].x - xmin) * xscale));
-                                xpoints[2].Y = (int)Convert.ToInt16(Math.Round(pt.Y + sz.Height - (coord[index][x + 1, y + 1].y - ymin) * yscale));
-                                xpoints[3].X = (int)Convert.ToInt16(Math.Round(pt.X + (coord[index][x + 1, y].x - xmin) * xscale));
-                                xpoints[3].Y = (int)Convert.ToInt16(Math.Round(pt.Y + sz.Height - (coord[index][x + 1, y].y - ymin) * yscale));
+                                xpoints[0].X = Convert.ToInt16(Math.Round(pt.X + (coord[index][x, y].x - xmin) * xscale));
+                                xpoints[0].Y = Convert.ToInt16(Math.Round(pt.Y + sz.Height - (coord[index][x, y].y - ymin) * yscale));
+                                xpoints[1].X = Convert.ToInt16(Math.Round(pt.X + (coord[index][x, y + 1].x - xmin) * xscale));
+                                xpoints[1].Y = Convert.ToInt16(Math.Round(pt.Y + sz.Height - (coord[index][x, y + 1].y - ymin) * yscale));
+                                xpoints[2].X = Convert.ToInt16(Math.Round(pt.X + (coord[index][x + 1, y + 1].x - xmin) * xscale));
+                                xpoints[2].Y = Convert.ToInt16(Math.Round(pt.Y + sz.Height - (coord[index][x + 1, y + 1].y - ymin) * yscale));
+                                xpoints[3].X = Convert.ToInt16(Math.Round(pt.X + (coord[index][x + 1, y].x - xmin) * xscale));
+                                xpoints[3].Y = Convert.ToInt16(Math.Round(pt.Y + sz.Height - (coord[index][x + 1, y].y - ymin) * yscale));
 
                                 // Calculate the color for the approximated area
                                 // calc the average color of the four points as best the approximation
@@ -520,14 +520,14 @@ namespace LiAr
 
                         // Each plane's outline is drawn right after its cells, so a plane painted
                         // later covers the outline of the one behind it.
-                        yquad[0].X = (int)Convert.ToInt16(Math.Round(pt.X + (coord[index][0, 0].x - xmin) * xscale)) - 1;
-                        yquad[0].Y = (int)Convert.ToInt16(Math.Round(pt.Y + sz.Height - (coord[index][0, 0].y - ymin) * yscale));
-                        yquad[1].X = (int)Convert.ToInt16(Math.Round(pt.X + (coord[index][0, coord[index].GetLength(1) - 1].x - xmin) * xscale)) - 1;
-                        yquad[1].Y = (int)Convert.ToInt16(Math.Round(pt.Y + sz.Height - (coord[index][0, coord[index].GetLength(1) - 1].y - ymin) * yscale)) - 1;
-                        yquad[2].X = (int)Convert.ToInt16(Math.Round(pt.X + (coord[index][coord[index].GetLength(0) - 1, coord[index].GetLength(1) - 1].x - xmin) * xscale));
-                        yquad[2].Y = (int)Convert.ToInt16(Math.Round(pt.Y + sz.Height - (coord[index][coord[index].GetLength(0) - 1, coord[index].GetLength(1) - 1].y - ymin) * yscale)) - 1;
-                        yquad[3].X = (int)Convert.ToInt16(Math.Round(pt.X + (coord[index][coord[index].GetLength(0) - 1, 0].x - xmin) * xscale));
-                        yquad[3].Y = (int)Convert.ToInt16(Math.Round(pt.Y + sz.Height - (coord[index][coord[index].GetLength(0) - 1, 0].y - ymin) * yscale));
+                        yquad[0].X = Convert.ToInt16(Math.Round(pt.X + (coord[index][0, 0].x - xmin) * xscale)) - 1;
+                        yquad[0].Y = Convert.ToInt16(Math.Round(pt.Y + sz.Height - (coord[index][0, 0].y - ymin) * yscale));
+                        yquad[1].X = Convert.ToInt16(Math.Round(pt.X + (coord[index][0, coord[index].GetLength(1) - 1].x - xmin) * xscale)) - 1;
+                        yquad[1].Y = Convert.ToInt16(Math.Round(pt.Y + sz.Height - (coord[index][0, coord[index].GetLength(1) - 1].y - ymin) * yscale)) - 1;
+                        yquad[2].X = Convert.ToInt16(Math.Round(pt.X + (coord[index][coord[index].GetLength(0) - 1, coord[index].GetLength(1) - 1].x - xmin) * xscale));
+                        yquad[2].Y = Convert.ToInt16(Math.Round(pt.Y + sz.Height - (coord[index][coord[index].GetLength(0) - 1, coord[index].GetLength(1) - 1].y - ymin) * yscale)) - 1;
+                        yquad[3].X = Convert.ToInt16(Math.Round(pt.X + (coord[index][coord[index].GetLength(0) - 1, 0].x - xmin) * xscale));
+                        yquad[3].Y = Convert.ToInt16(Math.Round(pt.Y + sz.Height - (coord[index][coord[index].GetLength(0) - 1, 0].y - ymin) * yscale));
                         Pen p = new Pen(Color.DarkGray);
                         g.DrawPolygon(p, yquad);
                         p.Dispose();
