@@ -90,8 +90,8 @@ namespace LiAr
 			// compute viewport using metrics
 			float Wx = xmax - xmin;
 			float Wy = ymax - ymin;
-			ratiox = (float)surface.GetSurfaceSize().Width / Wx;
-			ratioy = (float)surface.GetSurfaceSize().Height / Wy;
+			ratiox = surface.GetSurfaceSize().Width / Wx;
+			ratioy = surface.GetSurfaceSize().Height / Wy;
 			if (ratiox < ratioy)
 			{
 				float CUTx = (surface.GetSurfaceSize().Width / ratiox - Wx) / 2.0f;
@@ -134,8 +134,8 @@ namespace LiAr
 			p = this.surface.GetSurfacePosition();
 			float dx = (float)(this.surface.XMax - this.surface.XMin);
 			float dy = (float)(this.surface.YMax - this.surface.YMin);
-			float qx = (float)s.Width;
-			float qy = (float)s.Height;
+			float qx = s.Width;
+			float qy = s.Height;
 			if (dx <= 0.0f || dy <= 0.0f || qx <= 0.0f || qy <= 0.0f) return Point.Empty;
 			// Screen Y grows downward, so real Y is measured up from the bottom edge of the
 			// surface. A degenerate range or surface yields Point.Empty.
@@ -154,8 +154,8 @@ namespace LiAr
 			p = this.surface.GetSurfacePosition();
 			float dx = (float)(this.surface.XMax - this.surface.XMin);
 			float dy = (float)(this.surface.YMax - this.surface.YMin);
-			float qx = (float)s.Width;
-			float qy = (float)s.Height;
+			float qx = s.Width;
+			float qy = s.Height;
 			if (dx <= 0.0f || dy <= 0.0f || qx <= 0.0f || qy <= 0.0f) return new CLAPoint2D();
 			return new CLAPoint2D
 			{
@@ -308,8 +308,8 @@ namespace LiAr
 				// compute viewport using metrics
 				float Wx = Program.project.TR.x - Program.project.BL.x;
 				float Wy = Program.project.TR.y - Program.project.BL.y;
-				ratiox = (float)surface.GetSurfaceSize().Width / Wx;
-				ratioy = (float)surface.GetSurfaceSize().Height / Wy;
+				ratiox = surface.GetSurfaceSize().Width / Wx;
+				ratioy = surface.GetSurfaceSize().Height / Wy;
 				// A window shrunk to or below the margins gives a non-positive ratio. The viewport
 				// is then left unchanged.
 				if ((ratiox <= 0.0f) || (ratioy <= 0.0f)) return;
