@@ -373,8 +373,8 @@ namespace LiAr
             float s_xd = (float)(surface.XMax - surface.XMin);
             float s_zd = (float)(surface.YMax - surface.YMin);
 
-            float p_xd = (float)surfacesize.Width;
-            float p_zd = (float)surfacesize.Height;
+            float p_xd = surfacesize.Width;
+            float p_zd = surfacesize.Height;
 
             // A degenerate range or size returns (0,0), which keeps a collapsed window from
             // dividing by zero.
@@ -408,8 +408,8 @@ namespace LiAr
             float s_xd = (float)(surface.XMax - surface.XMin);
             float s_zd = (float)(surface.YMax - surface.YMin);
 
-            float p_xd = (float)surfacesize.Width;
-            float p_zd = (float)surfacesize.Height;
+            float p_xd = surfacesize.Width;
+            float p_zd = surfacesize.Height;
 
             if (s_xd <= 0 || s_zd <= 0 || p_xd <= 0 || p_zd <= 0)
                 return new CLAPoint2D();
@@ -705,7 +705,7 @@ namespace LiAr
                         pc2 = new CLAPoint2D();
                         foreach (CLAPoint2D p in systems[0].frame.GetDrawings())
                         {
-                            pc2 = (CLAPoint2D)p;
+                            pc2 = p;
 
                             pnt.x = pc2.x;
                             pnt.y = pc2.y;
@@ -871,7 +871,7 @@ namespace LiAr
                                             // The area segment is ordered left to right before the
                                             // intersection test, because FindIntersectionPoint
                                             // accepts a hit only when p0.X ≤ x ≤ p1.X.
-                                            if (((CLAPoint2D[])ppA[icount])[0].x < ((CLAPoint2D[])ppA[icount])[1].x)
+                                            if (ppA[icount][0].x < ppA[icount][1].x)
                                             {
                                                 sp0.X = RealToScreen(ppA[icount][0]).X;
                                                 // Area end points are raised by 4 px so the aiming
@@ -898,8 +898,8 @@ namespace LiAr
 
                                             if (res)
                                             {
-                                                ladist = (float)(Math.Sqrt((Math.Pow((double)(spnt[0].X - cx), 2) +
-                                                                            Math.Pow((double)(spnt[0].Y - cy), 2))));
+                                                ladist = (float)(Math.Sqrt((Math.Pow(spnt[0].X - cx, 2) +
+                                                                            Math.Pow(spnt[0].Y - cy, 2))));
 
                                                 if (mindist < 0)
                                                 {
@@ -927,11 +927,11 @@ namespace LiAr
                                         // spnt[1].Y means the ray points down.
                                         if (spnt[0].Y < spnt[1].Y)
                                         {
-                                            cy = (float)(surface.GetSurfacePosition().Y + surface.GetSurfaceSize().Height - 1);
+                                            cy = surface.GetSurfacePosition().Y + surface.GetSurfaceSize().Height - 1;
                                             cx = (cy - p1q) / p1x;
 
-                                            ladist = (float)(Math.Sqrt((Math.Pow((double)(spnt[0].X - cx), 2) +
-                                                                        Math.Pow((double)(spnt[0].Y - cy), 2))));
+                                            ladist = (float)(Math.Sqrt((Math.Pow(spnt[0].X - cx, 2) +
+                                                                        Math.Pow(spnt[0].Y - cy, 2))));
 
                                             if (mindist < 0.0f)
                                             {
@@ -952,12 +952,12 @@ namespace LiAr
 
                                         if (spnt[0].Y > spnt[1].Y)
                                         {
-                                            cy = (float)(surface.GetSurfacePosition().Y);
+                                            cy = surface.GetSurfacePosition().Y;
 
                                             cx = (cy - p1q) / p1x;
 
-                                            ladist = (float)(Math.Sqrt((Math.Pow((double)(spnt[0].X - cx), 2) +
-                                                                        Math.Pow((double)(spnt[0].Y - cy), 2))));
+                                            ladist = (float)(Math.Sqrt((Math.Pow(spnt[0].X - cx, 2) +
+                                                                        Math.Pow(spnt[0].Y - cy, 2))));
 
                                             if (mindist < 0.0f)
                                             {
@@ -978,11 +978,11 @@ namespace LiAr
 
                                         if (spnt[0].X < spnt[1].X)
                                         {
-                                            cx = (float)(surface.GetSurfacePosition().X + surface.GetSurfaceSize().Width - 1);
+                                            cx = surface.GetSurfacePosition().X + surface.GetSurfaceSize().Width - 1;
                                             cy = p1x * cx + p1q;
 
-                                            ladist = (float)(Math.Sqrt((Math.Pow((double)(spnt[0].X - cx), 2) +
-                                                                        Math.Pow((double)(spnt[0].Y - cy), 2))));
+                                            ladist = (float)(Math.Sqrt((Math.Pow(spnt[0].X - cx, 2) +
+                                                                        Math.Pow(spnt[0].Y - cy, 2))));
                                                                                                                     
                                             if (mindist < 0.0f)
                                             {
@@ -1003,11 +1003,11 @@ namespace LiAr
 
                                         if (spnt[0].X > spnt[1].X)
                                         {
-                                            cx = (float)(surface.GetSurfacePosition().X);
+                                            cx = surface.GetSurfacePosition().X;
                                             cy = p1x * cx + p1q;
 
-                                            ladist = (float)(Math.Sqrt((Math.Pow((double)(spnt[0].X - cx), 2) +
-                                                                        Math.Pow((double)(spnt[0].Y - cy), 2))));
+                                            ladist = (float)(Math.Sqrt((Math.Pow(spnt[0].X - cx, 2) +
+                                                                        Math.Pow(spnt[0].Y - cy, 2))));
 
                                             if (mindist < 0.0f)
                                             {
@@ -1107,7 +1107,7 @@ namespace LiAr
                                 pc2 = new CLAPoint2D();
                                 foreach (CLAPoint2D p in systems[j].frame.GetDrawings())
                                 {
-                                    pc2 = (CLAPoint2D)p;
+                                    pc2 = p;
 
                                     pnt.x = pc2.x;
                                     pnt.y = pc2.y;
@@ -1244,7 +1244,7 @@ namespace LiAr
 
                                                 for (; icount < ppA.Count; ++icount)
                                                 {
-                                                    if (((CLAPoint2D[])ppA[icount])[0].x < ((CLAPoint2D[])ppA[icount])[1].x)
+                                                    if (ppA[icount][0].x < ppA[icount][1].x)
                                                     {
                                                         sp0.X = RealToScreen(ppA[icount][0]).X;
                                                         sp0.Y = RealToScreen(ppA[icount][0]).Y - p_shift.Y;
@@ -1265,8 +1265,8 @@ namespace LiAr
 
                                                     if (res)
                                                     {
-                                                        ladist = (float)(Math.Sqrt((Math.Pow((double)(spnt[0].X - cx), 2) +
-                                                                                    Math.Pow((double)(spnt[0].Y - cy), 2))));
+                                                        ladist = (float)(Math.Sqrt((Math.Pow(spnt[0].X - cx, 2) +
+                                                                                    Math.Pow(spnt[0].Y - cy, 2))));
 
                                                         if (mindist < 0)
                                                         {
@@ -1288,11 +1288,11 @@ namespace LiAr
 
                                                 if (spnt[0].Y < spnt[1].Y)
                                                 {
-                                                    cy = (float)(surface.GetSurfacePosition().Y + surface.GetSurfaceSize().Height - 1);
+                                                    cy = surface.GetSurfacePosition().Y + surface.GetSurfaceSize().Height - 1;
                                                     cx = (cy - p1q) / p1x;
 
-                                                    ladist = (float)(Math.Sqrt((Math.Pow((double)(spnt[0].X - cx), 2) +
-                                                                                Math.Pow((double)(spnt[0].Y - cy), 2))));
+                                                    ladist = (float)(Math.Sqrt((Math.Pow(spnt[0].X - cx, 2) +
+                                                                                Math.Pow(spnt[0].Y - cy, 2))));
 
                                                     if (mindist < 0)
                                                     {
@@ -1313,12 +1313,12 @@ namespace LiAr
 
                                                 if (spnt[0].Y > spnt[1].Y)
                                                 {
-                                                    cy = (float)(surface.GetSurfacePosition().Y);
+                                                    cy = surface.GetSurfacePosition().Y;
 
                                                     cx = (cy - p1q) / p1x;
 
-                                                    ladist = (float)(Math.Sqrt((Math.Pow((double)(spnt[0].X - cx), 2) +
-                                                                                Math.Pow((double)(spnt[0].Y - cy), 2))));
+                                                    ladist = (float)(Math.Sqrt((Math.Pow(spnt[0].X - cx, 2) +
+                                                                                Math.Pow(spnt[0].Y - cy, 2))));
 
                                                     if (mindist < 0)
                                                     {
@@ -1339,11 +1339,11 @@ namespace LiAr
 
                                                 if (spnt[0].X < spnt[1].X)
                                                 {
-                                                    cx = (float)(surface.GetSurfacePosition().X + surface.GetSurfaceSize().Width - 1);
+                                                    cx = surface.GetSurfacePosition().X + surface.GetSurfaceSize().Width - 1;
                                                     cy = p1x * cx + p1q;
 
-                                                    ladist = (float)(Math.Sqrt((Math.Pow((double)(spnt[0].X - cx), 2) +
-                                                                                Math.Pow((double)(spnt[0].Y - cy), 2))));
+                                                    ladist = (float)(Math.Sqrt((Math.Pow(spnt[0].X - cx, 2) +
+                                                                                Math.Pow(spnt[0].Y - cy, 2))));
 
                                                     if (mindist < 0)
                                                     {
@@ -1364,11 +1364,11 @@ namespace LiAr
 
                                                 if (spnt[0].X > spnt[1].X)
                                                 {
-                                                    cx = (float)(surface.GetSurfacePosition().X);
+                                                    cx = surface.GetSurfacePosition().X;
                                                     cy = p1x * cx + p1q;
 
-                                                    ladist = (float)(Math.Sqrt((Math.Pow((double)(spnt[0].X - cx), 2) +
-                                                                                Math.Pow((double)(spnt[0].Y - cy), 2))));
+                                                    ladist = (float)(Math.Sqrt((Math.Pow(spnt[0].X - cx, 2) +
+                                                                                Math.Pow(spnt[0].Y - cy, 2))));
 
                                                     if (mindist < 0)
                                                     {
@@ -1477,7 +1477,7 @@ namespace LiAr
 			// p1.X equal to p0.X (a vertical area segment in pixels) gives an infinite m2. In that
 			// case m1 != m2, and the computed x is not finite.
 			float m2 = (float)(p1.Y - p0.Y) / (float)(p1.X - p0.X);
-			float q2 = (float)p0.Y - m2 * (float)p0.X;
+			float q2 = p0.Y - m2 * p0.X;
 
             if (m1 != m2)
             {
@@ -1499,20 +1499,20 @@ namespace LiAr
                     // Collinear case: the ray lies along the area segment. The distance of each
                     // point from the screen origin is compared so that an end point not nearer
                     // than the driver can be picked.
-                    double ldist = Math.Sqrt((float)(Math.Pow((double)spnt.X, 2) + Math.Pow((double)spnt.Y, 2)));
-                    double ld0 = Math.Sqrt((float)(Math.Pow((double)p0.X, 2) + Math.Pow((double)p0.Y, 2)));
-                    double ld1 = Math.Sqrt((float)(Math.Pow((double)p1.X, 2) + Math.Pow((double)p1.Y, 2)));
+                    double ldist = Math.Sqrt((float)(Math.Pow(spnt.X, 2) + Math.Pow(spnt.Y, 2)));
+                    double ld0 = Math.Sqrt((float)(Math.Pow(p0.X, 2) + Math.Pow(p0.Y, 2)));
+                    double ld1 = Math.Sqrt((float)(Math.Pow(p1.X, 2) + Math.Pow(p1.Y, 2)));
 
                     if (ld0 >= ldist && spnt.X >= p0.X)
                     {
-                        x = (float)p0.X;
-                        y = (float)p0.Y;
+                        x = p0.X;
+                        y = p0.Y;
                         found = true;
                     }
                     else if (ld1 >= ldist && spnt.X >= p1.X)
                     {
-                        x = (float)p1.X;
-                        y = (float)p1.Y;
+                        x = p1.X;
+                        y = p1.Y;
                         found = true;
                     }
                 }
@@ -1933,7 +1933,7 @@ namespace LiAr
 
             foreach (CLAPoint2D[] p in list_pp)
             {
-                CLAPoint2D[] pd = ((CLAPoint2D[])p);                 
+                CLAPoint2D[] pd = p;                 
 
                 if (new_pnt.x >= Math.Min(pd[0].x, pd[1].x) && new_pnt.x <= Math.Max(pd[0].x, pd[1].x))
                 { 
@@ -1967,7 +1967,7 @@ namespace LiAr
             {
                 foreach (CLAPoint2D[] p in list_pp)
                 {
-                    CLAPoint2D[] pd = ((CLAPoint2D[])p);
+                    CLAPoint2D[] pd = p;
                     if (mindist < 0.0f)
                     {
                         mindist = Math.Abs(new_pnt.x - pd[0].x);
