@@ -129,22 +129,20 @@ namespace LiAr
         //	グラフの左上座標
         public Point GetGraphPosition()
         {
-            Point pt = new Point
+            return new Point
             {
                 X = position.X + M_LEFT + W_YSCALE,
                 Y = position.Y + M_TOP
             };
-            return pt;
         }
         //	グラフのサイズ
         public Size GetGraphSize()
         {
-            Size sz = new Size
+            return new Size
             {
                 Width = size.Width - M_LEFT - W_YSCALE - M_RIGHT,
                 Height = size.Height - M_TOP - W_XSCALE - M_BOTTOM
             };
-            return sz;
         }
         //	スケールの描画
         public void Scale(Graphics g)
