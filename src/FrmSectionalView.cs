@@ -168,8 +168,7 @@ namespace LiAr
             systems.Add(sys);
             system_index = index;
             
-            String title = "SECTIONAL view / " + index;
-			Text = title;
+            Text = "SECTIONAL view / " + index;
 
             image_path = String.Empty;
             elements = null;
@@ -894,9 +893,7 @@ namespace LiAr
                                             // A hit counts only if it lies on the segment and lies
                                             // ahead of the driver in the direction of spnt[1].
                                             // Among all areas the nearest hit wins.
-                                            bool res = FindIntersectionPoint(p1x, p1q, spnt[0], spnt[1], sp0, sp1, ref cx, ref cy);
-
-                                            if (res)
+                                            if (FindIntersectionPoint(p1x, p1q, spnt[0], spnt[1], sp0, sp1, ref cx, ref cy))
                                             {
                                                 ladist = (float)(Math.Sqrt((Math.Pow(spnt[0].X - cx, 2) +
                                                                             Math.Pow(spnt[0].Y - cy, 2))));
@@ -1261,9 +1258,7 @@ namespace LiAr
                                                         sp1.Y = RealToScreen(ppA[icount][0]).Y - p_shift.Y;
                                                     }
 
-                                                    bool res = FindIntersectionPoint(p1x, p1q, spnt[0], spnt[1], sp0, sp1, ref cx, ref cy);
-
-                                                    if (res)
+                                                    if (FindIntersectionPoint(p1x, p1q, spnt[0], spnt[1], sp0, sp1, ref cx, ref cy))
                                                     {
                                                         ladist = (float)(Math.Sqrt((Math.Pow(spnt[0].X - cx, 2) +
                                                                                     Math.Pow(spnt[0].Y - cy, 2))));
