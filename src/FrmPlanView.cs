@@ -16,7 +16,7 @@ namespace LiAr
 		private const Int32 SURFXMAR = 10;
 		private const Int32 SURFYMAR = 10;
 		private List<CElement> elements;
-		private List<SysDirection> Y0;
+		private List<SysDirection> directions;
 		private Int32 sel_item_index;
 		public CSurface surface;
 		private Point surface_posi;
@@ -43,7 +43,7 @@ namespace LiAr
 			SetStyle(ControlStyles.UserPaint, true);
 			image_path = String.Empty;
 			elements = null;
-			Y0 = null;
+			directions = null;
 			areaZorder = null;
 			info = null;
 		}
@@ -74,7 +74,7 @@ namespace LiAr
 			Int32 zmetrics)
 		{
 			elements = new List<CElement>();
-			Y0 = new List<SysDirection>();
+			directions = new List<SysDirection>();
 			XMETRICS = xmetrics;
 			YMETRICS = ymetrics;
 			ZMETRICS = zmetrics;
@@ -174,17 +174,15 @@ namespace LiAr
 			if (Program.project != null)
 			{
 				elements.Clear();
-				Y0.Clear();
+				directions.Clear();
 				Int32 n = 0;
 				// CREATE SYSTEM ELEMENTS
 				if (Program.project.systems.Count > 0)
 				{
 					n = 0;
-					foreach (CLASystem y in Program.project.systems)
+					foreach (CLASystem system in Program.project.systems)
 					{
-						CLASystem system = y;
-						SysDirection comp = new SysDirection(new CLAPoint2D(system.position.x, system.position.y), system.rotation);
-						Y0.Add(comp);
+						directions.Add(new SysDirection(new CLAPoint2D(system.position.x, system.position.y), system.rotation));
 						Point posi = RealToScreen(new CLAPoint2D(system.position.x, system.position.y));
 						elements.Add(new CSys(this, posi, (n + 1).ToString()));
 						elements[elements.Count - 1].Group = n;
@@ -198,9 +196,8 @@ namespace LiAr
 				// CREATE SOURCE LINES
 				if (Program.project.systems.Count > 0)
 				{
-					foreach (CLASystem comp in Program.project.systems)
+					foreach (CLASystem system in Program.project.systems)
 					{
-						CLASystem system = comp;
 						CLAPoint3D Pmin = new CLAPoint3D((float)surface.XMin, (float)surface.YMin, Program.project.BL.z);
 						CLAPoint3D Pmax = new CLAPoint3D((float)surface.XMax, (float)surface.YMax, Program.project.TR.z);
 						CLAPoint2D[] bounds = new CLAPoint2D[2];
@@ -418,17 +415,17 @@ namespace LiAr
 								pivot = elements[sel_item_index].GetControlPoint(0);
 								CLAPoint2D P = new CLAPoint2D();
 								P = this.ScreenToReal(pivot);
-								Y0[n].SetPosition(P.x, P.y);
-								Y0[n].SetRotation(sys.rotation);
+								directions[n].SetPosition(P.x, P.y);
+								directions[n].SetRotation(sys.rotation);
 								//	Do not allow superposition between same rotations
-								for (Int32 i = 0; i < Y0.Count; i++)
+								for (Int32 i = 0; i < directions.Count; i++)
 								{
-									if ((n != i) && (Y0[n].rot == Y0[i].rot))
+									if ((n != i) && (directions[n].rot == directions[i].rot))
 									{
 										Single TOUCH;
 										Single deltay;
-										deltay = Math.Abs(Y0[n].GetY0() - Y0[i].GetY0());
-										if (Single.IsInfinity(Y0[n].GetTng()))
+										deltay = Math.Abs(directions[n].GetY0() - directions[i].GetY0());
+										if (Single.IsInfinity(directions[n].GetTng()))
 										{
 											// TOUCH is 10 pixels converted to world units along
 											// the axis that separates parallel lines. For example,
@@ -474,14 +471,14 @@ namespace LiAr
 									Single desired_tangent;
 									// Snapping keeps the dragged x and recomputes y on the target
 									// line. For a vertical line it keeps y and forces x instead.
-									desired_tangent = Y0[n].GetTng();
+									desired_tangent = directions[n].GetTng();
 									if (Single.IsInfinity(desired_tangent))
 									{
-										P.x = Y0[n].pos.x;
+										P.x = directions[n].pos.x;
 									}
 									else
 									{
-										P.y = desired_tangent * P.x + Y0[n].GetY0();
+										P.y = desired_tangent * P.x + directions[n].GetY0();
 									}
 								}
 								if (sys != null)
