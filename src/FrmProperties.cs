@@ -1729,30 +1729,29 @@ namespace LiAr
                                         // used.
                                         foreach (float angle_db in sourcesINFO[ibox].list_angles)
                                         {
-                                            float angle_dbtmp = angle_db;
                                             if (angle_new < 0)
                                             {
-                                                angle_new = Math.Abs(angle_dbtmp - angle_real);
-                                                angle2send = angle_dbtmp;
+                                                angle_new = Math.Abs(angle_db - angle_real);
+                                                angle2send = angle_db;
                                                 index_angle_new = count;
                                             }
                                             else
                                             {
                                                 if (!bfirst)
                                                 {
-                                                    if (angle_new >= Math.Abs(angle_dbtmp - angle_real) && Math.Abs(angle_dbtmp - angle_last2send) <= Program.project.model.GetSplayLimit())
+                                                    if (angle_new >= Math.Abs(angle_db - angle_real) && Math.Abs(angle_db - angle_last2send) <= Program.project.model.GetSplayLimit())
                                                     {
-                                                        angle_new = Math.Abs(angle_dbtmp - angle_real);
-                                                        angle2send = angle_dbtmp;
+                                                        angle_new = Math.Abs(angle_db - angle_real);
+                                                        angle2send = angle_db;
                                                         index_angle_new = count;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    if (angle_new >= Math.Abs(angle_dbtmp - angle_real))
+                                                    if (angle_new >= Math.Abs(angle_db - angle_real))
                                                     {
-                                                        angle_new = Math.Abs(angle_dbtmp - angle_real);
-                                                        angle2send = angle_dbtmp;
+                                                        angle_new = Math.Abs(angle_db - angle_real);
+                                                        angle2send = angle_db;
                                                         index_angle_new = count;
                                                     }
                                                 }
@@ -2231,30 +2230,29 @@ namespace LiAr
                             index_angle_new = 0;
                             foreach (float angle_db in sourcesINFO[ibox2].list_angles)
                             {
-                                float angle_dbtmp = angle_db;
                                 if (angle_new < 0)
                                 {
-                                    angle_new = Math.Abs(angle_dbtmp - angle_real);
-                                    angle2send = angle_dbtmp;
+                                    angle_new = Math.Abs(angle_db - angle_real);
+                                    angle2send = angle_db;
                                     index_angle_new = count2;
                                 }
                                 else
                                 {
                                     if (ibox2 != nfirst)
                                     {
-                                        if (angle_new >= Math.Abs(angle_dbtmp - angle_real) && Math.Abs(angle_dbtmp - angle_last2send) <= Program.project.model.GetSplayLimit())
+                                        if (angle_new >= Math.Abs(angle_db - angle_real) && Math.Abs(angle_db - angle_last2send) <= Program.project.model.GetSplayLimit())
                                         {
-                                            angle_new = Math.Abs(angle_dbtmp - angle_real);
-                                            angle2send = angle_dbtmp;
+                                            angle_new = Math.Abs(angle_db - angle_real);
+                                            angle2send = angle_db;
                                             index_angle_new = count2;
                                         }
                                     }
                                     else
                                     {
-                                        if (angle_new >= Math.Abs(angle_dbtmp - angle_real))
+                                        if (angle_new >= Math.Abs(angle_db - angle_real))
                                         {
-                                            angle_new = Math.Abs(angle_dbtmp - angle_real);
-                                            angle2send = angle_dbtmp;
+                                            angle_new = Math.Abs(angle_db - angle_real);
+                                            angle2send = angle_db;
                                             index_angle_new = count2;
                                         }
                                     }
@@ -2548,30 +2546,29 @@ namespace LiAr
                                 index_angle_new = 0;
                                 foreach (float angle_db in sourcesINFO[ibox2].list_angles)
                                 {
-                                    float angle_dbtmp = angle_db;
                                     if (angle_new < 0)
                                     {
-                                        angle_new = Math.Abs(angle_dbtmp - angle_real);
-                                        angle2send = angle_dbtmp;
+                                        angle_new = Math.Abs(angle_db - angle_real);
+                                        angle2send = angle_db;
                                         index_angle_new = count2;
                                     }
                                     else
                                     {
                                         if (!bfirst)
                                         {
-                                            if (angle_new >= Math.Abs(angle_dbtmp - angle_real) && Math.Abs(angle_dbtmp - angle_last2send) <= Program.project.model.GetSplayLimit())
+                                            if (angle_new >= Math.Abs(angle_db - angle_real) && Math.Abs(angle_db - angle_last2send) <= Program.project.model.GetSplayLimit())
                                             {
-                                                angle_new = Math.Abs(angle_dbtmp - angle_real);
-                                                angle2send = angle_dbtmp;
+                                                angle_new = Math.Abs(angle_db - angle_real);
+                                                angle2send = angle_db;
                                                 index_angle_new = count2;
                                             }
                                         }
                                         else
                                         {
-                                            if (angle_new >= Math.Abs(angle_dbtmp - angle_real))
+                                            if (angle_new >= Math.Abs(angle_db - angle_real))
                                             {
-                                                angle_new = Math.Abs(angle_dbtmp - angle_real);
-                                                angle2send = angle_dbtmp;
+                                                angle_new = Math.Abs(angle_db - angle_real);
+                                                angle2send = angle_db;
                                                 index_angle_new = count2;
                                             }
                                         }
