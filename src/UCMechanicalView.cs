@@ -251,9 +251,8 @@ namespace LiAr
 
                         foreach (CLAPoint2D pt in sys.frame.GetDrawings())
                         {
-                            CLAPoint2D realp = pt;
-                            Px.x = realp.x;
-                            Px.y = realp.y;
+                            Px.x = pt.x;
+                            Px.y = pt.y;
                             X = Y = 0;
                             Px.GetRotatedPoint(sflag * sys_angle, ppt, ref X, ref Y);
                             Px.x = X + diffxp;
@@ -281,9 +280,8 @@ namespace LiAr
                                 Px = new CLAPoint2D();
                                 foreach (CLAPoint2D pt in bx.GetDrawings())
                                 {
-                                    CLAPoint2D realp = pt;
-                                    Px.x = realp.x + Pnp.x;
-                                    Px.y = sflag * realp.y + Pnp.y;
+                                    Px.x = pt.x + Pnp.x;
+                                    Px.y = sflag * pt.y + Pnp.y;
                                     X = Y = 0;
                                     Px.GetRotatedPoint(sflag * totangle, Pnp, ref X, ref Y);
                                     Px.x = X;
@@ -446,9 +444,8 @@ namespace LiAr
                         CLAPoint2D Pnp = new CLAPoint2D();
                         foreach (CLAPoint2D pt in sys.frame.m_frame.pinpoints)
                         {
-                            CLAPoint2D realp = pt;
-                            Px.x = realp.x;
-                            Px.y = realp.y;
+                            Px.x = pt.x;
+                            Px.y = pt.y;
                             tm = Y = 0f;
                             Px.GetRotatedPoint(sflag * sys_angle, ppt, ref tm, ref Y);
                             Px.x = tm + diffxp;
@@ -477,9 +474,8 @@ namespace LiAr
                         int i = 0;
                         foreach (CLAPoint2D pt in sys.frame.GetDrawings())
                         {
-                            CLAPoint2D realp = pt;
-                            Px.x = realp.x;
-                            Px.y = realp.y;
+                            Px.x = pt.x;
+                            Px.y = pt.y;
                             tm = Y = 0f;
                             Px.GetRotatedPoint(sflag * sys_angle, ppt, ref tm, ref Y);
                             Px.x = tm + diffxp;
@@ -511,9 +507,8 @@ namespace LiAr
                                 Px = new CLAPoint2D();
                                 foreach (CLAPoint2D pt in bx.GetDrawings())
                                 {
-                                    CLAPoint2D realp = pt;
-                                    Px.x = realp.x + np.x;
-                                    Px.y = sflag * realp.y + np.y;
+                                    Px.x = pt.x + np.x;
+                                    Px.y = sflag * pt.y + np.y;
                                     tm = Y = 0f;
                                     Px.GetRotatedPoint(sflag * totangle, np, ref tm, ref Y);
                                     Px.x = tm;
