@@ -209,7 +209,7 @@ namespace LiAr
 						((CSourceLine)elements[elements.Count - 1]).LineColor = Color.Black;
 						((CSourceLine)elements[elements.Count - 1]).LineWidth = 2.0f;
 						((CSourceLine)elements[elements.Count - 1]).LineDashStyle = DashStyle.DashDotDot;
-						elements[elements.Count - 1].Group = -1;
+						elements[elements.Count - 1].Group = (int)PLAN_VIEW_ID.NO_ID;
 					}
 				}
 				// CREATE AREAS
@@ -264,7 +264,7 @@ namespace LiAr
 						elements.Add(new CRectArea(this, A));
 						((CRectArea)elements[elements.Count - 1]).AreaColor = Program.project.areas[(Int32)areaZorder[0, n]].color;
 						((CRectArea)elements[elements.Count - 1]).BorderColor = Color.DarkGray;
-						elements[elements.Count - 1].Group = 1000 + n;
+						elements[elements.Count - 1].Group = (int)PLAN_VIEW_ID.AUDIENCE_BASE_ID + n;
 					}
 				}
 			}

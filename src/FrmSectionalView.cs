@@ -639,7 +639,7 @@ namespace LiAr
                                 // Groups 5000 + cnt identify markers. The mouse handler turns
                                 // Group − 5000 back into the mark index, so markers must be added
                                 // in the order of the marks list.
-                                elements[elements.Count - 1].Group = 5000 + cnt;
+                                elements[elements.Count - 1].Group = (int)GROUP_ID.MARKS_GROUP_ID + cnt;
                                 cnt++;
                             }
                         }
@@ -740,7 +740,7 @@ namespace LiAr
 
                         ((CPolygon)elements[indexFrame]).BackgroundColor = systems[0].frame.m_frame.rgb;
                         ((CPolygon)elements[indexFrame]).BorderColor = Color.Black;
-                        elements[indexFrame].Group = 0;
+                        elements[indexFrame].Group = (int)GROUP_ID.LINEARRAY_GROUP_ID;
 
 
                         // Cabinets are chained: each one hangs from the previous one's next pivot,
@@ -798,7 +798,7 @@ namespace LiAr
                             elements.Add(new CPolygon(this, points, null, String.Empty));
                             ((CPolygon)elements[elements.Count - 1]).BackgroundColor = box.m_boxtype.rgb;
                             ((CPolygon)elements[elements.Count - 1]).BorderColor = Color.Black;
-                            elements[elements.Count - 1].Group = 0;
+                            elements[elements.Count - 1].Group = (int)GROUP_ID.LINEARRAY_GROUP_ID;
 
                             Point[] spnt = new Point[2];
                             xcount = 0;
@@ -1034,7 +1034,7 @@ namespace LiAr
                                     ((CSourceLine)elements[elements.Count - 1]).LineWidth = 1;
                                     ((CSourceLine)elements[elements.Count - 1]).LineDashStyle = DashStyle.Solid;
                                     //----------------------------------------------------------
-                                    elements[elements.Count - 1].Group = 0;
+                                    elements[elements.Count - 1].Group = (int)GROUP_ID.LINEARRAY_GROUP_ID;
                                 }
 
                                 xcount++;
@@ -1431,7 +1431,7 @@ namespace LiAr
                         ((CLine)elements[elements.Count - 1]).ForegroundColor = area_colors[xcount];
                         // Groups 50 + n identify area lines by their index in ppA, so each area
                         // can be dragged as a unit.
-                        elements[elements.Count - 1].Group = 50 + xcount;
+                        elements[elements.Count - 1].Group = (int)GROUP_ID.AUDIENCE_GROUP_ID + xcount;
                         
                         xcount++;
                     }
@@ -1736,7 +1736,7 @@ namespace LiAr
                         // the current system. The upper bound uses the current system's mark
                         // count, so this branch only runs while that count matches the markers
                         // built in CreateElements.
-                        if (elements[sel_item_index].Group >= 5000 && elements[sel_item_index].Group < (5000 + Program.GetCurrentSystem().marks.Count))
+                        if (elements[sel_item_index].Group >= (int)GROUP_ID.MARKS_GROUP_ID && elements[sel_item_index].Group < ((int)GROUP_ID.MARKS_GROUP_ID + Program.GetCurrentSystem().marks.Count))
                         {
                             pnt_dx = new Point();
                             Point newpt;
@@ -1787,7 +1787,7 @@ namespace LiAr
                             // the new frame pin point back to the system position; a marker drop
                             // stores the marker's real coordinates. Either way the selection is
                             // then cleared.
-                            if (elements[sel_item_index].Group == 0)
+                            if (elements[sel_item_index].Group == (int)GROUP_ID.LINEARRAY_GROUP_ID)
                             {
                                 pnt_dx = new Point();
                                 // The position is read from the frame polygon (indexFrame), not
@@ -1836,7 +1836,7 @@ namespace LiAr
 
                                 Program.mainform.UpdateSystemDrawings();
                             }
-                            else if (elements[sel_item_index].Group >= 5000 && elements[sel_item_index].Group < (5000 + Program.GetCurrentSystem().marks.Count))
+                            else if (elements[sel_item_index].Group >= (int)GROUP_ID.MARKS_GROUP_ID && elements[sel_item_index].Group < ((int)GROUP_ID.MARKS_GROUP_ID + Program.GetCurrentSystem().marks.Count))
                             {
                                 pnt_dx = new Point();
                                 pnt_dx = elements[sel_item_index].GetControlPoint(0);
@@ -1844,7 +1844,7 @@ namespace LiAr
                                 CLAPoint2D pnt2 = new CLAPoint2D();
                                 pnt2 = ScreenToReal(pnt_dx);
 
-                                int mkIndex = elements[sel_item_index].Group - 5000;
+                                int mkIndex = elements[sel_item_index].Group - (int)GROUP_ID.MARKS_GROUP_ID;
                                 Program.GetCurrentSystem().marks[mkIndex].SetPosition(pnt2.x, pnt2.y);
                             }
 

@@ -439,7 +439,7 @@ namespace LiAr
                         ((CPoint)blocks[0]).BorderColor = Color.Yellow;
                         // The centre of mass gets its own group so that dragging it never moves
                         // the rigging. Every other block shares group 1000 and moves together.
-                        blocks[0].Group = 500;
+                        blocks[0].Group = (int)GROUP_ID.EXTRAPOINT_GROUP_ID;
                         int ind = 1;
                         CLAPoint2D Pnp = new CLAPoint2D();
                         foreach (CLAPoint2D pt in sys.frame.m_frame.pinpoints)
@@ -464,7 +464,7 @@ namespace LiAr
                                 ((CPoint)blocks[ind]).BackgroundColor = Color.Blue;
                                 ((CPoint)blocks[ind]).BorderColor = Color.Yellow;
                             }
-                            blocks[ind].Group = 1000;
+                            blocks[ind].Group = (int)GROUP_ID.MECHANICAL_GROUP_ID;
                             ind++;
                         }
 
@@ -488,7 +488,7 @@ namespace LiAr
                         blocks.Add(new CFigure(this, a, string.Empty));
                         ((CFigure)blocks[ind]).BackgroundColor = sys.frame.m_frame.rgb;
                         ((CFigure)blocks[ind]).BorderColor = Color.Black;
-                        blocks[ind].Group = 1000;
+                        blocks[ind].Group = (int)GROUP_ID.MECHANICAL_GROUP_ID;
 
                         CLAPoint2D np = new CLAPoint2D();
                         np.x = sys.frame.m_frame.nextpivot.x;
@@ -524,7 +524,7 @@ namespace LiAr
                                 blocks.Add(new CFigure(this, a, string.Empty));
                                 ((CFigure)blocks[blocks.Count - 1]).BackgroundColor = bx.m_boxtype.rgb;
                                 ((CFigure)blocks[blocks.Count - 1]).BorderColor = Color.Black;
-                                blocks[blocks.Count - 1].Group = 1000;
+                                blocks[blocks.Count - 1].Group = (int)GROUP_ID.MECHANICAL_GROUP_ID;
 
                                 Pnp.x = np.x + bx.m_boxtype.nextpivot.x;
                                 Pnp.y = np.y + sflag * bx.m_boxtype.nextpivot.y;
