@@ -395,7 +395,7 @@ namespace LiAr
             bytes[0] = COD_START;
             bytes[1] = 0x08;    // (LEN(4) + LEN(4)<<4)
             bytes[2] = 0x01;    // broadcast packet
-            bytes[3] = 0x01;    // command 1
+            bytes[3] = (byte)COMMRTN.OPCODE_SND_IDENTIFYLOUDSPEAKER;    // command 1
             bytes[4] = 0x00;    // checksum1
             bytes[5] = 0x00;    // checksum2
             bytes[6] = 0x00;    // checksam3
@@ -436,7 +436,7 @@ namespace LiAr
             bytes[0] = COD_START;
             bytes[1] = 0x07;    // (LEN(4) + LEN(4)<<4)
             bytes[2] = 0x00;    // broadcast packet
-            bytes[3] = 0x02;    // command 2
+            bytes[3] = (byte)COMMRTN.OPCODE_SND_CHECKLOUDSPEAKER;    // command 2
             bytes[4] = 0x00;    // checksum1
             bytes[5] = 0x00;    // checksum2
             bytes[6] = 0x00;    // checksam3
@@ -495,7 +495,7 @@ namespace LiAr
             bytes[0] = COD_START;
             bytes[1] = (byte)((tx_length - 2) & 0xFF);
             bytes[2] = (byte)address;
-            bytes[3] = (byte)( 0x09 | byte3 );
+            bytes[3] = (byte)( (uint)COMMRTN.OPCODE_SND_WRITE_GLOBALEQ | byte3 );
 
             // Skip bytes 4 to 7 (checksum)
             uint chksm = (uint)bytes[1] + (uint)bytes[2] + (uint)bytes[3];
@@ -632,7 +632,7 @@ namespace LiAr
             bytes[0] = COD_START;
             bytes[1] = (byte)((tx_length - 2) & 0xFF);
             bytes[2] = (byte)address;
-            bytes[3] = (byte)(0x03 | byte3);
+            bytes[3] = (byte)((uint)COMMRTN.OPCODE_SND_SETFILTER | byte3);
 
             // Skip bytes 4 to 7 (checksum)
             uint chksm = (uint)bytes[1] + (uint)bytes[2] + (uint)bytes[3];
@@ -716,7 +716,7 @@ namespace LiAr
             bytes[0] = COD_START;
             bytes[1] = (byte)(tx_length - 2);
             bytes[2] = (byte)address;
-            bytes[3] = (byte)(0x07 | byte3);
+            bytes[3] = (byte)((uint)COMMRTN.OPCODE_SND_PRESETGAIN | byte3);
 
             uint chksm = (uint)bytes[1] + (uint)bytes[2] + (uint)bytes[3];
 
@@ -804,7 +804,7 @@ namespace LiAr
             bytes[0] = COD_START;
             bytes[1] = (byte)((tx_length - 2) & 0xFF);
             bytes[2] = (byte)address;
-            bytes[3] = (byte)(0x08 | byte3);
+            bytes[3] = (byte)((uint)COMMRTN.OPCODE_SND_SOURCEANGLE | byte3);
 
             // Skip bytes 4 to 7 (checksum)
             uint chksm = (uint)bytes[1] + (uint)bytes[2] + (uint)bytes[3];
@@ -934,11 +934,11 @@ namespace LiAr
             bytes = new byte[tx_length];
             // A single-byte checksum works here because 7 + address + 4 stays below 256 for
             // addresses up to 244. The three higher checksum bytes stay 0.
-            chksm = (byte)(7 + address + 0x04);
+            chksm = (byte)(7 + address + (int)COMMRTN.OPCODE_SND_GETFILTER);
             bytes[pos + 0] = COD_START;
             bytes[pos + 1] = 0x07;
             bytes[pos + 2] = address;
-            bytes[pos + 3] = 0x04;
+            bytes[pos + 3] = (byte)COMMRTN.OPCODE_SND_GETFILTER;
             bytes[pos + 4] = 0x00;
             bytes[pos + 5] = 0x00;
             bytes[pos + 6] = 0x00;
@@ -1166,11 +1166,11 @@ namespace LiAr
 
             int tx_length = 9;
             byte[] bytes = new byte[tx_length];
-            byte chksm = (byte)(7 + address + 0x05);
+            byte chksm = (byte)(7 + address + (int)COMMRTN.OPCODE_SND_MUTEON);
             bytes[0] = COD_START;
             bytes[1] = 0x07;
             bytes[2] = address;
-            bytes[3] = 0x05;
+            bytes[3] = (byte)COMMRTN.OPCODE_SND_MUTEON;
             bytes[4] = 0x00;
             bytes[5] = 0x00;
             bytes[6] = 0x00;
@@ -1201,11 +1201,11 @@ namespace LiAr
 
             int tx_length = 9;
             byte[] bytes = new byte[tx_length];
-            byte chksm = (byte)(7 + address + 0x06);
+            byte chksm = (byte)(7 + address + (int)COMMRTN.OPCODE_SND_MUTEOFF);
             bytes[0] = COD_START;
             bytes[1] = 0x07;
             bytes[2] = address;
-            bytes[3] = 0x06;
+            bytes[3] = (byte)COMMRTN.OPCODE_SND_MUTEOFF;
             bytes[4] = 0x00;
             bytes[5] = 0x00;
             bytes[6] = 0x00;
@@ -1240,7 +1240,7 @@ namespace LiAr
             bytes[0] = COD_START;
             bytes[1] = 0x08;    // (LEN(4) + LEN(4)<<4)
             bytes[2] = 0x01;    // broadcast packet
-            bytes[3] = 0x0f;    // command 15
+            bytes[3] = (byte)COMMRTN.OPCODE_SND_RESET;    // command 15
             bytes[4] = 0x00;    // checksum1
             bytes[5] = 0x00;    // checksum2
             bytes[6] = 0x00;    // checksam3
